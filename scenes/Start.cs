@@ -1,0 +1,82 @@
+// The start: loads the main menu and runs the frame loop, reading typed commands from standard input
+// until `quit` or its end (see README).
+using System;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+public static class Start
+{
+	public static int Main(string[] args)
+	{
+		Scenes.Install();
+		Engine.LoadNow("Level_MainMenu");
+		string line;
+		while ((line = Console.ReadLine()) != null)
+		{
+			line = line.Trim();
+			if (line.Length == 0 || line.StartsWith("#")) continue;
+			Console.WriteLine("> " + line);
+			if (line == "quit") break;
+			try { Command(line); }
+			catch (Exception e) { Engine.Report(e); }
+		}
+		PlayerPrefs.Save();
+		return Engine.Errors.Count == 0 ? 0 : 1;
+	}
+
+	public static void Command(string line)
+	{
+		string[] w = line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+		switch (w[0])
+		{
+			case "press": Press(w[1], w.Length > 2 ? string.Join(" ", w.Skip(2)) : null); break;
+			case "wait": Engine.Run(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
+			case "tap":
+				Input.Tap(float.Parse(w[1], CultureInfo.InvariantCulture), float.Parse(w[2], CultureInfo.InvariantCulture));
+				while (Input.Busy) Engine.Frame();
+				Engine.Frame();
+				break;
+			case "show": Console.Write(Show()); break;
+			default: throw new ArgumentException("unknown command '" + w[0] + "' (press, wait, tap, show, quit)");
+		}
+	}
+
+	// What an NGUI button's On Click does: the handler of the active object holding the component is
+	// called with that object under the pointer; one frame follows.
+	public static void Press(string target, string argument)
+	{
+		int dot = target.LastIndexOf('.');
+		string typeName = target.Substring(0, dot), methodName = target.Substring(dot + 1);
+		Type type = typeof(Start).Assembly.GetType(typeName);
+		if (type == null) throw new ArgumentException("no component " + typeName);
+		var component = (Component)UnityEngine.Object.FindObjectOfType(type);
+		if (component == null) throw new ArgumentException("no active object holds " + typeName);
+		MethodInfo m = type.GetMethods().FirstOrDefault(x => x.Name == methodName && x.GetParameters().Length == (argument == null ? 0 : 1));
+		if (m == null) throw new ArgumentException("no public " + typeName + "." + methodName + (argument == null ? "()" : "(argument)"));
+		object[] a = argument == null ? null : new[] { Convert.ChangeType(argument, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
+		UICamera.hoveredObject = component.gameObject;
+		try { m.Invoke(component, a); }
+		catch (TargetInvocationException e) { Engine.Report(e.InnerException); }
+		finally { UICamera.hoveredObject = null; }
+		Engine.Frame();
+	}
+
+	// The screen: each active panel, and the text of each active label under it, by path.
+	public static string Show()
+	{
+		var sb = new System.Text.StringBuilder("scene " + Application.loadedLevelName + "\n");
+		foreach (GameObject go in UnityEngine.Object.FindObjectsOfType<Transform>().Select(t => t.gameObject).OrderBy(g => Path(g), StringComparer.Ordinal))
+		{
+			if (go.GetComponent<UIPanel>() != null && go.GetComponent<UIPanel>().enabled) sb.Append("[" + Path(go) + "]\n");
+			UILabel label = go.GetComponent<UILabel>();
+			if (label != null && label.enabled && !string.IsNullOrEmpty(label.text)) sb.Append("  " + Path(go) + ": " + label.text.Replace("\n", "\\n") + "\n");
+		}
+		return sb.ToString();
+	}
+	static string Path(GameObject go)
+	{
+		return go.transform.parent == null ? go.name : Path(go.transform.parent.gameObject) + "/" + go.name;
+	}
+}
