@@ -7,12 +7,17 @@ public static class Scenes
 {
 	static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
 
-	public static void Install()
+	static Scenes()
 	{
-		Application.SceneBuilder = Build;
+		builders["Level_MainMenu"] = Level_MainMenu.Create;
 	}
 
-	static bool Build(string name)
+	public static void Install()
+	{
+		Application.SceneBuilder = Load;
+	}
+
+	static bool Load(string name)
 	{
 		Action build;
 		if (!builders.TryGetValue(name, out build)) return false;

@@ -36,7 +36,7 @@ public class Data_Singleton
 	public static bool b_runPlatform_iphone = true;
 	public static bool b_TVPlatform = false;
 
-	public static bool b_Logo_ZensaRel = true;
+	public static bool b_Logo_DumbChicken = true;
 
 
 	public static int firstChargePackReceived = 0;

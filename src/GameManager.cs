@@ -679,7 +679,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     /// <param name="cost">Cost.</param>
     /// <param name="country">Country.</param>
-    public void GoogleAnalyticsTracking_PurchasedDiamond(int cost, string country, string currencycode)
+    public void GoogleAnalyticsTracking_PurchasedDiamond(int cost, string country, string currencycode = "")
     {
         // An empty currency code is derived from the English country setting. The selected
         // language is not checked. Example: Malaysia gives "MYR", and any unlisted country gives

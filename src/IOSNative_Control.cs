@@ -20,15 +20,22 @@ public class IOSNative_Control : MonoBehaviour {
 
 	public void IOS_BuyItem(string tier)
 	{
+		IOSStore.BuyProduct(tier, IOS_PurchaseResult);
 	}
 
 	public void IOS_LoadAllFromGameCenter()
 	{
-
+		Social.localUser.Authenticate(null);
 	}
 
 	public void IOS_ShowAchievement()
 	{
+		// Game Center shows the achievements to a logged-in player only.
+		if (!Social.localUser.authenticated)
+		{
+			IOS_LoadAllFromGameCenter();
+		}
+		Social.ShowAchievementsUI();
 	}
 
 	public void IOS_ShowLeaderboard()
@@ -50,18 +57,85 @@ public class IOSNative_Control : MonoBehaviour {
 
 	public void IOS_StartAds()
 	{
+		IOSVideoAd.Show(IOS_GiveLives);
 	}
 
 
 
 	public void IOS_LoadAds()
 	{
-		
+		IOSVideoAd.Load();
 	}
 
 	public void IOS_ShowAds()
 	{
+		IOSVideoAd.Show(IOS_Revive);
+	}
 
+	/// <summary>
+	/// The store's answer for item "1".."6" (tier + 1): paid credits the tier's diamonds, saves them
+	/// and reports the purchase to analytics; unpaid credits nothing and shows the shop's warning.
+	/// </summary>
+	void IOS_PurchaseResult(string tier, bool paid)
+	{
+		if (!paid)
+		{
+			UIPanel_Shop shop = (UIPanel_Shop)FindObjectOfType(typeof(UIPanel_Shop));
+			if (shop)
+			{
+				shop.openPanel_Warning("Purchase Failed");
+			}
+			return;
+		}
+
+		MoneyDiamondRate rate = Singleton_GameCurrency.Money_Diamond_Tier[int.Parse(tier) - 1];
+		Singleton_GameCurrency.crrtDiamond += rate.DiamondGet;
+		Singleton_GameCurrency.Rcd_CrrtDiamond();
+
+		GameManager gm = (GameManager)FindObjectOfType(typeof(GameManager));
+		if (gm)
+		{
+			gm.GoogleAnalyticsTracking_PurchasedDiamond(Mathf.RoundToInt(rate.MoneyCost_ENG * 100f), GamePlaySingletonData.selectedEnglishCountry.EnglishCountryList.ToString(), "USD");
+		}
+	}
+
+	/// <summary>
+	/// A video watched for lives gives the lives one normal level costs, saves them and closes the
+	/// panel waiting for the video.
+	/// </summary>
+	void IOS_GiveLives()
+	{
+		GameManager gm = (GameManager)FindObjectOfType(typeof(GameManager));
+		if (gm)
+		{
+			gm.GoogleAnalyticsTracking_WatchedAds();
+		}
+		Singleton_GameCurrency.crrtLife += Singleton_GameCurrency.lifeCostOnNormalLvl;
+		Singleton_GameCurrency.Rcd_CrrtLife();
+		UIPanel_NotEnoughLife panel = (UIPanel_NotEnoughLife)FindObjectOfType(typeof(UIPanel_NotEnoughLife));
+		if (panel)
+		{
+			panel.CloseBlackPanel();
+			panel.ButtonClick_Close();
+		}
+	}
+
+	/// <summary>
+	/// A video watched for a revive continues the level, as a revive paid with diamonds does.
+	/// </summary>
+	void IOS_Revive()
+	{
+		GameManager gm = (GameManager)FindObjectOfType(typeof(GameManager));
+		if (gm)
+		{
+			gm.GoogleAnalyticsTracking_WatchedAds();
+			gm.GoogleAnalyticsTracking_ReviveInLvl();
+		}
+		UI_StaticTop statictop = (UI_StaticTop)FindObjectOfType(typeof(UI_StaticTop));
+		if (statictop)
+		{
+			statictop._Revived_ParparingContinueGame();
+		}
 	}
 
 

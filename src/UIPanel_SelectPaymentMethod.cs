@@ -83,7 +83,7 @@ public class UIPanel_SelectPaymentMethod : MonoBehaviour
 				// Countries outside the four listed use the Singapore price for the cent amount.
 				Singleton_GameCurrency.Money_Diamond_Tier[Data_Singleton.currentPurchaseTier].MoneyCost_Cent = int.Parse((Singleton_GameCurrency.Money_Diamond_Tier[Data_Singleton.currentPurchaseTier].MoneyCost_Singapore_ASEAN * 100f).ToString());
 			}
-			// Entry order is fixed by what AseanDCB.AseandcbPayDetect expects; only the Malaysia
+			// Entry order is fixed by what AseanPay.callAseanBuy_DetectCountry expects; only the Malaysia
 			// entry is scaled by 100, the others are sent as plain prices, and the fifth is always
 			// "0".
 			string[] products = new string[6]
@@ -96,7 +96,7 @@ public class UIPanel_SelectPaymentMethod : MonoBehaviour
 				Singleton_GameCurrency.Money_Diamond_Tier[Data_Singleton.currentPurchaseTier].MoneyCost_Thai_ASEAN.ToString()
 			};
 			UnityEngine.MonoBehaviour.print(Singleton_GameCurrency.Money_Diamond_Tier[Data_Singleton.currentPurchaseTier].DiamondGet + " Diamonds");
-			AseanDCB.AseandcbPayDetect("BuyDiamond", products, Singleton_GameCurrency.Money_Diamond_Tier[Data_Singleton.currentPurchaseTier].DiamondGet + " Diamonds");
+			((AseanPay)UnityEngine.Object.FindObjectOfType(typeof(AseanPay))).callAseanBuy_DetectCountry("BuyDiamond", products, Singleton_GameCurrency.Money_Diamond_Tier[Data_Singleton.currentPurchaseTier].DiamondGet_ENG + "Diamonds");
 			// The reward label is stored under "AseanDCBReward" so it outlives this call and can
 			// be read back later.
 			PlayerPrefs.SetString("AseanDCBReward", Singleton_GameCurrency.Money_Diamond_Tier[Data_Singleton.currentPurchaseTier].DiamondGet + " Diamonds");

@@ -14,6 +14,10 @@ namespace UnityEngine
 		// Game time of one frame; physics runs once a frame at the default fixedDeltaTime.
 		public static float Step = 0.02f;
 		public static readonly List<string> Errors = new List<string>();
+		// The project's script execution order: scripts with a lower number get their messages first
+		// (0 when not listed), as in the engine's project settings.
+		public static readonly Dictionary<Type, int> ExecutionOrder = new Dictionary<Type, int>();
+		static int Order(Component c) { int o; return ExecutionOrder.TryGetValue(c.GetType(), out o) ? o : 0; }
 
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Component> components = new List<Component>();
@@ -29,6 +33,7 @@ namespace UnityEngine
 		internal static void Register(GameObject go)
 		{
 			objects.Add(go);
+			components.Add(go.transform);
 			if (deferDepth > 0) deferred.Add(go);
 		}
 		internal static void ComponentAdded(Component c)
@@ -93,9 +98,8 @@ namespace UnityEngine
 			if (--deferDepth > 0) return;
 			var list = deferred;
 			deferred = new List<GameObject>();
-			foreach (GameObject go in list)
-				if (!go.destroyed && go.activeInHierarchy)
-					foreach (Component c in go.components.ToArray()) Activate(c);
+			foreach (Component c in list.SelectMany(go => go.components.ToArray()).OrderBy(Order).ToArray())
+				if (!c.go.destroyed && c.go.activeInHierarchy) Activate(c);
 		}
 
 		// ---- messages ----
@@ -188,7 +192,7 @@ namespace UnityEngine
 		// ---- the frame ----
 		static MonoBehaviour[] Running()
 		{
-			return components.OfType<MonoBehaviour>().Where(b => !b.destroyed && b.isActiveAndEnabled).ToArray();
+			return components.OfType<MonoBehaviour>().Where(b => !b.destroyed && b.isActiveAndEnabled).OrderBy(Order).ToArray();
 		}
 		public static void Frame()
 		{

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+/// <summary>
+/// The Hard map's level buttons. UIMenu_Center reaches it through instance when the Hard tab opens.
+/// </summary>
+public class UIMap_HardMode : MonoBehaviour {
+
+	public static UIMap_HardMode instance;
+
+	void Awake()
+	{
+		// Set in Awake so UIMenu_Center can refresh the buttons from its own Start.
+		instance = this;
+	}
+
+	/// <summary>
+	/// The first commit does not show what a refresh changes on the level buttons: the tab's lock
+	/// is UIMenu_Center's and each button's stars are its UIStars_Display's. So this changes nothing.
+	/// </summary>
+	public void Refresh_HardButtons()
+	{
+	}
+}
