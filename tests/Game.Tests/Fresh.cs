@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 using Xunit;
 
@@ -30,8 +31,18 @@ public static class Fresh
 			if (t.Namespace != null || t.ContainsGenericParameters || t.Name.StartsWith("<") || t == typeof(Scenes)) continue;
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+			if (t.TypeInitializer != null) RunTypeInitializer(t);
 		}
+	}
+
+	// Runs the static initializer again; reflection's Invoke does nothing once it has run.
+	static void RunTypeInitializer(Type t)
+	{
+		var run = new DynamicMethod("cctor", null, Type.EmptyTypes, t.Module, true);
+		ILGenerator il = run.GetILGenerator();
+		il.Emit(OpCodes.Call, t.TypeInitializer);
+		il.Emit(OpCodes.Ret);
+		run.Invoke(null, null);
 	}
 
 	// Runs frames for that game time and fails on any error the scripts logged or threw.
