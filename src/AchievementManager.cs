@@ -69,9 +69,11 @@ public class AchievementManager
 			Achieve(45);
 	}
 
-	// Called after a level of Easy (0, 3, 35), Hard (1, 4, 36) or Hell (2, 5, 37, 46) is beaten, or
-	// after a hero is chosen (7, 8), or only when the map opens: the first commit does not show
-	// what they count.
+	// Called together after a level of Easy (0, 3, 35), Hard (1, 4, 36) or Hell (2, 5, 37, 46) is
+	// beaten, once its stars, unlocked level and per-level records are saved, or together after a
+	// hero is chosen (7, 8), or only when the map opens. The first commit does not show which of
+	// that data each one counts, nor how much; and no detector is called where Kill_By_Fire,
+	// Unlock_SuperHero or a hero's levels change. So they check nothing.
 	public static void Detect_Achv_0(){}
 	public static void Detect_Achv_1(){}
 	public static void Detect_Achv_2(){}
@@ -112,8 +114,9 @@ public class AchievementManager
 	public static void Detect_Achv_49(){}
 
 	/// <summary>
-	/// Called when a level is beaten, with the hero's object name and the level's slot; the first
-	/// commit does not show which achievement it feeds.
+	/// Called when a level is beaten, with the hero's object name and the level's slot, before its
+	/// records are set; the first commit does not show which achievement it feeds, and nothing is
+	/// kept per hero.
 	/// </summary>
 	public static void Detect_HeroBeatUpLvL(string heroName, int levelAllIndex){}
 }

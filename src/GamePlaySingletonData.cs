@@ -74,12 +74,24 @@ public class GamePlaySingletonData
 	}
 
 	/// <summary>
-	/// The chicks of the level, and the live bombs and decoy chicks. Null Bombs or DollChicks means
-	/// no cap on them.
+	/// The chicks of the level: every object with a CharacterSystem, the hero's included.
 	/// </summary>
-	public static GameObject[] AllChicks = new GameObject[0];
-	public static GameObject[] Bombs;
-	public static GameObject[] DollChicks;
+	public static GameObject[] AllChicks
+	{
+		get
+		{
+			UnityEngine.Object[] chicks = UnityEngine.Object.FindObjectsOfType(typeof(CharacterSystem));
+			GameObject[] all = new GameObject[chicks.Length];
+			for (int i = 0; i < chicks.Length; i++)
+				all[i] = ((CharacterSystem)chicks[i]).gameObject;
+			return all;
+		}
+	}
+	/// <summary>
+	/// The live bombs and decoy chicks (BulletBase keeps them); none before the first is deployed.
+	/// </summary>
+	public static GameObject[] Bombs = new GameObject[0];
+	public static GameObject[] DollChicks = new GameObject[0];
 	/// <summary>
 	/// The "Cube" of the last chick in the line, which a freed chick follows.
 	/// </summary>

@@ -68,13 +68,16 @@ public class Level_Singleton
 
 	/// <summary>
 	/// The level's slot among the 93 levels of Easy, Hard and Hell (31 each: the 26 levels, then
-	/// the 5 hidden ones, slot index / 5 - 1 as in UI_StaticTop), for the per-level arrays of
-	/// Singleton_Achievement. Other modes use slot 0.
+	/// the 5 hidden ones, slot index / 5 - 1 as in UI_StaticTop), then the super hero level (93),
+	/// for the per-level arrays of Singleton_Achievement. The reward levels use slot 0, which
+	/// CharacterSkillManager only reads and UI_StaticTop skips for them.
 	/// </summary>
 	public static int _levelAllIndex
 	{
 		get
 		{
+			if (_levelMode == 6)
+				return 3 * 31;
 			if (_levelMode < 1 || _levelMode > 3)
 				return 0;
 			if (_currentLevelSecondaryIndex == 0)

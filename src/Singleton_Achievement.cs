@@ -106,7 +106,7 @@ public class Singleton_Achievement
 	/// <summary>
 	/// Per level (Level_Singleton._levelAllIndex): 1 beaten without an item, 2 an item was used.
 	/// </summary>
-	public static int[] NoItemUse_BeatUp = new int[93];
+	public static int[] NoItemUse_BeatUp = new int[94];
 	public static void SaveNoItemUse_BeatUp_(int index){
 		PlayerPrefs.SetInt ("NoItemUse_BeatUp" + index.ToString(), NoItemUse_BeatUp [index]);
 	}
@@ -119,7 +119,7 @@ public class Singleton_Achievement
 	/// <summary>
 	/// Per level (Level_Singleton._levelAllIndex): 1 once beaten without chicks and coins.
 	/// </summary>
-	public static int[] NoChick_NoCoin = new int[93];
+	public static int[] NoChick_NoCoin = new int[94];
 	public static void SaveNoChick_NoCoin_(int index){
 		PlayerPrefs.SetInt ("NoChick_NoCoin" + index.ToString(), NoChick_NoCoin [index]);
 	}
