@@ -51,7 +51,7 @@ public class UI_MainMenuLevel : MonoBehaviour {
 				Singleton_Achievement.SaveUnlock_SuperHero();
 			}
 		} 
-		Application.LoadLevel("Level_UP");
+		Application.LoadLevel("Level_Main");
 	}                
 	public void Bttn_OpenDevelperInfo(){
 		Panel_DeveloperInfo.SetActive(true);

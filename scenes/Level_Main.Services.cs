@@ -1,0 +1,30 @@
+// Scene Level_Main: the service wrappers that the map's panels look for, and the hero models shown
+// behind the hero and level panels.
+using UnityEngine;
+using static Build;
+
+public static partial class Level_Main
+{
+	// The wrappers of the billing, ad, Facebook and Everyplay services, with the carrier-billing
+	// plugin's receiver (named AseanPay, as the plugin answers it) and its status texts. The iOS
+	// wrapper keeps itself across scenes, so it is made only when absent.
+	public static void Services()
+	{
+		if (!Object.FindObjectOfType<IOSNative_Control>()) Go(null, "IOSNative_Control", typeof(IOSNative_Control));
+		GameObject services = G(null, "Services", "Services/GoogleIAP_Control GoogleIAP_Control", "Services/GoogleAds_Control GoogleAds_Control",
+			"Services/Chartboost_Control Chartboost_Control", "Services/Vungle_Control Vungle_Control", "Services/EveryPlay_Control EveryPlay_Control",
+			"Services/FacebookSocial_Control FacebookSocial_Control", "Services/AseanDCB_Control AseanDCB_Control", "Services/AseanDCB_Control/AseanPay AseanPay",
+			"Services/AseanDCB_Control/canvas", "Services/AseanDCB_Control/canvas/statusText UnityEngine.UI.Text",
+			"Services/AseanDCB_Control/canvas/referenceText UnityEngine.UI.Text");
+		Bind(services);
+	}
+
+	// One model per hero, named as the hero's prefab (UIPanel_HeroObjects.ShowChick).
+	static void HeroModels()
+	{
+		GameObject models = Go(null, "UIPanel_HeroObjects", typeof(UIPanel_HeroObjects));
+		List_Character heroes = Object.FindObjectOfType<List_Character>();
+		if (heroes != null)
+			foreach (CharacterBasicInfo hero in heroes.Characters) Go(models, hero.ChrBaseAttri.Name_System);
+	}
+}
