@@ -30,8 +30,17 @@ public static class Fresh
 			if (t.Namespace != null || t.ContainsGenericParameters || t.Name.StartsWith("<") || t == typeof(Scenes)) continue;
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
 				if (!f.IsLiteral && !f.IsInitOnly) f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+			if (t.TypeInitializer != null) RunInitializer(t.TypeInitializer);
 		}
+	}
+	// Reflection's Invoke of a type initializer does nothing once it has run; a direct call runs it again.
+	static void RunInitializer(ConstructorInfo cctor)
+	{
+		var dm = new System.Reflection.Emit.DynamicMethod("cctor", null, Type.EmptyTypes, cctor.Module, true);
+		var il = dm.GetILGenerator();
+		il.Emit(System.Reflection.Emit.OpCodes.Call, cctor);
+		il.Emit(System.Reflection.Emit.OpCodes.Ret);
+		dm.Invoke(null, null);
 	}
 
 	// Runs frames for that game time and fails on any error the scripts logged or threw.
