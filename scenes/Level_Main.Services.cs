@@ -11,11 +11,11 @@ public static partial class Level_Main
 	public static void Services()
 	{
 		if (!Object.FindObjectOfType<IOSNative_Control>()) Go(null, "IOSNative_Control", typeof(IOSNative_Control));
-		GameObject services = G(null, "Services", "Services/GoogleIAP_Control GoogleIAP_Control", "Services/GoogleAds_Control GoogleAds_Control",
-			"Services/Chartboost_Control Chartboost_Control", "Services/Vungle_Control Vungle_Control", "Services/EveryPlay_Control EveryPlay_Control",
-			"Services/FacebookSocial_Control FacebookSocial_Control", "Services/AseanDCB_Control AseanDCB_Control", "Services/AseanDCB_Control/AseanPay AseanPay",
-			"Services/AseanDCB_Control/canvas", "Services/AseanDCB_Control/canvas/statusText UnityEngine.UI.Text",
-			"Services/AseanDCB_Control/canvas/referenceText UnityEngine.UI.Text");
+		GameObject services = Go(null, "Services");
+		G(services, "GoogleIAP_Control GoogleIAP_Control", "GoogleAds_Control GoogleAds_Control", "Chartboost_Control Chartboost_Control",
+			"Vungle_Control Vungle_Control", "EveryPlay_Control EveryPlay_Control", "FacebookSocial_Control FacebookSocial_Control",
+			"AseanDCB_Control AseanDCB_Control", "AseanDCB_Control/AseanPay AseanPay", "AseanDCB_Control/canvas",
+			"AseanDCB_Control/canvas/statusText UnityEngine.UI.Text", "AseanDCB_Control/canvas/referenceText UnityEngine.UI.Text");
 		Bind(services);
 	}
 

@@ -32,7 +32,6 @@ public static partial class Level_Main
 		Map(G(cam, "Menu_Map UIPanel UIMenu_Center"));
 
 		G(cam, "Anchor_TopLeft UIPanel UI_AnchorTopLeft", "Anchor_TopLeft/SignUpButton UIButton");
-		Bind(G(cam, "Anchor_TopLeft"));
 		G(cam, "Panel_Currency UIPanel UIPanel_Currency", "Panel_Currency/Panel_Life/Panel_CountDown UIPanel_CoundDowntime",
 			"Panel_Currency/Panel_Life/Panel_CountDown/Label_LeftTime UILabel");
 		foreach (string c in new[] { "Life", "Diamond", "Coin" })
@@ -76,8 +75,8 @@ public static partial class Level_Main
 		return t;
 	}
 
-	// Wires the unset GameObject and component fields of the scripts under root to the objects
-	// under root named as the fields.
+	// Wires the unset GameObject and component fields of the scripts under root to the first
+	// object under root named as the field.
 	static void Bind(GameObject root)
 	{
 		Transform[] all = root.GetComponentsInChildren<Transform>(true);
@@ -117,7 +116,6 @@ public static partial class Level_Main
 					stars.star_ = new[] { G(stars.gameObject, "Star1 UISprite"), G(stars.gameObject, "Star2 UISprite"), G(stars.gameObject, "Star3 UISprite") };
 				}
 		}
-		Bind(menu);
 
 		GameObject rewards = G(menu, "Panel_RewardsLevel UIPanel_RewardsLevel", "Panel_RewardsLevel/Panel_UnlockInfo UIPanel",
 			"Panel_RewardsLevel/Panel_UnlockInfo/Label_UnlockInfo UILabel");
@@ -126,6 +124,5 @@ public static partial class Level_Main
 		foreach (string l in new[] { "Running", "Cannon" })
 			G(rewards, "Button_RewardsLevel_" + l + " UIButton", "Button_RewardsLevel_" + l + "/Panel_LeftTime/Label_LeftTime UILabel",
 				"Button_RewardsLevel_" + l + "/TipsNewDay_" + l + " UISprite");
-		Bind(rewards);
 	}
 }

@@ -1,0 +1,36 @@
+using UnityEngine;
+using Xunit;
+
+// The main menu and the map build and start without an error.
+public class MapSceneTests
+{
+	[Fact]
+	public void MainMenuStartsOnTheLogInPanel()
+	{
+		Fresh.Start("Level_MainMenu");
+		Fresh.Wait(0.5f);
+		Assert.True(GameObject.Find("MainMenu/Panel_LogManager").activeInHierarchy);
+		Assert.Null(GameObject.Find("MainMenu/SelectPanel"));
+	}
+
+	// The map shows the selected hero's name and the currency, and builds again over the managers
+	// kept from the first visit, back from a level on the tab of that level.
+	[Fact]
+	public void MapStartsWithHeroAndCurrencyAndAgainAfterALevel()
+	{
+		Fresh.Start("Level_Main");
+		Fresh.Wait(1);
+		for (int visit = 0; visit < 2; visit++)
+		{
+			var hero = Object.FindObjectOfType<GameManager>().Characters[Data_Singleton.selectedHeroIndex].GetComponent<CharacterSystem>();
+			Assert.Equal(hero.ChrBaseAttri.Name_ENG, GameObject.Find("Button_Hero/HeroName").GetComponent<UILabel>().text);
+			Assert.Equal(Singleton_GameCurrency.crrtCoin.ToString(), GameObject.Find("Panel_Coin/Label").GetComponent<UILabel>().text);
+			Assert.True(Singleton_GameCurrency.crrtCoin > 0);
+			Engine.LoadNow("Level_2_3");
+			Assert.Equal(2, Level_Singleton._levelMode);
+			Engine.LoadNow("Level_Main");
+			Fresh.Wait(1);
+			Assert.NotNull(GameObject.Find("Menu_Map/ScrollView_Hard"));
+		}
+	}
+}
