@@ -39,12 +39,14 @@ public static class Start
 				Engine.Frame();
 				break;
 			case "show": Console.Write(Show()); break;
-			default: throw new ArgumentException("unknown command '" + w[0] + "' (press, wait, tap, show, quit)");
+			case "drop": Drop(w[1], w[2]); break;
+			default: throw new ArgumentException("unknown command '" + w[0] + "' (press, wait, tap, drop, show, quit)");
 		}
 	}
 
 	// What an NGUI button's On Click does: the handler of the active object holding the component is
-	// called with that object under the pointer; one frame follows.
+	// called with that object under the pointer; one frame follows. Arguments are words, one for each
+	// parameter (a single parameter takes them all); an object argument is named by its path.
 	public static void Press(string target, string argument)
 	{
 		int dot = target.LastIndexOf('.');
@@ -53,14 +55,34 @@ public static class Start
 		if (type == null) throw new ArgumentException("no component " + typeName);
 		var component = (Component)UnityEngine.Object.FindObjectOfType(type);
 		if (component == null) throw new ArgumentException("no active object holds " + typeName);
-		MethodInfo m = type.GetMethods().FirstOrDefault(x => x.Name == methodName && x.GetParameters().Length == (argument == null ? 0 : 1));
-		if (m == null) throw new ArgumentException("no public " + typeName + "." + methodName + (argument == null ? "()" : "(argument)"));
-		object[] a = argument == null ? null : new[] { Convert.ChangeType(argument, m.GetParameters()[0].ParameterType, CultureInfo.InvariantCulture) };
+		string[] words = argument == null ? new string[0] : argument.Split(' ');
+		MethodInfo m = type.GetMethods().FirstOrDefault(x => x.Name == methodName && (x.GetParameters().Length == words.Length || (words.Length > 1 && x.GetParameters().Length == 1)));
+		if (m == null) throw new ArgumentException("no public " + typeName + "." + methodName + " taking " + words.Length + " argument(s)");
+		ParameterInfo[] ps = m.GetParameters();
+		if (ps.Length == 1) words = new[] { argument };
+		object[] a = ps.Select((p, i) => p.ParameterType == typeof(GameObject) ? Find(words[i])
+			: Convert.ChangeType(words[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
 		UICamera.hoveredObject = component.gameObject;
 		try { m.Invoke(component, a); }
 		catch (TargetInvocationException e) { Engine.Report(e.InnerException); }
 		finally { UICamera.hoveredObject = null; }
 		Engine.Frame();
+	}
+
+	// An NGUI drag of the item released over the surface; one frame follows.
+	public static void Drop(string item, string surface)
+	{
+		UIDragDropItem drag = Find(item).GetComponent<UIDragDropItem>();
+		if (drag == null) throw new ArgumentException(item + " is not a drag-and-drop item");
+		drag.DropOn(Find(surface));
+		Engine.Frame();
+	}
+
+	static GameObject Find(string path)
+	{
+		GameObject go = GameObject.Find(path);
+		if (go == null) throw new ArgumentException("no active object " + path);
+		return go;
 	}
 
 	// The screen: each active panel, and the text of each active label under it, by path.
