@@ -191,7 +191,7 @@ public class UIPanel_HeroInfo : MonoBehaviour {
         Panel_Info.GetComponentInChildren<UITweener>().ResetToBeginning();
         Panel_Info.GetComponentInChildren<UITweener>().Play();
         //播放本地语言介绍
-        if (GamePlaySingletonData.selectedLangue == SystemLanguage.ChineseSimplified)
+        if (GamePlaySingletonData.selectedLangue == SystemLanguage.Chinese)
         {
             lbl_HeroDes.text = listcharacter.Characters[listcharacter.SwitchHeroIndexToListIndex(currentHeroIndex)].ChrBaseAttri.Descrtiption;
         }
@@ -422,7 +422,7 @@ public class UIPanel_HeroInfo : MonoBehaviour {
             {
                 heroIcon.spriteName = thisHeroCharacterSystem.ChrBaseAttri.Icon.name;
             }
-            if (GamePlaySingletonData.selectedLangue == SystemLanguage.ChineseSimplified)
+            if (GamePlaySingletonData.selectedLangue == SystemLanguage.Chinese)
             {
                 label_HeroName.text = thisHeroCharacterSystem.ChrBaseAttri.Name_CHN;
             }
@@ -559,7 +559,7 @@ public class UIPanel_HeroInfo : MonoBehaviour {
 
             // Attribute titles are set per language. Hero 6 gets no move speed title. A language
             // not listed here leaves the previous hero's titles in place.
-            if (GamePlaySingletonData.selectedLangue == SystemLanguage.ChineseSimplified)
+            if (GamePlaySingletonData.selectedLangue == SystemLanguage.Chinese)
             {
                 if (currentHeroIndex != 6)
                 {
@@ -1197,7 +1197,7 @@ public class UIPanel_HeroInfo : MonoBehaviour {
         {
             if (selectedCurrency_Coin)
             {
-                if (GamePlaySingletonData.selectedLangue == SystemLanguage.ChineseSimplified)
+                if (GamePlaySingletonData.selectedLangue == SystemLanguage.Chinese)
                 {
                     label_AllCost.text = "金币 " + CoinCost_All.ToString();
                 }
@@ -1217,7 +1217,7 @@ public class UIPanel_HeroInfo : MonoBehaviour {
                 // shortfall is flagged.
                 if (CoinCost_All == 0)
                 {
-                    if (GamePlaySingletonData.selectedLangue == SystemLanguage.ChineseSimplified)
+                    if (GamePlaySingletonData.selectedLangue == SystemLanguage.Chinese)
                     {
                         label_AllCost.text = "选择";
                     }
@@ -1249,7 +1249,7 @@ public class UIPanel_HeroInfo : MonoBehaviour {
             }
             else
             {
-                if (GamePlaySingletonData.selectedLangue == SystemLanguage.ChineseSimplified)
+                if (GamePlaySingletonData.selectedLangue == SystemLanguage.Chinese)
                 {
                     label_AllCost.text = "钻石 " + DiamondCost_All.ToString();
                 }
@@ -1268,7 +1268,7 @@ public class UIPanel_HeroInfo : MonoBehaviour {
                 // The Select state here follows the coin total.
                 if (CoinCost_All == 0)
                 {
-                    if (GamePlaySingletonData.selectedLangue == SystemLanguage.ChineseSimplified)
+                    if (GamePlaySingletonData.selectedLangue == SystemLanguage.Chinese)
                     {
                         label_AllCost.text = "选择";
                     }
@@ -1301,7 +1301,7 @@ public class UIPanel_HeroInfo : MonoBehaviour {
         }
         else
         {
-            if (GamePlaySingletonData.selectedLangue == SystemLanguage.ChineseSimplified)
+            if (GamePlaySingletonData.selectedLangue == SystemLanguage.Chinese)
             {
                 label_AllCost.text = "购买";
             }
