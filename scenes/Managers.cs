@@ -16,6 +16,8 @@ public static class Managers
 	public static void Create()
 	{
 		if (UnityEngine.Object.FindObjectOfType<GameManager>()) return;
+		// Its Start fills the hero, item and help lists that the scene's scripts read in their Start.
+		Engine.ExecutionOrder[typeof(GameManager)] = -30;
 		GameObject root = Go(null, "GameManager", typeof(GameManagerSpawner), typeof(GameManager));
 		var manager = root.GetComponent<GameManager>();
 
@@ -83,7 +85,9 @@ public static class Managers
 		system.ChrUpgradableAttri = info.ChrAttri;
 		system.characterstatus = hero.GetComponent<CharacterStatus>();
 		hero.GetComponent<CharacterSkillManager>().skills = skill.gameObject;
-		Add<AudioSource>(hero, "Cube").enabled = false;
+		var cube = Add<AudioSource>(hero, "Cube");
+		cube.enabled = false;
+		cube.transform.localPosition = new Vector3(0, 0, -3);
 		Go(hero, "LookingAround_JNT");
 		var sphere = Add<SphereCollider>(hero, "DetectEnemyAround");
 		sphere.isTrigger = true;
