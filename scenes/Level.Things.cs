@@ -54,9 +54,9 @@ public static partial class Level
 
 		Cannons(things);
 
-		var play_ = Zone(things, "AnimationTrigger", -5, -30, 4, typeof(Trigger_Enter_PlayAnimation)).GetComponent<Trigger_Enter_PlayAnimation>();
-		play_.animator = Add<Animator>(play_.gameObject, "Gate");
-		play_.clipStateName = "Open";
+		var anim = Zone(things, "AnimationTrigger", -5, -30, 4, typeof(Trigger_Enter_PlayAnimation)).GetComponent<Trigger_Enter_PlayAnimation>();
+		anim.animator = Add<Animator>(anim.gameObject, "Gate");
+		anim.clipStateName = "Open";
 		Zone(things, "HelpTrigger", -15, -25, 4, typeof(Trigger_For_HelpUI));
 
 		Chick(Go(play, "chicken/Chick_Caged"), 5, -30);

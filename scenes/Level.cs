@@ -1,8 +1,9 @@
 // The level scenes Level_<mode>_<index>[_<secondary>] (and Level_4_1, Level_5_1, Level_6_1): one plain
 // level shared by these names, with the HUD, the hero and one of each thing the gameplay scripts handle.
 // The camera looks straight down on the hero from above, 10 screen pixels to a world unit: a tile
-// (5 x 5 units, tag Ground, layer 8; Ground below says where they lie) is 50 pixels, and once the camera has caught up with the hero,
-// `tap x y` reaches the world point (hero.x + (x - 640) / 10, hero.z + (y - 360) / 10). The hero starts
+// (5 x 5 units, tag Ground, layer 8; Ground below says where they lie) is 50 pixels, and once the
+// camera has caught up with the hero, `tap x y` reaches the world point
+// (hero.x + (x - 640) / 10, hero.z + (y - 360) / 10). The hero starts
 // at (0, 0); from there the screen shows x from -64 to 64 and z from -36 to 36. The things stand on a
 // ring about 30 units round the start (Level.Things.cs lists them), each reached by a straight walk
 // from the start that meets nothing else; the finish line is straight ahead at (0, 30).
