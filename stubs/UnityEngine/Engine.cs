@@ -190,9 +190,23 @@ namespace UnityEngine
 		}
 
 		// ---- the frame ----
-		static MonoBehaviour[] Running()
+		// Which of the frame's messages a script type has.
+		static readonly Dictionary<Type, string[]> frameMessages = new Dictionary<Type, string[]>();
+		static bool Has(MonoBehaviour b, string message)
 		{
-			return components.OfType<MonoBehaviour>().Where(b => !b.destroyed && b.isActiveAndEnabled).OrderBy(Order).ToArray();
+			string[] m;
+			if (!frameMessages.TryGetValue(b.GetType(), out m))
+				frameMessages[b.GetType()] = m = new[] { "Start", "FixedUpdate", "Update", "LateUpdate" }.Where(n => FindMethod(b.GetType(), n) != null).ToArray();
+			return m.Contains(message);
+		}
+		// The enabled behaviours of active objects that have this message, in execution order.
+		static MonoBehaviour[] Running(string message)
+		{
+			return components.OfType<MonoBehaviour>().Where(b => !b.destroyed && Has(b, message) && b.isActiveAndEnabled).OrderBy(Order).ToArray();
+		}
+		static void Send(string message)
+		{
+			foreach (MonoBehaviour b in Running(message)) if (b.started && !b.destroyed && b.isActiveAndEnabled) Call(b, message);
 		}
 		public static void Frame()
 		{
@@ -204,8 +218,8 @@ namespace UnityEngine
 			Time.time += Time.deltaTime;
 			Input.BeginFrame();
 
-			foreach (MonoBehaviour b in Running())
-				if (!b.started && b.isActiveAndEnabled) { b.started = true; Call(b, "Start"); }
+			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().Where(b => !b.started && !b.destroyed && b.isActiveAndEnabled).OrderBy(Order).ToArray())
+				if (!b.started && !b.destroyed && b.isActiveAndEnabled) { b.started = true; if (Has(b, "Start")) Call(b, "Start"); }
 
 			fixedAccum += Time.deltaTime;
 			float frameDelta = Time.deltaTime;
@@ -213,14 +227,14 @@ namespace UnityEngine
 			{
 				fixedAccum -= Time.fixedDeltaTime;
 				Time.deltaTime = Time.fixedDeltaTime;
-				foreach (MonoBehaviour b in Running()) if (b.started && b.isActiveAndEnabled) Call(b, "FixedUpdate");
+				Send("FixedUpdate");
 				Physics.Simulate(Time.fixedDeltaTime);
 			}
 			Time.deltaTime = frameDelta;
 
-			foreach (MonoBehaviour b in Running()) if (b.started && b.isActiveAndEnabled) Call(b, "Update");
+			Send("Update");
 			ResumeCoroutines();
-			foreach (MonoBehaviour b in Running()) if (b.started && b.isActiveAndEnabled) Call(b, "LateUpdate");
+			Send("LateUpdate");
 			EndOfFrame();
 		}
 		static void EndOfFrame()

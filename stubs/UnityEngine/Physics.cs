@@ -149,13 +149,14 @@ namespace UnityEngine
 				if (!rb.isKinematic && rb.velocity != Vector3.zero) rb.transform.position += rb.velocity * dt;
 
 			Collider[] all = Live().ToArray();
+			Rigidbody[] body = all.Select(c => c.attachedRigidbody).ToArray();
 			var now = new Dictionary<long, Collider[]>();
 			for (int i = 0; i < all.Length; i++)
 				for (int j = i + 1; j < all.Length; j++)
 				{
 					Collider a = all[i], b = all[j];
 					if (!a.isTrigger && !b.isTrigger) continue;
-					Rigidbody ra = a.attachedRigidbody, rb = b.attachedRigidbody;
+					Rigidbody ra = body[i], rb = body[j];
 					if ((ra == null && rb == null) || (ra != null && ra == rb)) continue;
 					if (!a.Overlaps(b)) continue;
 					long key = Math.Min(a.GetInstanceID(), b.GetInstanceID()) * 1000000000L + Math.Max(a.GetInstanceID(), b.GetInstanceID());
