@@ -6,16 +6,18 @@ using static Build;
 public static partial class Level_Main
 {
 	// The wrappers of the billing, ad, Facebook and Everyplay services, with the carrier-billing
-	// plugin's receiver (named AseanPay, as the plugin answers it) and its status texts. The iOS
+	// plugin's receiver (named AseanPay, as the plugin answers it) and its status texts, in a build
+	// that sells through carrier billing only (an Android plugin: AseanPay.Start calls Java). The iOS
 	// wrapper keeps itself across scenes, so it is made only when absent.
 	public static void Services()
 	{
 		if (!Object.FindObjectOfType<IOSNative_Control>()) Go(null, "IOSNative_Control", typeof(IOSNative_Control));
 		GameObject services = Go(null, "Services");
 		G(services, "GoogleIAP_Control GoogleIAP_Control", "GoogleAds_Control GoogleAds_Control", "Chartboost_Control Chartboost_Control",
-			"Vungle_Control Vungle_Control", "EveryPlay_Control EveryPlay_Control", "FacebookSocial_Control FacebookSocial_Control",
-			"AseanDCB_Control AseanDCB_Control", "AseanDCB_Control/AseanPay AseanPay", "AseanDCB_Control/canvas",
-			"AseanDCB_Control/canvas/statusText UnityEngine.UI.Text", "AseanDCB_Control/canvas/referenceText UnityEngine.UI.Text");
+			"Vungle_Control Vungle_Control", "EveryPlay_Control EveryPlay_Control", "FacebookSocial_Control FacebookSocial_Control");
+		if (GamePlaySingletonData.SDKTrigger.b_AseanDCB)
+			G(services, "AseanDCB_Control AseanDCB_Control", "AseanDCB_Control/AseanPay AseanPay", "AseanDCB_Control/canvas",
+				"AseanDCB_Control/canvas/statusText UnityEngine.UI.Text", "AseanDCB_Control/canvas/referenceText UnityEngine.UI.Text");
 		Bind(services);
 	}
 

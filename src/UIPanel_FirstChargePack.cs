@@ -26,6 +26,7 @@ public class UIPanel_FirstChargePack : MonoBehaviour {
 			Data_Singleton.itemSkillNumber[3]+=10;
 			Data_Singleton.itemSkillNumber[5]+=15;
 			Data_Singleton.itemSkillNumber[6]+=15;
+			Data_Singleton.SaveitemSkillNumber();
 			
 			gameObject.SetActive(false);	
 			// This assumes a UI_MainLevel exists in the scene; the cast result is used without a
