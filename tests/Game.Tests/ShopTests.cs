@@ -6,9 +6,14 @@ using Xunit;
 // The diamond shop (regional prices, the busy cover, the three purchase paths) and the first-charge pack.
 public class ShopTests
 {
-	static void OpenShop()
+	// The map of a build whose switches sell through that path, with its shop open.
+	static void OpenShop(string path = "iOS")
 	{
-		Fresh.Start("Level_Main");
+		Fresh.Start();
+		GamePlaySingletonData.SDKTrigger.b_IOSNative = path == "iOS";
+		GamePlaySingletonData.SDKTrigger.b_AseanDCB = path != "iOS";
+		GamePlaySingletonData.SDKTrigger.b_GoogleIAP = path == "GooglePlay";
+		Engine.LoadNow("Level_Main");
 		Fresh.Wait(0.1f);
 		Start.Press("UI_MainLevel.ButtonClick_OpenShop", null);
 	}
@@ -79,10 +84,7 @@ public class ShopTests
 	[InlineData("Carrier")]
 	public void APurchaseCreditsTheTierOnlyWhenPaid(string path)
 	{
-		OpenShop();
-		GamePlaySingletonData.SDKTrigger.b_IOSNative = path == "iOS";
-		GamePlaySingletonData.SDKTrigger.b_AseanDCB = path != "iOS";
-		GamePlaySingletonData.SDKTrigger.b_GoogleIAP = path == "GooglePlay";
+		OpenShop(path);
 		int diamonds = Singleton_GameCurrency.crrtDiamond;
 		Func<string> failure = () => path == "Carrier"
 			? UnityEngine.Object.FindObjectOfType<AseanPay>().statusText.text
