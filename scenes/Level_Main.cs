@@ -105,7 +105,7 @@ public static partial class Level_Main
 			bar.onChange.Add(new EventDelegate(changed[m]));
 			for (int p = 1; p <= 5; p++) G(bar.gameObject, "Page" + p + "_Foreground UISprite TweenScale");
 			G(menu, "Background_" + mode + "/StarInfo UI_StarInfo_InMap", "Background_" + mode + "/StarInfo/Label UILabel").GetComponentInParent<UI_StarInfo_InMap>().LevelMode = m;
-			GameObject view = Go(menu, "ScrollView_" + mode, typeof(UIScrollView), typeof(BoxCollider), pages[m]);
+			GameObject view = Go(menu, "ScrollView_" + mode, typeof(UIPanel), typeof(UIScrollView), typeof(BoxCollider), pages[m]);
 			for (int i = 1; i <= Level_Singleton.maxLevelIndex; i++)
 				for (int s = 0; s <= (i > 1 && i % 5 == 1 ? 1 : 0); s++)
 				{

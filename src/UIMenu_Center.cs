@@ -83,8 +83,8 @@ public class UIMenu_Center : MonoBehaviour
         Data_Singleton.LoadLevel_Page_Hard();
         Data_Singleton.LoadLevel_Page_Easy();
         
-        // Mode 1 is Easy, 2 Hard, 3 Hell; any other value leaves the Easy view from above without
-        // setting its scroll bar.
+        // Mode 1 is Easy, 2 Hard, 3 Hell; any other value (no level played yet in this run, or a
+        // reward level) opens Easy on its saved page, so its bar and the star totals are set too.
         if (Level_Singleton._levelMode == 3)
         {
             Data_Singleton.Level_Page_Hell = Level_Singleton._levelPage;
@@ -101,6 +101,10 @@ public class UIMenu_Center : MonoBehaviour
         {
             Data_Singleton.Level_Page_Easy = Level_Singleton._levelPage;
 
+            Bttn_EasyMode();
+        }
+        else
+        {
             Bttn_EasyMode();
         }
 

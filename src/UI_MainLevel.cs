@@ -1953,14 +1953,14 @@ public class UI_MainLevel : MonoBehaviour
 
             // The count goes up only when the stored count equals newDays. For example, starting
             // on day 0 with a count of 1, playing the next day gives newDays 1, which matches, so
-            // the count becomes 2. Any other case, including a second visit on the same day,
-            // restarts the streak from today with a count of 1.
+            // the count becomes 2. A second visit on a day already counted (count newDays + 1)
+            // keeps it; any other case restarts the streak from today with a count of 1.
             if (Singleton_GameCurrency.playGame_Days_ReleaseVersion == newDays)
             {
                 Singleton_GameCurrency.playGame_Days_ReleaseVersion += 1;
                 Singleton_GameCurrency.Rec_playGame_Days_ReleaseVersion();
             }
-            else
+            else if (Singleton_GameCurrency.playGame_Days_ReleaseVersion != newDays + 1)
             {
                 Singleton_GameCurrency.signUp_1stDayValue_ReleaseVersion = nowTime.ToString();
                 Singleton_GameCurrency.Rec_signUp_1stDayValue_ReleaseVersion();
