@@ -11,15 +11,10 @@ public class GamePlaySingletonData
 	/// <summary>
 	/// The build's switches. The values are those of the iOS build, the one that
 	/// Data_Singleton.b_runPlatform_iphone describes: the free version (diamonds, shop, lives, ads)
-	/// selling through the iOS store, without cheat buttons. The other builds set them otherwise;
-	/// the developer build (symbol CHEATS, see Game.csproj) has the cheat buttons.
+	/// selling through the iOS store, without cheat buttons. The other builds set them otherwise.
 	/// </summary>
 	public static bool b_FreeVersion = true;
-#if CHEATS
-	public static bool b_AllowCheatButton = true;
-#else
 	public static bool b_AllowCheatButton = false;
-#endif
 
 	/// <summary>
 	/// Which SDK the build sells and advertises through: ASEAN carrier billing, Google Play or iOS.
