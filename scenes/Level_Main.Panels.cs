@@ -64,7 +64,8 @@ public static partial class Level_Main
 	}
 
 	// The level info panel (and the reward level's) with its select-item panel: the three slots
-	// that items are dragged into and the seven item buttons.
+	// that items are dragged into and the seven item buttons (dragging one drags a copy, so the list
+	// keeps its buttons).
 	static GameObject LevelInfo(GameObject cam, string name, UIPanel_Shop shop, GameObject notEnoughCoin)
 	{
 		GameObject panel = Hidden(G(cam, name + " UIPanel UIPanel_LevelInfo"));
@@ -85,7 +86,7 @@ public static partial class Level_Main
 		G(select, "Panel_Items/Scroll+View UIScrollView", "Panel_Items/Scroll+View/UIGrid UIGrid");
 		for (int i = 1; i <= 7; i++)
 			G(select, grid + i + " UIButton UI_DragAndDrop BoxCollider", grid + i + "/EquipedPanel UISprite", grid + i + "/Icon UISprite",
-				grid + i + "/NumberBackground/Label_Number UILabel");
+				grid + i + "/NumberBackground/Label_Number UILabel").GetComponent<UI_DragAndDrop>().cloneOnDrag = true;
 		var s = select.GetComponent<UIPanel_SelectItem>();
 		s.shop = shop;
 		s.notEnoughCoin = notEnoughCoin;

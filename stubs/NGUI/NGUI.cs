@@ -164,11 +164,25 @@ public class UIDragDropContainer : MonoBehaviour
 
 public class UIDragDropItem : MonoBehaviour
 {
-	// What a drag that ends over the surface does: the item's own release handling.
-	public void DropOn(GameObject surface) { OnDragDropRelease(surface); }
-	// A drop on a container moves the item into it; elsewhere the item stays where it was.
+	public bool cloneOnDrag;
+	// What a drag that ends over the surface does: the item's own release handling. A disabled item
+	// does not drag; with cloneOnDrag a copy beside it is dragged and the item stays.
+	public void DropOn(GameObject surface)
+	{
+		if (!enabled) return;
+		UIDragDropItem dragged = this;
+		if (cloneOnDrag)
+		{
+			dragged = Instantiate(gameObject).GetComponent<UIDragDropItem>();
+			dragged.transform.SetParent(transform.parent, false);
+		}
+		dragged.OnDragDropRelease(surface);
+	}
+	// A drop on a container moves the item into it; elsewhere the item stays where it was. A dragged
+	// copy is destroyed.
 	protected virtual void OnDragDropRelease(GameObject surface)
 	{
+		if (cloneOnDrag) { Destroy(gameObject); return; }
 		UIDragDropContainer container = surface != null ? surface.GetComponentInParent<UIDragDropContainer>() : null;
 		if (container != null) transform.parent = container.reparentTarget != null ? container.reparentTarget : container.transform;
 		UIGrid grid = transform.parent != null ? transform.parent.GetComponent<UIGrid>() : null;
