@@ -158,11 +158,11 @@ public class UIPanel_LevelInfo : MonoBehaviour
             Inz();
         }
         GamePlaySingletonData.RefreshLanguageUILabel(this.transform);
-        // A non-zero secondary index marks a hidden level; its shown number is the level index mod
-        // 5, so index 7 reads "Hidden 02" and index 5 reads "Hidden 00".
+        // A non-zero secondary index marks a hidden level (one each at levels 6, 11, 16, 21, 26); its
+        // shown number is the level index / 5, so index 6 reads "Hidden 01" and index 26 "Hidden 05".
         if (Data_Singleton.selectedCurrentSndryLevelIndex != 0)
         {
-            LevelName.text = "Hidden 0" + (Data_Singleton.selectedCurrentLevelIndex % 5).ToString();
+            LevelName.text = "Hidden 0" + (Data_Singleton.selectedCurrentLevelIndex / 5).ToString();
         }
         else
         {
@@ -198,7 +198,14 @@ public class UIPanel_LevelInfo : MonoBehaviour
         Refresh_Stars();
         RefreshMedal();
         RefreshHeroInfo();
+        needFreeHero = false;
         RefreshHeroLockedPanel();
+        // As in OnEnable, a locked hero that is not this level's free hero (one lent by the level
+        // paged from) gives way to hero 0.
+        if (needFreeHero == false && Data_Singleton.HeroUnlocked[Data_Singleton.selectedHeroIndex] == 0)
+        {
+            Data_Singleton.selectedHeroIndex = 0;
+        }
         Refresh_NextPre_LevelButtons();
     }
 
@@ -403,13 +410,14 @@ public class UIPanel_LevelInfo : MonoBehaviour
 
     /// <summary>
     /// Refresh and animation run even when already at the last level, so the buttons are re-synced
-    /// without changing the level.
+    /// without changing the level. From a hidden level both buttons page to the normal levels.
     /// </summary>
     public void BttnClick_NextLevel()
     {
         if (Data_Singleton.selectedCurrentLevelIndex < Level_Singleton.maxLevelIndex)
         {
             Data_Singleton.selectedCurrentLevelIndex++;
+            Data_Singleton.selectedCurrentSndryLevelIndex = 0;
             InzAndRefresh();
         }
         Refresh_NextPre_LevelButtons();
@@ -421,6 +429,7 @@ public class UIPanel_LevelInfo : MonoBehaviour
         if (Data_Singleton.selectedCurrentLevelIndex > 1)
         {
             Data_Singleton.selectedCurrentLevelIndex--;
+            Data_Singleton.selectedCurrentSndryLevelIndex = 0;
             InzAndRefresh();
         }
         Refresh_NextPre_LevelButtons();

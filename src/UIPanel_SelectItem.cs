@@ -229,11 +229,12 @@ public class UIPanel_SelectItem : MonoBehaviour{
 			// back into this slot.
 			if(Data_Singleton.selectedItemSkillIndex[i] != 0){
 				
-				// An item the player no longer owns is not restored; the slot is marked -1 in the
-				// saved data and stays empty on screen.
+				// An item the player no longer owns is not restored; the slot is saved empty (0)
+				// and stays empty on screen.
 				if(Data_Singleton.itemSkillNumber[Data_Singleton.selectedItemSkillIndex[i]-1] == 0){
 					
-					Data_Singleton.selectedItemSkillIndex[i] = -1;
+					Data_Singleton.selectedItemSkillIndex[i] = 0;
+					Data_Singleton.SaveselectedItemSkillIndex_(i);
 				}
 				else{
 					

@@ -1378,8 +1378,8 @@ public class UI_MainLevel : MonoBehaviour
 
     public void Bttn_Lvl_3_11_1()
     {
-        LoadLevel(3, 11);
         LoadLevel_SecondaryLevel(1);
+        LoadLevel(3, 11);
     }
     public void Bttn_Lvl_3_12()
     {
