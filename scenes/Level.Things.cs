@@ -110,7 +110,7 @@ public static partial class Level
 	}
 
 	// A chick of the level (caged until freed): the same rig as the hero's, its target moved by the
-	// line it follows instead of by taps.
+	// line it follows instead of by taps. Its body is a trigger, so that the hero's touch frees it.
 	static void Chick(GameObject rig, float x, float z)
 	{
 		rig.transform.position = new Vector3(x, 0, z);
@@ -119,6 +119,7 @@ public static partial class Level
 		GameObject chick = Go(Agent(rig, target), "Chick", typeof(BoxCollider), typeof(CharacterSystem), typeof(CharacterStatus));
 		chick.GetComponent<BoxCollider>().center = new Vector3(0, 1, 0);
 		chick.GetComponent<BoxCollider>().size = new Vector3(2, 2, 2);
+		chick.GetComponent<BoxCollider>().isTrigger = true;
 		chick.GetComponent<CharacterSystem>().characterstatus = chick.GetComponent<CharacterStatus>();
 		chick.GetComponent<CharacterStatus>().myTarget = target;
 		Go(chick, "Cube").transform.localPosition = new Vector3(0, 0, -3);

@@ -5,8 +5,8 @@ using System.Collections;
 /// State machine of one chick, the hero or a rescued follower, on the same object as its
 /// CharacterSystem. It keeps the body state (crrtState: Idle, Scared, Loco, Rocket, the skill
 /// poses, Fly, Die), the alert state, and the speed of the chick's navigation agent, and runs death
-/// and revive. The hero's death shows the revive menu; declining it fails the level. A follower's
-/// death takes it out of the line.
+/// and revive. The hero's death shows the revive menu; declining it fails the level. A caged chick
+/// that the hero touches joins the line; a follower's death takes it out of the line.
 /// </summary>
 public class CharacterStatus : MonoBehaviour
 {
@@ -339,6 +339,24 @@ public class CharacterStatus : MonoBehaviour
 		{
 			uistatictop._ShowReviveMenu();
 		}
+	}
+
+	/// <summary>
+	/// A caged chick that the hero touches is freed: it joins the end of the line at the hero's
+	/// walking speed, trailing the chick that was last (CharacterSystem.FollowChickState), which
+	/// now has it behind, and it becomes the last one.
+	/// </summary>
+	void OnTriggerEnter(Collider other)
+	{
+		if(IamMainPlayer || b_Dying || !charactersystem._b_InCage || !other.GetComponent<PlayerManager>())
+		{
+			return;
+		}
+
+		Transform last = GamePlaySingletonData.theLastCubeInLine;
+		charactersystem.FollowChickState(GamePlaySingletonData.MainPlayerSystem.characterstatus.MinSpeed);
+		last.GetComponentInParent<CharacterSystem>().FollowedTarget_AsParent = transform;
+		GamePlaySingletonData.theLastCubeInLine = transform.FindChild("Cube");
 	}
 
 	/// <summary>

@@ -487,6 +487,8 @@ public class CharacterSystem : MonoBehaviour
 					}
 				}
 			}	
+			// Eaten: it counts once.
+			Destroy(other.gameObject);
 		}
 
 		if(other.name == "Finish_Line")
@@ -612,6 +614,8 @@ public class CharacterSystem : MonoBehaviour
 					uistatictop._AddNumber_Coin(1);
 				}
 			}
+			// Picked up: it counts once.
+			Destroy(other.gameObject);
 		}
 		
 		if(other.name == "Diamond" || other.tag == "Diamond")
@@ -641,6 +645,8 @@ public class CharacterSystem : MonoBehaviour
 					uistatictop._AddNumber_Coin(20);
 					Level_Singleton._gotCoinInLevel +=20;
 				}
+				// Picked up: it counts once, whichever chick takes it.
+				Destroy(other.gameObject);
 			}
 		}
 	}

@@ -90,11 +90,10 @@ public class Traps_Cannon_Main2 : MonoBehaviour {
 		{
 			Vector3 positionround;
 			positionround = new Vector3();
-			// Snaps to a 5-unit grid by truncating toward zero, so x 12.7 gives 10 and x -7 gives
-			// -5.
-			positionround.x = ((int)(GamePlaySingletonData.MainPlayer.transform.position.x / 5) ) * 5;
+			// Snaps to the 5-unit tile under the player, so x 12.7 gives 15 and x -28.5 gives -30.
+			positionround.x = Mathf.RoundToInt(GamePlaySingletonData.MainPlayer.transform.position.x / 5) * 5;
 			positionround.y = GamePlaySingletonData.MainPlayer.transform.position.y;
-			positionround.z = ((int)(GamePlaySingletonData.MainPlayer.transform.position.z / 5) ) * 5;
+			positionround.z = Mathf.RoundToInt(GamePlaySingletonData.MainPlayer.transform.position.z / 5) * 5;
 
 			// Lifted 0.1 above the snapped cell so the marker is not inside the floor.
 			animing = GameObject.Instantiate(AnimingPrefab , positionround + Vector3.up * 0.1f , Quaternion.identity) as GameObject;
