@@ -53,7 +53,8 @@ public class BulletBase : MonoBehaviour
 			return;
 		}
 
-		// The same ray as the walk target's, so a tap on the bomb hits the bomb instead of the ground.
+		// The same ray as the walk target's (layers 8 and 19), so a tap on the bomb hits the bomb
+		// instead of the ground or a chick's sensing sphere.
 		GameObject rayCameraObj = GameObject.Find("UI_Root/Camera_UI");
 		if(!rayCameraObj)
 		{
@@ -66,7 +67,7 @@ public class BulletBase : MonoBehaviour
 
 		RaycastHit hit;
 		Ray ray = rayCameraObj.GetComponent<Camera>().ScreenPointToRay(Input.mousePosition);
-		if(Physics.Raycast(ray, out hit, 300) && hit.collider.gameObject == gameObject)
+		if(Physics.Raycast(ray, out hit, 300, (1 << 19) | (1 << 8)) && hit.collider.gameObject == gameObject)
 		{
 			Explore();
 		}

@@ -77,10 +77,11 @@ public class GameplayTests
 		Assert.False(Hero.GetComponent<CharacterSystem>()._b_OnRocket);
 	}
 
-	// An item skill takes the item's power: the bomb item keeps 2 bombs alive, snapped to the tile,
-	// each going off after 3 seconds in an explosion that stuns the animal in its reach.
+	// An item skill takes the item's power: the bomb item keeps 2 bombs alive, snapped to the tile.
+	// A tap on one sets it off (the hero does not walk there), stunning the animal in its reach; the
+	// other goes off after its 3 seconds.
 	[Fact]
-	public void ItemBombKeepsItsNumberAndStunsTheAnimal()
+	public void ItemBombKeepsItsNumberAndGoesOffOnATap()
 	{
 		Level();
 		Tap(0, -40, 5);
@@ -93,9 +94,13 @@ public class GameplayTests
 		Assert.Equal(2, GamePlaySingletonData.Bombs.Length);
 		Assert.All(GamePlaySingletonData.Bombs, b => Assert.Equal(new Vector3(0, 1, -40), b.transform.position));
 		Assert.Equal("ItemSkill_Bomb", Status.crrtState);
+		Tap(0, -35, 1);
+		Tap(0, -40, 0.1f);
+		AssertAt(0, -35);
+		Assert.Single(GamePlaySingletonData.Bombs);
+		Assert.True(Object.FindObjectOfType<Animal_Status>().b_InDizzy);
 		Fresh.Wait(3);
 		Assert.Empty(GamePlaySingletonData.Bombs);
-		Assert.True(Object.FindObjectOfType<Animal_Status>().b_InDizzy);
 		Fresh.Wait(0.6f);
 		Assert.Null(Object.FindObjectOfType<ExploreBase>());
 	}
@@ -248,9 +253,10 @@ public class GameplayTests
 		Assert.Equal("Scared", Status.crrtState);
 	}
 
-	// P8: the caged chick the hero reaches trails it, and passes the portal behind it.
+	// P8: the caged chick the hero reaches trails it and passes the portal behind it, until the
+	// balloon item carries it off (it is gone after the item's 3 seconds).
 	[Fact]
-	public void RescuedChickFollowsThroughThePortal()
+	public void RescuedChickFollowsThroughThePortalUntilTheBalloon()
 	{
 		Level();
 		var chick = GameObject.Find("GamePlay/chicken/Chick_Caged/Agent/Chick").GetComponent<CharacterSystem>();
@@ -262,6 +268,14 @@ public class GameplayTests
 		Tap(15, -25, 6);
 		AssertAt(-45, 0);
 		Assert.True(Vector3.Distance(chick.transform.position, Hero.transform.position) < 4);
+
+		var balloon = Object.FindObjectOfType<GameManager>().ItemSkills[5].GetComponent<SkillBaseData>();
+		Hero.GetComponent<CharacterSkillManager>().DeploySkill(balloon, true);
+		Assert.Equal(Hero.transform.Find("Cube"), GamePlaySingletonData.theLastCubeInLine);
+		Fresh.Wait(2.9f);
+		Assert.True(chick.transform.position.y > 10);
+		Fresh.Wait(0.2f);
+		Assert.False(chick);
 	}
 
 	// P9: walking into the triggers plays the gate's animation and opens the help pop-up.
