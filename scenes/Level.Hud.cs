@@ -48,7 +48,7 @@ public static partial class Level
 		var failed = top.FailedPanel.AddComponent<UI_Center_FailedPanel>();
 		failed.RestartBttn = tv.Buttons_StateFail[0];
 		failed.ExitBttn = tv.Buttons_StateFail[1];
-		top.Panel_Shop = Go(center, "Panel_Shop", typeof(UIPanel));
+		top.Panel_Shop = Shop(center);
 		GameObject life = Hidden(Go(center, "Panel_NotEnoughLife", typeof(UIPanel), typeof(UIPanel_NotEnoughLife)));
 		for (int i = 1; i <= 2; i++)
 		{
@@ -78,9 +78,36 @@ public static partial class Level
 		return panel;
 	}
 
+	// A row of buttons, right to left as the TV control lists them, 100 pixels apart.
 	static GameObject[] Buttons(GameObject panel, params string[] names)
 	{
-		return System.Array.ConvertAll(names, n => Go(panel, n, typeof(UIButton)));
+		GameObject[] row = System.Array.ConvertAll(names, n => Go(panel, n, typeof(UIButton)));
+		for (int i = 0; i < row.Length; i++) row[i].transform.localPosition = new Vector3(-100 * i, 0, 0);
+		return row;
+	}
+
+	// The diamond shop that a revive without enough diamonds opens, as the map's: its tier buttons,
+	// busy cover, warning and the payment method panel of the carrier-billing build.
+	static GameObject Shop(GameObject center)
+	{
+		var shop = Add<UIPanel_Shop>(center, "Panel_Shop");
+		shop.gameObject.AddComponent<UIPanel>();
+		Go(shop.gameObject, "BuyingPanel", typeof(UIPanel));
+		shop.panel_purchaseWarning = Go(shop.gameObject, "panel_purchaseWarning", typeof(UIPanel));
+		shop.label_purchaseWarning = Add<UILabel>(shop.panel_purchaseWarning, "label_purchaseWarning");
+		shop.Button_Diamond = new GameObject[6];
+		for (int i = 0; i < 6; i++)
+		{
+			shop.Button_Diamond[i] = Go(shop.gameObject, "Button_DiamondTier" + (i + 1), typeof(UIButton));
+			Go(shop.Button_Diamond[i], "Label_Cost", typeof(UILabel));
+			Go(shop.Button_Diamond[i], "Label_Get/Label_GetPlus", typeof(UILabel));
+			Go(shop.Button_Diamond[i], "Label_Get", typeof(UILabel));
+		}
+		shop.panel_SelectPaymentMethod = Hidden(Go(center, "Panel_SelectPaymentMethod", typeof(UIPanel), typeof(UIPanel_SelectPaymentMethod)));
+		foreach (string path in new[] { "Button_GoogleWallet/Animation/Label_Cost", "Button_TuneDCB/Animation/Label_Cost" })
+			Go(shop.panel_SelectPaymentMethod, path, typeof(UILabel));
+		Go(shop.panel_SelectPaymentMethod, "Panel_ButtonGoogleWallet");
+		return shop.gameObject;
 	}
 
 	// The help overlay: two help cards at the start (texts from List_LevelInfo by id), the level-name

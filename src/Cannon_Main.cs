@@ -44,7 +44,6 @@ public class Cannon_Main : MonoBehaviour
 
 		if(levelBase.currentRound >= levelBase.targetRoundPerLevel)
 		{
-			AchievementManager.Detect_Achv_NoTracking(38, true);
 			GamePlaySingletonData.MainPlayerSystem.FinishLevel();
 			return;
 		}

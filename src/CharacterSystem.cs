@@ -964,7 +964,7 @@ public class CharacterSystem : MonoBehaviour
 	public void FinishLevel()
 	{
 		// uistatictop is used without a check, so a UI_StaticTop must exist when this is called.
-		uistatictop._ShowPanel_Summary();
+		uistatictop._RecordLevelFinished();
 		
 		if(FindObjectOfType(typeof(CharacterSpawn)))
 		{

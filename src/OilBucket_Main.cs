@@ -56,7 +56,6 @@ public class OilBucket_Main : MonoBehaviour
 	public void Finish()
 	{
 		EndRun();
-		AchievementManager.Detect_Achv_NoTracking(39, true);
 		GamePlaySingletonData.MainPlayerSystem.FinishLevel();
 	}
 

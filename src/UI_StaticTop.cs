@@ -196,6 +196,8 @@ public class UI_StaticTop : MonoBehaviour {
 	}
 
     public void StartCountTime() {
+        // A count already running stops first, or the level time would rise twice a second.
+        StopCountTime();
         countTimeRoutine = StartCoroutine(_CountTime());
     }
     public void StopCountTime() {
@@ -319,6 +321,7 @@ public class UI_StaticTop : MonoBehaviour {
             
 		Level_Singleton._restartInSameLevel = 0;	
 		panelSummary.SetActive (true);
+		SwitchTVState(3);
 		Anchor_ButtomRight.SetActive (false);
 		Anchor_TopLeft.SetActive (false);
 		Anchor_TopRight.SetActive (false);
@@ -521,6 +524,7 @@ public class UI_StaticTop : MonoBehaviour {
         // restores time scale 1.
         Time.timeScale = 0;
         Panel_Revive.SetActive(true);
+        SwitchTVState(5);
     }
 
     public void _ButtonClick_DontWantRevive() {
@@ -532,8 +536,9 @@ public class UI_StaticTop : MonoBehaviour {
         Panel_Revive.SetActive(false);
 
         // After the level is finished, declining only closes the panel and the player is not
-        // killed.
+        // killed: time, stopped by the revive menu, runs again.
         if (GamePlaySingletonData.b_LevelFinished) {
+            Time.timeScale = 1;
             return;
         }
 
@@ -678,6 +683,7 @@ public class UI_StaticTop : MonoBehaviour {
         Time.timeScale = 1;
 
         GamePlaySingletonData.MainPlayerSystem.characterstatus._ReviveContinueGame();
+        SwitchTVState(0);
         Panel_Shop.SetActive(false);
     }
 
@@ -702,6 +708,7 @@ public class UI_StaticTop : MonoBehaviour {
             everyplayctrl.StopRecording();
         }            
         FailedPanel.SetActive(true);
+        SwitchTVState(2);
     }
 
 	public void CheatBttn_FinishLevel(){
@@ -709,6 +716,12 @@ public class UI_StaticTop : MonoBehaviour {
         if (!GamePlaySingletonData.b_AllowCheatButton) {
             return;
         }
+        _RecordLevelFinished();
+    }
+
+    // The level won, by the cheat or by the hero through the exit (CharacterSystem.FinishLevel):
+    // its records are saved and the summary shows.
+    public void _RecordLevelFinished(){
         // Set first. Update stops showing the alert once this is true, and declining a revive then
         // only closes the panel.
         GamePlaySingletonData.b_LevelFinished = true;
@@ -924,6 +937,15 @@ public class UI_StaticTop : MonoBehaviour {
         }
         // Update hides the tip three seconds from now. A new tip restarts the three seconds.
         timer_Achv = Time.time + 3f;
+    }
+
+    // A TV build moves its menu focus to the menu that opens (TVControl_GameMenu states: 0 in the
+    // game, 2 failed, 3 level clear, 5 revive).
+    void SwitchTVState(int state) {
+        TVControl_GameMenu tvcontrol = (TVControl_GameMenu)FindObjectOfType(typeof(TVControl_GameMenu));
+        if (tvcontrol) {
+            tvcontrol.SwitchUIState(state);
+        }
     }
 
     public void BttnClick_FacebookShare(){
