@@ -124,6 +124,7 @@ public class GameMainLevelControl : MonoBehaviour {
 		if(A != B)
 		{
 			Singleton_GameCurrency.playTimes_LuckyDraw = 0;
+			Singleton_GameCurrency.Rcd_playTimes_LuckyDraw();
 			// Storing today's date means later starts on the same day keep playTimes_LuckyDraw
 			// until the date changes.
 			Singleton_GameCurrency.systemTime_PlayLuckyDraw = B.ToString();

@@ -189,18 +189,19 @@ public class UIPanel_LuckyDraw : MonoBehaviour
 
     /// <summary>
     /// Grants the reward on close. The JN codes map to itemSkillNumber slots out of numeric order,
-    /// so keep this table in step with Spawn. Coin and diamond totals are changed here but not
-    /// saved.
+    /// so keep this table in step with Spawn.
     /// </summary>
     public void BttnClick_CloseGet()
     {
         if (resultName == "XJ_10")
         {
             Singleton_GameCurrency.crrtCoin += resultNumber;
+            Singleton_GameCurrency.Rcd_CrrtCoin();
         }
         else if (resultName == "XJ_11")
         {
             Singleton_GameCurrency.crrtDiamond += resultNumber;
+            Singleton_GameCurrency.Rcd_CrrtDiamond();
         }
         else if (resultName == "JN_001")
         {
@@ -251,13 +252,13 @@ public class UIPanel_LuckyDraw : MonoBehaviour
     }
 
     /// <summary>
-    /// Random.Range(0, 100) returns 0 to 99. The &lt;= comparison makes the rare chance
-    /// (rateRate*100+1)/100; for example, rateRate 0.1 gives 11 percent.
+    /// Random.Range(0, 100) returns 0 to 99, so the rare chance is rateRate; for example, rateRate
+    /// 0.1 gives 10 percent.
     /// </summary>
     void Spawn()
     {
         int randomRate = UnityEngine.Random.Range(0, 100);
-        if (randomRate <= rateRate * 100)
+        if (randomRate < rateRate * 100)
         {
             int randomTemp = UnityEngine.Random.Range(0, Rare.Length);
             if (Rare[randomTemp].getThing.getthing == Get.GetThing.Coin)

@@ -350,13 +350,6 @@ public class UIPanel_RewardsLevel : MonoBehaviour
 
 		if(Singleton_Achievement.GuidToHellUnlock==0 && Data_Singleton.unlockedLvl_Hard>=15)
 		{
-			if(Singleton_Achievement.GuidToHellUnlock==0)
-			{
-				Singleton_Achievement.GuidToHellUnlock=1;
-				
-				Singleton_Achievement.SaveGuidToHellUnlock();
-			}
-			
 			if(uihelp)
 			{
 				Singleton_Achievement.b_showingHelpPanel=true;

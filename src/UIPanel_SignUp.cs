@@ -83,7 +83,6 @@ public class UIPanel_SignUp : MonoBehaviour {
 
 	private void CheckWhetherChecked()
 	{
-		b_todaySigned = false;
 		warning.SetActive(false);
 		// Throws if the stored date is empty or not parseable, which also stops the refresh in
 		// OnEnable.
@@ -96,6 +95,9 @@ public class UIPanel_SignUp : MonoBehaviour {
 		// Days counts whole days only; both values are at midnight, so yesterday gives 1, the same
 		// day 0 and a backwards clock a negative number.
 		deltaDays = dateValue2.Subtract(dateValue1).Days;
+		// A claim date saved today means today's reward is taken, also after a reopening; the first
+		// claim's today set by GameMainLevelControl is not saved.
+		b_todaySigned = deltaDays == 0 && PlayerPrefs.HasKey("signUp_LatestDayValue");
 		
 		if(Singleton_GameCurrency.SignedDays >= list_signup.everyDaySignUp.Length)
 		{
@@ -150,6 +152,8 @@ public class UIPanel_SignUp : MonoBehaviour {
 		gamemainlevelCtl.GetNewSignUpThing ();
 
 		Singleton_GameCurrency.Rec_RewardsName_();
+		for(int i=0;icon_Got != null && i<icon_Got.Length;i++)
+			icon_Got[i].spriteName = Singleton_GameCurrency.RewardsName_[i];
 		Singleton_GameCurrency.Rec_SignUpDays_ ();
 		Singleton_GameCurrency.SignedDays = 0;
 		Singleton_GameCurrency.Rcd_SignedDays();
@@ -269,7 +273,7 @@ public class UIPanel_SignUp : MonoBehaviour {
 			
 			// The counter and date are saved after the reward, so a failure in between grants the
 			// reward without advancing the day.
-			Singleton_GameCurrency.SignedDays++;//一天内多次点击会重复进来
+			Singleton_GameCurrency.SignedDays++;
 			Singleton_GameCurrency.Rcd_SignedDays();
 			
 			// The claim date is stored as a string and read back with DateTime.Parse, so both

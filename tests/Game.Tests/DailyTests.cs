@@ -1,0 +1,266 @@
+using System;
+using System.Threading;
+using UnityEngine;
+using Xunit;
+
+// The map's daily systems: the sign-up calendar, the lucky draw and the reward worlds' cool-downs.
+// Rules that read DateTime.Now get saved dates in the past instead of a wait.
+public class DailyTests
+{
+	static T Find<T>(string path) where T : Component { return GameObject.Find(path).GetComponent<T>(); }
+	static UI_MainLevel Map { get { return UnityEngine.Object.FindObjectOfType<UI_MainLevel>(); } }
+
+	// Now less that many seconds, as the game saves it; in the first half of a second, so that
+	// whole seconds counted from it do not move while the test runs.
+	internal static string Ago(int seconds)
+	{
+		if (DateTime.Now.Millisecond > 500) Thread.Sleep(1010 - DateTime.Now.Millisecond);
+		return DateTime.Now.AddSeconds(-seconds).ToString();
+	}
+
+	// The last claim was yesterday: the map's next opening of the calendar is a new day.
+	static void NextDay()
+	{
+		Singleton_GameCurrency.signUp_LatestDayValue = DateTime.Today.AddDays(-1).ToString();
+		Singleton_GameCurrency.Rcd_signUp_LatestDayValue();
+		Map.ButtonClikc_CloseSignUp();
+		Map.ButtonClick_OpenSignUp();
+	}
+
+	// The item-skill slot of an item's icon name.
+	static int Slot(string icon) { return Array.IndexOf(new[] { "JN_001", "JN_002", "JN_005", "JN_003", "JN_004", "JN_007", "JN_008" }, icon); }
+
+	static void SignUp(int day)
+	{
+		typeof(UIPanel_SignUp).GetMethod("ButtonClick_SignUp_Day" + day).Invoke(UnityEngine.Object.FindObjectOfType<UIPanel_SignUp>(), null);
+	}
+
+	// L11: a new player's map opens the calendar; day 1 gives its coins and saves the day and the date.
+	[Fact]
+	public void SignUpOpensOnANewDayAndGivesTheDaysReward()
+	{
+		Fresh.Start("Level_Main");
+		Fresh.Wait(1);
+		Assert.True(GameObject.Find("Panel_SignUp").activeSelf);
+		int coins = Singleton_GameCurrency.crrtCoin;
+		SignUp(1);
+		Assert.Equal(coins + 100, Singleton_GameCurrency.crrtCoin);
+		Assert.Equal(coins + 100, PlayerPrefs.GetInt("crrtCoin"));
+		Assert.Equal(1, PlayerPrefs.GetInt("SignedDays"));
+		Assert.Equal(1, PlayerPrefs.GetInt("SignUpDays_0"));
+		Assert.Equal(DateTime.Today, DateTime.Parse(PlayerPrefs.GetString("signUp_LatestDayValue")));
+		Fresh.NoErrors();
+	}
+
+	// A day signed gives nothing more that day, also when the calendar is closed and opened again;
+	// the next day's button then gives its lives, and a second tap that day nothing.
+	[Fact]
+	public void ASignedDayGivesNothingMoreUntilTheNextDay()
+	{
+		Fresh.Start("Level_Main");
+		Fresh.Wait(1);
+		SignUp(1);
+		int lives = Singleton_GameCurrency.crrtLife;
+		Map.ButtonClikc_CloseSignUp();
+		Map.ButtonClick_OpenSignUp();
+		SignUp(2);
+		Assert.Equal(lives, Singleton_GameCurrency.crrtLife);
+		Assert.Equal(1, Singleton_GameCurrency.SignedDays);
+		NextDay();
+		SignUp(2);
+		SignUp(3);
+		Assert.Equal(lives + 2, Singleton_GameCurrency.crrtLife);
+		Assert.Equal(2, PlayerPrefs.GetInt("SignedDays"));
+		Fresh.NoErrors();
+	}
+
+	// A week of days gives each kind of reward (items into the slot of the item the day rolled); the
+	// day after, a new cycle is rolled and the calendar shows the new cycle's rewards.
+	[Fact]
+	public void AWeekGivesEachRewardThenANewCycleShowsItsRewards()
+	{
+		Fresh.Start("Level_Main");
+		Fresh.Wait(1);
+		int coins = Singleton_GameCurrency.crrtCoin, lives = Singleton_GameCurrency.crrtLife, diamonds = Singleton_GameCurrency.crrtDiamond;
+		string item3 = Singleton_GameCurrency.RewardsName_[2], item6 = Singleton_GameCurrency.RewardsName_[5];
+		for (int day = 1; day <= 7; day++)
+		{
+			if (day > 1) NextDay();
+			SignUp(day);
+		}
+		Assert.Equal(coins + 300, Singleton_GameCurrency.crrtCoin);
+		Assert.Equal(lives + 2, Singleton_GameCurrency.crrtLife);
+		Assert.Equal(diamonds + 15, PlayerPrefs.GetInt("crrtDiamond"));
+		Assert.Equal(1, PlayerPrefs.GetInt("itemSkillNumber" + Slot(item3)));
+		Assert.Equal(2, PlayerPrefs.GetInt("itemSkillNumber" + Slot(item6)));
+		Assert.Equal(1, Singleton_Achievement.Achievement_Get[40]);
+
+		for (int i = 0; i < 7; i++) Find<UISprite>("Panel_Day" + (i + 1) + "/Button_Sign/Sprite_JL").spriteName = "stale";
+		NextDay();
+		Assert.Equal(0, PlayerPrefs.GetInt("SignedDays"));
+		for (int i = 0; i < 7; i++)
+			Assert.Equal(Singleton_GameCurrency.RewardsName_[i], Find<UISprite>("Panel_Day" + (i + 1) + "/Button_Sign/Sprite_JL").spriteName);
+		SignUp(1);
+		Assert.Equal(coins + 400, Singleton_GameCurrency.crrtCoin);
+		Fresh.NoErrors();
+	}
+
+	static UIPanel_LuckyDraw OpenDraw()
+	{
+		Map.ButtonClikc_CloseSignUp();
+		Map.ButtonClick_OpenLuckyDraw();
+		return UnityEngine.Object.FindObjectOfType<UIPanel_LuckyDraw>();
+	}
+
+	// L12: the day's first egg is free and its prize is credited and saved when its panel closes;
+	// the next costs diamonds; too few diamonds open the shop and nothing is drawn.
+	[Fact]
+	public void FirstDrawOfTheDayIsFreeThenCostsDiamonds()
+	{
+		Fresh.Start("Level_Main");
+		Fresh.Wait(1);
+		UIPanel_LuckyDraw draw = OpenDraw();
+		GameObject[] eggs = draw.Button_Egg;
+		Assert.True(eggs[0].transform.Find("Animation/Label_Free").gameObject.activeSelf);
+		int diamonds = Singleton_GameCurrency.crrtDiamond, coins = Singleton_GameCurrency.crrtCoin;
+		draw.BttnClick_TakeOne(eggs[0]);
+		Assert.Equal(diamonds, Singleton_GameCurrency.crrtDiamond);
+		Assert.False(eggs[0].activeSelf);
+		string prize = Find<UISprite>("Panel_Get/Button_Close/Animation/Icon").spriteName;
+		int n = int.Parse(Find<UILabel>("Panel_Get/Button_Close/Animation/Label").text.TrimStart('+'));
+		draw.BttnClick_CloseGet();
+		if (prize == "XJ_10") Assert.Equal(coins + n, PlayerPrefs.GetInt("crrtCoin"));
+		else if (prize == "XJ_11") Assert.Equal(diamonds + n, PlayerPrefs.GetInt("crrtDiamond"));
+		else Assert.Equal(n, PlayerPrefs.GetInt("itemSkillNumber" + Slot(prize)));
+
+		diamonds = Singleton_GameCurrency.crrtDiamond;
+		draw.BttnClick_TakeOne(eggs[1]);
+		Assert.Equal(diamonds - 5, PlayerPrefs.GetInt("crrtDiamond"));
+		Assert.Equal(2, PlayerPrefs.GetInt("playTimes_LuckyDraw"));
+		draw.BttnClick_CloseGet();
+		Singleton_GameCurrency.crrtDiamond = 4;
+		draw.BttnClick_TakeOne(eggs[2]);
+		Assert.True(eggs[2].activeSelf);
+		Assert.True(GameObject.Find("Panel_Shop").activeSelf);
+		Assert.Equal(4, Singleton_GameCurrency.crrtDiamond);
+		Assert.Equal(2, Singleton_GameCurrency.playTimes_LuckyDraw);
+		Fresh.NoErrors();
+	}
+
+	// A rate of 0 never draws from Rare and a rate of 1 always does; coin and diamond prizes are
+	// saved as item prizes are.
+	[Fact]
+	public void DrawsFollowTheRareRateAndCoinAndDiamondPrizesAreSaved()
+	{
+		Fresh.Start("Level_Main");
+		Fresh.Wait(1);
+		UIPanel_LuckyDraw draw = OpenDraw();
+		draw.Regular = new[] { new Regular { getThing = new Get { getthing = Get.GetThing.Coin }, getNumber = 50 } };
+		draw.Rare = new[] { new Rare { getThing = new Get { getthing = Get.GetThing.Diamond }, getNumber = 10 } };
+		UISprite icon = draw.Panel_Get.transform.Find("Button_Close/Animation/Icon").GetComponent<UISprite>();
+		Singleton_GameCurrency.crrtDiamond = 100000;
+		for (int rate = 0; rate <= 1; rate++)
+		{
+			draw.rateRate = rate;
+			for (int i = 0; i < 1000; i++)
+			{
+				draw.BttnClick_TakeOne(draw.Button_Egg[0]);
+				Assert.Equal(rate == 0 ? "XJ_10" : "XJ_11", icon.spriteName);
+				draw.BttnClick_CloseGet();
+			}
+		}
+		Assert.Equal(Singleton_GameCurrency.crrtCoin, PlayerPrefs.GetInt("crrtCoin"));
+		Assert.Equal(100000 - 5 * 1999 + 10 * 1000, PlayerPrefs.GetInt("crrtDiamond"));
+	}
+
+	// A new day's free draw is saved with its date: a second run of the game that day still has it.
+	[Fact]
+	public void ANewDaysFreeDrawIsKeptOverARestart()
+	{
+		Fresh.Start();
+		Data_Singleton.LoadAllOfSingletonData();
+		Singleton_GameCurrency.playTimes_LuckyDraw = 3;
+		Singleton_GameCurrency.Rcd_playTimes_LuckyDraw();
+		Singleton_GameCurrency.systemTime_PlayLuckyDraw = DateTime.Today.AddDays(-1).ToString();
+		Singleton_GameCurrency.Rcd_systemTime_PlayLuckyDraw();
+		Engine.LoadNow("Level_Main");
+		Fresh.Wait(1);
+		SaveDataTests.Restart();
+		Engine.LoadNow("Level_Main");
+		Fresh.Wait(1);
+		Assert.Equal(0, Singleton_GameCurrency.playTimes_LuckyDraw);
+	}
+
+	// L14: a reward world played 100 s ago shows its cool-down left, on the map and on its level
+	// panel, where playing again costs diamonds; the other world, free again, shows the new-day tip.
+	[Fact]
+	public void RewardWorldsShowTheirCoolDownAndNewDayTips()
+	{
+		Fresh.Start();
+		Data_Singleton.LoadAllOfSingletonData();
+		Data_Singleton.unlockedLvl_Easy = 3;
+		Singleton_GameCurrency.systemTime_PlayCannonLvl = Ago(100);
+		Engine.LoadNow("Level_Main");
+		Fresh.Wait(0.1f);
+		Transform worlds = GameObject.Find("Panel_RewardsLevel").transform;
+		int left = Singleton_GameCurrency.leftTime_PlayCannonLvl;
+		Assert.InRange(left, 14400 - 103, 14400 - 100);
+		Assert.Equal(ConvertCenter.Convert_Second_To_String(left), Find<UILabel>("Button_RewardsLevel_Cannon/Panel_LeftTime/Label_LeftTime").text);
+		Assert.False(worlds.Find("Button_RewardsLevel_Cannon/TipsNewDay_Cannon").gameObject.activeSelf);
+		Assert.True(worlds.Find("Button_RewardsLevel_Running/TipsNewDay_Running").gameObject.activeSelf);
+		Assert.False(worlds.Find("Button_RewardsLevel_Running/Panel_LeftTime/Label_LeftTime").gameObject.activeSelf);
+
+		Map.ButtonClikc_CloseSignUp();
+		UICamera.hoveredObject = worlds.Find("Button_RewardsLevel_Cannon").gameObject;
+		Map.BttnClick_RewardsLevel_Cannon();
+		UICamera.hoveredObject = null;
+		Engine.Frame();
+		string play = "Panel_RewardLevelInfo/Panel/Panel/Panel_Button/Button_Play_ForRelease/Animation/";
+		Assert.Equal(ConvertCenter.Convert_Second_To_String(Singleton_GameCurrency.leftTime_PlayCannonLvl), Find<UILabel>(play + "Background_Time/Label_CountDown").text);
+		Assert.Null(GameObject.Find(play + "Play"));
+		Assert.Equal("2", Find<UILabel>(play + "Play_Rwd").text);
+		int diamonds = Singleton_GameCurrency.crrtDiamond, lives = Singleton_GameCurrency.crrtLife;
+		Map.ConfirmLoadLevel();
+		Assert.Equal(diamonds - 2, PlayerPrefs.GetInt("crrtDiamond"));
+		Assert.Equal(lives, Singleton_GameCurrency.crrtLife);
+		Fresh.NoErrors();
+	}
+
+	// A locked world shows why while its lock is held down, and hides it when released.
+	[Fact]
+	public void ALockedWorldShowsWhyWhilePressed()
+	{
+		Fresh.Start("Level_Main");
+		Fresh.Wait(1);
+		GameObject locked = GameObject.Find("Panel_Locked_Cannon/Locked");
+		UIPanel info = Find<UIPanel>("Panel_RewardsLevel/Panel_UnlockInfo");
+		Assert.False(info.enabled);
+		locked.SendMessage("OnPress", true);
+		Engine.Frame();
+		Assert.True(info.enabled);
+		Assert.Equal(GamePlaySingletonData.Descrip_UnlockCannonLvl, Find<UILabel>("Panel_UnlockInfo/Label_UnlockInfo").text);
+		locked.SendMessage("OnPress", false);
+		Engine.Frame();
+		Assert.False(info.enabled);
+		Fresh.NoErrors();
+	}
+
+	// Hard level 15 reached: the Hell guide is shown, and closing it frees the map's buttons.
+	[Fact]
+	public void HellGuideIsShownAndClosingItFreesTheMap()
+	{
+		Fresh.Start();
+		Data_Singleton.LoadAllOfSingletonData();
+		Data_Singleton.unlockedLvl_Easy = Data_Singleton.unlockedLvl_Hard = 15;
+		Singleton_Achievement.GuidToHeroUpgrade = Singleton_Achievement.GuidToRewardsLevel = Singleton_Achievement.Played_1stHiddenLevel = 1;
+		Singleton_Achievement.GuidToBuyItem = Singleton_Achievement.GuidToSelectItem = Singleton_Achievement.GuidToHardUnlock = 1;
+		Engine.LoadNow("Level_Main");
+		Fresh.Wait(1);
+		Assert.True(Singleton_Achievement.b_showingHelpPanel);
+		Assert.NotNull(GameObject.Find("helpPanel_HellUnlocked"));
+		UnityEngine.Object.FindObjectOfType<UI_MainLevel_Help>().CloseHelpPanel();
+		Assert.False(Singleton_Achievement.b_showingHelpPanel);
+		Assert.Equal(1, PlayerPrefs.GetInt("GuidToHellUnlock"));
+		Fresh.NoErrors();
+	}
+}
