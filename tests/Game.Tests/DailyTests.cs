@@ -10,8 +10,8 @@ public class DailyTests
 	static T Find<T>(string path) where T : Component { return GameObject.Find(path).GetComponent<T>(); }
 	static UI_MainLevel Map { get { return UnityEngine.Object.FindObjectOfType<UI_MainLevel>(); } }
 
-	// Now less that many seconds, as the game saves it; in the first half of a second, so that
-	// whole seconds counted from it do not move while the test runs.
+	// That many seconds before now, as the game saves a time; taken in the first half of a second so
+	// that whole seconds counted from it do not move while the test runs.
 	internal static string Ago(int seconds)
 	{
 		if (DateTime.Now.Millisecond > 500) Thread.Sleep(1010 - DateTime.Now.Millisecond);
