@@ -40,7 +40,12 @@ public static class Start
 				break;
 			case "show": Console.Write(Show()); break;
 			case "drop": Drop(w[1], w[2]); break;
-			default: throw new ArgumentException("unknown command '" + w[0] + "' (press, wait, tap, drop, show, quit)");
+			case "hold": case "release":
+				// NGUI's camera sends OnPress(true) when a touch goes down on the object, OnPress(false) when it lifts.
+				Find(w[1]).SendMessage("OnPress", w[0] == "hold", SendMessageOptions.DontRequireReceiver);
+				Engine.Frame();
+				break;
+			default: throw new ArgumentException("unknown command '" + w[0] + "' (press, wait, tap, drop, hold, release, show, quit)");
 		}
 	}
 
