@@ -350,11 +350,13 @@ public class UIPanel_RewardsLevel : MonoBehaviour
 
 		if(Singleton_Achievement.GuidToHellUnlock==0 && Data_Singleton.unlockedLvl_Hard>=15)
 		{
-			if(Singleton_Achievement.GuidToHellUnlock==0)
+			// Reaching hard level 15 marks the hard guide done, as the block above does for the
+			// hidden level; the hell guide's own flag is saved when its panel closes.
+			if(Singleton_Achievement.GuidToHardUnlock==0)
 			{
-				Singleton_Achievement.GuidToHellUnlock=1;
+				Singleton_Achievement.GuidToHardUnlock=1;
 				
-				Singleton_Achievement.SaveGuidToHellUnlock();
+				Singleton_Achievement.SaveGuidToHardUnlock();
 			}
 			
 			if(uihelp)

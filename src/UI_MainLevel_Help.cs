@@ -257,7 +257,7 @@ public class UI_MainLevel_Help : MonoBehaviour {
 		currentStepIndex = index;
   		for(int i=0;i<label_BuyItem.Length;i++){
 			label_BuyItem[i].SetActive(false);
-			if(i == currentStepIndex-1 && !hide){
+			if(i == currentStepIndex-1){
 				label_BuyItem[i].SetActive(true);
  				if(GamePlaySingletonData.selectedLangue == SystemLanguage.Chinese){
 					label_BuyItem[i].transform.FindChild("Label_ENG").gameObject.SetActive(false);
