@@ -58,6 +58,7 @@ public static partial class Level_Main
 
 		Hidden(G(cam, "Panel_FacebookRewards UIPanel UIPanel_FacebookSocial", "Panel_FacebookRewards/panel_FBLogged UIPanel", "Panel_FacebookRewards/panel_FBShared UIPanel",
 			"Panel_FacebookRewards/panel_FBFailed UIPanel", "Panel_FacebookRewards/panel_FBWanning UIPanel", "Panel_FacebookRewards/panel_FBWanning/label_FBWanning UILabel"));
+		foreach (string popUp in new[] { "panel_FBFailed", "panel_FBWanning" }) Hidden(G(cam, "Panel_FacebookRewards/" + popUp));
 		Hidden(G(cam, "Panel_FirstChargePack UIPanel UIPanel_FirstChargePack"));
 		Hidden(G(cam, "Achievement_Panel UIPanel"));
 		Hidden(G(cam, "IOSSocial_Background UIPanel"));

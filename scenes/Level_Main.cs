@@ -41,7 +41,7 @@ public static partial class Level_Main
 		ui.HeroName = G(cam, "Anchor_ButtomLeft/Button_Hero/HeroName UILabel").GetComponent<UILabel>();
 		G(cam, "Anchor_ButtomRight UIPanel", "Anchor_ButtomRight/Button_Shop UIButton", "Anchor_ButtomRight/Button_GameCenter UIButton",
 			"Anchor_ButtomRight/Button_LuckyDraw UIButton", "Anchor_ButtomRight/Button_LuckyDraw/Tips_BttnAnim_LuckyDraw UISprite TweenScale",
-			"Anchor_ButtomRight/Button_Achievement UIButton", "Anchor_ButtomRight/Button_Achievement/Tips_Achv UISprite",
+			"Anchor_ButtomRight/Button_Achievement UIButton", "Anchor_ButtomRight/Button_Achievement/Tips_Achv UISprite UIPanel",
 			"Anchor_ButtomRight/Button_FirstChargePack UIButton", "Anchor_ButtomRight/Button_Facebook UIButton",
 			"Anchor_ButtomRight/Button_MainMenu UIButton", "Anchor_ButtomRight/CheatButton_ReleaseAll UIButton",
 			"Anchor_ButtomRight/CheatButton_DeleteAll UIButton");

@@ -14,7 +14,7 @@ public class FacebookTests
 		Fresh.Start("Level_Main");
 		Fresh.Wait(1);
 		Do("press UI_MainLevel.ButtonClick_OpenFacebookRwds");
-		Assert.False(Shows("panel_FBLogged"));
+		Assert.False(Shows("panel_FBLogged") || Shows("panel_FBFailed") || Shows("panel_FBWanning"));
 
 		// Sharing asks for a log-in first; the warning goes after 3 s.
 		Do("press UIPanel_FacebookSocial.BttnClick_FacebookShare");
@@ -28,7 +28,7 @@ public class FacebookTests
 		Assert.True(Shows("panel_FBLogged"));
 		Do("press UIPanel_FacebookSocial.BttnClick_FacebookShare");
 		Assert.Single(FB.Shared);
-		Assert.False(Shows("panel_FBWanning"));
+		Assert.False(Shows("panel_FBWanning") || Shows("panel_FBFailed"));
 
 		SaveDataTests.Restart();
 		Assert.Equal(new[] { 1, 1 }, new[] { Data_Singleton.Facebook_Logged, Data_Singleton.Facebook_Shared });
@@ -59,6 +59,7 @@ public class FacebookTests
 		Fresh.Wait(1);
 		Do("press UI_MainLevel.ButtonClick_OpenFacebookRwds");
 		Do("press UIPanel_FacebookSocial.BttnClick_FacebookShare");
+		Assert.True(Shows("panel_FBWanning"));
 		Do("press UIPanel_FacebookSocial.BttnClick_HideFB_WanningPanel");
 		Assert.False(Shows("panel_FBWanning"));
 	}

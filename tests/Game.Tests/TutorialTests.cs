@@ -7,6 +7,8 @@ using Xunit;
 public class TutorialTests
 {
 	static void Do(string line) { Start.Command(line); }
+	// A player's tap on a guide step, then a second's look (each step's mask moves after 0.5 s).
+	static void Tap(string line) { Start.Command(line); Fresh.Wait(1); }
 
 	// Back on the map from a level, with the progress that levels saved so far; the level's HUD
 	// reads the level's numbers, which the map then goes by.
@@ -44,19 +46,19 @@ public class TutorialTests
 		// coins given), OK buys it.
 		Back("Level_1_1", 2);
 		Assert.True(Showing("HeroLevelUp"));
-		Do("press UI_MainLevel_Help.CloseHelpPanel");
-		Do("press UIPanel_HeroInfo.BttnClick_Toggle_MoveSpeed02");
+		Tap("press UI_MainLevel_Help.CloseHelpPanel");
+		Tap("press UIPanel_HeroInfo.BttnClick_Toggle_MoveSpeed02");
 		int coins = Singleton_GameCurrency.crrtCoin;
-		Do("press UIPanel_HeroInfo.BttnClick_Temp");
+		Tap("press UIPanel_HeroInfo.BttnClick_Temp");
 		Assert.Equal(coins + 100, Singleton_GameCurrency.crrtCoin);
-		Do("press UIPanel_HeroInfo.BttnClick_Ok");
+		Tap("press UIPanel_HeroInfo.BttnClick_Ok");
 		Assert.Equal(1, Data_Singleton.LevelOfHeroInfo[0].Level_MoveSpeed);
 		Done(1);
 
 		// 2. Reward level, when the hero panel closes: its OK opens the cannon level's panel.
 		Do("press UIPanel_HeroInfo.BttnClick_Close");
 		Assert.True(Showing("RewardLevel"));
-		Do("press UI_MainLevel_Help.CloseHelpPanel");
+		Tap("press UI_MainLevel_Help.CloseHelpPanel");
 		Assert.NotNull(GameObject.Find("Panel_RewardLevelInfo"));
 		Assert.Equal(5, Data_Singleton.selectedCurrentLevelMode);
 		Done(2);
@@ -66,32 +68,31 @@ public class TutorialTests
 		// 4. buy item: item 3 (30 coins given, the step's label shown), then its buy button.
 		Back("Level_1_5", 5);
 		Assert.True(Showing("HiddenLevel"));
-		Do("press UI_MainLevel_Help.CloseHelpPanel");
+		Tap("press UI_MainLevel_Help.CloseHelpPanel");
 		Assert.Equal(new[] { 1, 6, 1 }, new[] { Data_Singleton.selectedCurrentLevelMode, Data_Singleton.selectedCurrentLevelIndex, Data_Singleton.selectedCurrentSndryLevelIndex });
 		Assert.True(Showing("BuyItem"));
 		Assert.Equal(1, Singleton_Achievement.Played_1stHiddenLevel);
 		coins = Singleton_GameCurrency.crrtCoin;
-		Do("press UI_MainLevel_Help.CloseHelpPanel");
+		Tap("press UI_MainLevel_Help.CloseHelpPanel");
 		Assert.Equal(coins + 30, Singleton_GameCurrency.crrtCoin);
 		Assert.NotNull(GameObject.Find("Panel_Help/helpPanel_BuyItem/Step2"));
-		Do("press UIPanel_SelectItem.BttnClick_BuyItemSkill");
+		Tap("press UIPanel_SelectItem.BttnClick_BuyItemSkill");
 		Assert.Equal(1, Data_Singleton.itemSkillNumber[2]);
-		Fresh.Wait(1);
 
 		// 5. Select item, shown at once: dragging the item into a slot ends it.
 		Assert.True(Showing("SelectItem"));
-		Do("drop Button_Item03 SlotBackground01");
+		Tap("drop Button_Item03 SlotBackground01");
 		Done(5);
 
 		// 6. Hard unlocked at Easy 15, 7. Hell unlocked at Hard 15: OK opens the tab.
 		Back("Level_1_15", 15);
 		Assert.True(Showing("HardUnlocked"));
-		Do("press UI_MainLevel_Help.CloseHelpPanel");
+		Tap("press UI_MainLevel_Help.CloseHelpPanel");
 		Assert.NotNull(GameObject.Find("Menu_Map/ScrollView_Hard"));
 		Done(6);
 		Back("Level_2_15", 15, 15);
 		Assert.True(Showing("HellUnlocked"));
-		Do("press UI_MainLevel_Help.CloseHelpPanel");
+		Tap("press UI_MainLevel_Help.CloseHelpPanel");
 		Assert.NotNull(GameObject.Find("Menu_Map/ScrollView_Hell"));
 		Done(7);
 
