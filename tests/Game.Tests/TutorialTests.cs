@@ -127,7 +127,7 @@ public class TutorialTests
 	}
 
 	// Progress past a stage skips it: past Easy level 2 the hero and reward stages are marked done
-	// unseen; an item dragged before the buy stage marks buy and select done; then the hidden
+	// unseen; an item bought and dragged before the buy stage marks buy and select done; then the hidden
 	// level's OK opens level 1-6 with no buy stage and ends the guide.
 	[Fact]
 	public void StagesPassedByProgressAreSkipped()
@@ -137,6 +137,9 @@ public class TutorialTests
 		Back("Level_1_3", 3);
 		Done(2);
 		Do("press UI_MainLevel.Bttn_Lvl_1_3");
+		Do("press UIPanel_SelectItem.BttnClick_SkillItem01");
+		Do("press UIPanel_SelectItem.BttnClick_BuyItemSkill");
+		Assert.Equal(0, Singleton_Achievement.GuidToBuyItem);
 		Do("drop Button_Item01 SlotBackground02");
 		Assert.Equal(1, Singleton_Achievement.GuidToSelectItem);
 		Assert.Equal(1, Singleton_Achievement.GuidToBuyItem);
