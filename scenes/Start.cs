@@ -34,7 +34,9 @@ public static class Start
 			case "press": Press(w[1], w.Length > 2 ? string.Join(" ", w.Skip(2)) : null); break;
 			case "wait": Engine.Run(float.Parse(w[1], CultureInfo.InvariantCulture)); break;
 			case "tap":
-				Input.Tap(float.Parse(w[1], CultureInfo.InvariantCulture), float.Parse(w[2], CultureInfo.InvariantCulture));
+			case "key":
+				if (w[0] == "tap") Input.Tap(float.Parse(w[1], CultureInfo.InvariantCulture), float.Parse(w[2], CultureInfo.InvariantCulture));
+				else Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), w[1], true));
 				while (Input.Busy) Engine.Frame();
 				Engine.Frame();
 				break;
@@ -45,13 +47,13 @@ public static class Start
 				Find(w[1]).SendMessage("OnPress", w[0] == "hold", SendMessageOptions.DontRequireReceiver);
 				Engine.Frame();
 				break;
-			default: throw new ArgumentException("unknown command '" + w[0] + "' (press, wait, tap, drop, hold, release, show, quit)");
+			default: throw new ArgumentException("unknown command '" + w[0] + "' (press, wait, tap, key, drop, hold, release, show, quit)");
 		}
 	}
 
 	// What an NGUI button's On Click does: the handler of the active object holding the component is
 	// called with that object under the pointer; one frame follows. Arguments are words, one for each
-	// parameter (a single parameter takes them all); an object argument is named by its path.
+	// parameter (a single parameter takes them all); an object or component argument is named by its path.
 	public static void Press(string target, string argument)
 	{
 		int dot = target.LastIndexOf('.');
@@ -66,6 +68,7 @@ public static class Start
 		ParameterInfo[] ps = m.GetParameters();
 		if (ps.Length == 1) words = new[] { argument };
 		object[] a = ps.Select((p, i) => p.ParameterType == typeof(GameObject) ? Find(words[i])
+			: typeof(Component).IsAssignableFrom(p.ParameterType) ? Find(words[i]).GetComponent(p.ParameterType)
 			: Convert.ChangeType(words[i], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
 		UICamera.hoveredObject = component.gameObject;
 		try { m.Invoke(component, a); }
