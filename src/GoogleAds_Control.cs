@@ -8,49 +8,11 @@ public class GoogleAds_Control : MonoBehaviour {
 
 	public void StartAds()
 	{
-		GoogleMobileAds.ShowRewardedVideo(GiveLives);
+		GoogleMobileAds.ShowRewardedVideo(VideoAdReward.GiveLives);
 	}
 
 	public void ShowAds()
 	{
-		GoogleMobileAds.ShowRewardedVideo(Revive);
-	}
-
-	/// <summary>
-	/// Gives the lives one normal level costs, saves them and closes the panel waiting for the video.
-	/// </summary>
-	void GiveLives()
-	{
-		GameManager gm = (GameManager)FindObjectOfType(typeof(GameManager));
-		if (gm)
-		{
-			gm.GoogleAnalyticsTracking_WatchedAds();
-		}
-		Singleton_GameCurrency.crrtLife += Singleton_GameCurrency.lifeCostOnNormalLvl;
-		Singleton_GameCurrency.Rcd_CrrtLife();
-		UIPanel_NotEnoughLife panel = (UIPanel_NotEnoughLife)FindObjectOfType(typeof(UIPanel_NotEnoughLife));
-		if (panel)
-		{
-			panel.CloseBlackPanel();
-			panel.ButtonClick_Close();
-		}
-	}
-
-	/// <summary>
-	/// Continues the level from the revive menu, as a revive paid with diamonds does.
-	/// </summary>
-	void Revive()
-	{
-		GameManager gm = (GameManager)FindObjectOfType(typeof(GameManager));
-		if (gm)
-		{
-			gm.GoogleAnalyticsTracking_WatchedAds();
-			gm.GoogleAnalyticsTracking_ReviveInLvl();
-		}
-		UI_StaticTop statictop = (UI_StaticTop)FindObjectOfType(typeof(UI_StaticTop));
-		if (statictop)
-		{
-			statictop._Revived_ParparingContinueGame();
-		}
+		GoogleMobileAds.ShowRewardedVideo(VideoAdReward.Revive);
 	}
 }

@@ -57,7 +57,7 @@ public class IOSNative_Control : MonoBehaviour {
 
 	public void IOS_StartAds()
 	{
-		IOSVideoAd.Show(IOS_GiveLives);
+		IOSVideoAd.Show(VideoAdReward.GiveLives);
 	}
 
 
@@ -69,7 +69,7 @@ public class IOSNative_Control : MonoBehaviour {
 
 	public void IOS_ShowAds()
 	{
-		IOSVideoAd.Show(IOS_Revive);
+		IOSVideoAd.Show(VideoAdReward.Revive);
 	}
 
 	/// <summary>
@@ -96,45 +96,6 @@ public class IOSNative_Control : MonoBehaviour {
 		if (gm)
 		{
 			gm.GoogleAnalyticsTracking_PurchasedDiamond(Mathf.RoundToInt(rate.MoneyCost_ENG * 100f), GamePlaySingletonData.selectedEnglishCountry.EnglishCountryList.ToString(), "USD");
-		}
-	}
-
-	/// <summary>
-	/// A video watched for lives gives the lives one normal level costs, saves them and closes the
-	/// panel waiting for the video.
-	/// </summary>
-	void IOS_GiveLives()
-	{
-		GameManager gm = (GameManager)FindObjectOfType(typeof(GameManager));
-		if (gm)
-		{
-			gm.GoogleAnalyticsTracking_WatchedAds();
-		}
-		Singleton_GameCurrency.crrtLife += Singleton_GameCurrency.lifeCostOnNormalLvl;
-		Singleton_GameCurrency.Rcd_CrrtLife();
-		UIPanel_NotEnoughLife panel = (UIPanel_NotEnoughLife)FindObjectOfType(typeof(UIPanel_NotEnoughLife));
-		if (panel)
-		{
-			panel.CloseBlackPanel();
-			panel.ButtonClick_Close();
-		}
-	}
-
-	/// <summary>
-	/// A video watched for a revive continues the level, as a revive paid with diamonds does.
-	/// </summary>
-	void IOS_Revive()
-	{
-		GameManager gm = (GameManager)FindObjectOfType(typeof(GameManager));
-		if (gm)
-		{
-			gm.GoogleAnalyticsTracking_WatchedAds();
-			gm.GoogleAnalyticsTracking_ReviveInLvl();
-		}
-		UI_StaticTop statictop = (UI_StaticTop)FindObjectOfType(typeof(UI_StaticTop));
-		if (statictop)
-		{
-			statictop._Revived_ParparingContinueGame();
 		}
 	}
 

@@ -1,14 +1,10 @@
 // Stands in for the Chartboost ads SDK: an interstitial plays at once and is counted; a rewarded video
-// plays at once and, on the next frame (the SDK answers through its own event object), is reported
-// watched to the callback given.
+// plays at once and, on the next frame, is reported watched to the callback given (stubs/AdEvents).
 using System;
-using UnityEngine;
 
-public class Chartboost : MonoBehaviour
+public static class Chartboost
 {
 	public static int InterstitialsShown, RewardedVideosShown;
-	static Chartboost events;
-	Action watched;
 
 	public static void ShowInterstitial()
 	{
@@ -18,19 +14,6 @@ public class Chartboost : MonoBehaviour
 	public static void ShowRewardedVideo(Action onWatched)
 	{
 		RewardedVideosShown++;
-		if (!events)
-		{
-			events = new GameObject("Chartboost").AddComponent<Chartboost>();
-			DontDestroyOnLoad(events.gameObject);
-		}
-		events.watched = onWatched;
-	}
-
-	void Update()
-	{
-		Action report = watched;
-		watched = null;
-		if (report != null)
-			report();
+		AdEvents.ReportWatched(onWatched);
 	}
 }

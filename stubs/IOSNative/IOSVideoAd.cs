@@ -1,13 +1,10 @@
 // Stands in for the video ads of the iOS native plugin: Show plays the video at once and, on the next
-// frame (the plugin answers through its own event object), reports it watched to the callback given.
+// frame, reports it watched to the callback given (stubs/AdEvents).
 using System;
-using UnityEngine;
 
-public class IOSVideoAd : MonoBehaviour
+public static class IOSVideoAd
 {
 	public static int Loaded, Shown;
-	static IOSVideoAd events;
-	Action watched;
 
 	public static void Load()
 	{
@@ -17,19 +14,6 @@ public class IOSVideoAd : MonoBehaviour
 	public static void Show(Action onWatched)
 	{
 		Shown++;
-		if (!events)
-		{
-			events = new GameObject("IOSVideoAd").AddComponent<IOSVideoAd>();
-			DontDestroyOnLoad(events.gameObject);
-		}
-		events.watched = onWatched;
-	}
-
-	void Update()
-	{
-		Action report = watched;
-		watched = null;
-		if (report != null)
-			report();
+		AdEvents.ReportWatched(onWatched);
 	}
 }
