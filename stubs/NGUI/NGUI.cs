@@ -67,18 +67,12 @@ public class UICamera : MonoBehaviour
 
 public class UIWidgetContainer : MonoBehaviour { }
 public class UIButtonColor : UIWidgetContainer { }
-public class UIButton : UIButtonColor
-{
-	public List<EventDelegate> onClick = new List<EventDelegate>();
-	public bool isEnabled { get { return enabled; } set { enabled = value; } }
-}
+public class UIButton : UIButtonColor { }
 
 public class UIToggle : UIWidgetContainer
 {
-	public int group;
 	public List<EventDelegate> onChange = new List<EventDelegate>();
 	bool mValue;
-	// Turning one toggle of a group on turns the others of that group off.
 	public bool value
 	{
 		get { return mValue; }
@@ -86,9 +80,6 @@ public class UIToggle : UIWidgetContainer
 		{
 			if (mValue == value) return;
 			mValue = value;
-			if (value && group != 0)
-				foreach (UIToggle t in FindObjectsOfType<UIToggle>())
-					if (t != this && t.group == group) t.value = false;
 			EventDelegate.Execute(onChange);
 		}
 	}
@@ -116,19 +107,13 @@ public class UIScrollView : MonoBehaviour { }
 
 public class UIGrid : UIWidgetContainer
 {
-	public float cellWidth = 200, cellHeight = 200;
-	public int maxPerLine;
-	// Lays the active children out in rows of maxPerLine (0: one row).
+	public float cellHeight = 200;
+	// Lays the active children out in one column.
 	public void Reposition()
 	{
 		int i = 0;
 		foreach (Transform t in transform)
-		{
-			if (!t.gameObject.activeSelf) continue;
-			int x = maxPerLine > 0 ? i % maxPerLine : i, y = maxPerLine > 0 ? i / maxPerLine : 0;
-			t.localPosition = new Vector3(cellWidth * x, -cellHeight * y, 0);
-			i++;
-		}
+			if (t.gameObject.activeSelf) t.localPosition = new Vector3(0, -cellHeight * i++, 0);
 	}
 }
 
@@ -157,10 +142,7 @@ public class UIEventListener : MonoBehaviour
 	}
 }
 
-public class UIDragDropContainer : MonoBehaviour
-{
-	public Transform reparentTarget;
-}
+public class UIDragDropContainer : MonoBehaviour { }
 
 public class UIDragDropItem : MonoBehaviour
 {
@@ -184,7 +166,7 @@ public class UIDragDropItem : MonoBehaviour
 	{
 		if (cloneOnDrag) { Destroy(gameObject); return; }
 		UIDragDropContainer container = surface != null ? surface.GetComponentInParent<UIDragDropContainer>() : null;
-		if (container != null) transform.parent = container.reparentTarget != null ? container.reparentTarget : container.transform;
+		if (container != null) transform.parent = container.transform;
 		UIGrid grid = transform.parent != null ? transform.parent.GetComponent<UIGrid>() : null;
 		if (grid != null) grid.Reposition();
 	}
@@ -192,15 +174,11 @@ public class UIDragDropItem : MonoBehaviour
 
 public abstract class UITweener : MonoBehaviour
 {
-	public enum Style { Once, Loop, PingPong }
-	public Style style = Style.Once;
 	public float delay, duration = 1;
 	public bool ignoreTimeScale = true;
-	public List<EventDelegate> onFinished = new List<EventDelegate>();
 	float mFactor, mAmountPerDelta = 1000, mStartTime;
 	bool mStarted;
 
-	public float tweenFactor { get { return mFactor; } set { mFactor = Mathf.Clamp01(value); } }
 	float amountPerDelta
 	{
 		get
@@ -217,18 +195,12 @@ public abstract class UITweener : MonoBehaviour
 		if (!mStarted) { mStarted = true; mStartTime = time + delay; }
 		if (time < mStartTime) return;
 		mFactor += amountPerDelta * delta;
-		if (style == Style.Loop) { if (mFactor > 1) mFactor -= Mathf.FloorToInt(mFactor); }
-		else if (style == Style.PingPong)
-		{
-			if (mFactor > 1) { mFactor = 1 - (mFactor - 1); mAmountPerDelta = -1; }
-			else if (mFactor < 0) { mFactor = -mFactor; mAmountPerDelta = 1; }
-		}
-		if (style == Style.Once && (mFactor > 1 || mFactor < 0))
+		// Played once: at its end the tween stops.
+		if (mFactor > 1 || mFactor < 0)
 		{
 			mFactor = Mathf.Clamp01(mFactor);
 			OnUpdate(mFactor, true);
 			enabled = false;
-			EventDelegate.Execute(onFinished);
 		}
 		else OnUpdate(mFactor, false);
 	}

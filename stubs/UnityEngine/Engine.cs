@@ -212,7 +212,6 @@ namespace UnityEngine
 		{
 			Time.frameCount++;
 			Time.unscaledDeltaTime = Step;
-			Time.unscaledTime += Step;
 			Time.realtimeSinceStartup += Step;
 			Time.deltaTime = Step * Time.timeScale;
 			Time.time += Time.deltaTime;
