@@ -2,9 +2,9 @@ using UnityEngine;
 
 /// <summary>
 /// Puts the selected hero into the level: the hero prefab of Data_Singleton.selectedHeroIndex from
-/// GameManager.Characters is created as a child of this object (the hero's navigation agent), unless
-/// the level already holds a hero. A locked hero can be played on the level that offers it for free;
-/// RecoverFreeHeroLevelInfo then gives back the hero choice that was saved before.
+/// GameManager.Characters is created as a child of this object (the hero's navigation agent). A
+/// locked hero can be played on the level that offers it for free; RecoverFreeHeroLevelInfo then
+/// gives back the hero choice that was saved before.
 /// </summary>
 public class CharacterSpawn : MonoBehaviour
 {
@@ -13,18 +13,7 @@ public class CharacterSpawn : MonoBehaviour
 
 	void Awake()
 	{
-		if(FindObjectOfType(typeof(PlayerManager)) || !FindObjectOfType(typeof(GameManager)))
-		{
-			return;
-		}
-
 		GameManager gamemanager = (GameManager)FindObjectOfType(typeof(GameManager));
-		if(gamemanager.Characters == null || Data_Singleton.selectedHeroIndex >= gamemanager.Characters.Length
-		   || !gamemanager.Characters[Data_Singleton.selectedHeroIndex])
-		{
-			return;
-		}
-
 		spawnedHeroIndex = Data_Singleton.selectedHeroIndex;
 		GameObject hero = (GameObject)Instantiate(gamemanager.Characters[spawnedHeroIndex], transform.position, transform.rotation);
 		// Keeps the prefab's name: achievements know the hero by it.

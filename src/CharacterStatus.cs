@@ -82,13 +82,7 @@ public class CharacterStatus : MonoBehaviour
 			}
 
 			// The hero walks at the speed of its saved move-speed level, as after a rocket.
-			if(charactersystem.ChrUpgradableAttri != null && charactersystem.ChrUpgradableAttri.MoveSpeed_ != null
-			   && Data_Singleton.LevelOfHeroInfo != null && charactersystem.HeroIndex < Data_Singleton.LevelOfHeroInfo.Length
-			   && Data_Singleton.LevelOfHeroInfo[charactersystem.HeroIndex] != null
-			   && Data_Singleton.LevelOfHeroInfo[charactersystem.HeroIndex].Level_MoveSpeed < charactersystem.ChrUpgradableAttri.MoveSpeed_.Length)
-			{
-				MinSpeed = charactersystem.ChrUpgradableAttri.MoveSpeed_[Data_Singleton.LevelOfHeroInfo[charactersystem.HeroIndex].Level_MoveSpeed].Value;
-			}
+			MinSpeed = charactersystem.ChrUpgradableAttri.MoveSpeed_[Data_Singleton.LevelOfHeroInfo[charactersystem.HeroIndex].Level_MoveSpeed].Value;
 			OverrideMoveSpeed(MinSpeed, true);
 		}
 
