@@ -19,7 +19,6 @@ public class OilBucket_Main : MonoBehaviour
 		{
 			startPosition = GamePlaySingletonData.MainPlayer.transform.position;
 			b_Running = true;
-			correctCurrentMoveSpeed();
 		}
 	}
 
