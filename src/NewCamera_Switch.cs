@@ -3,8 +3,7 @@ using UnityEngine;
 /// <summary>
 /// The level camera. It follows the hero, keeping the offset it has to the hero in the scene when
 /// zoomed in, and zoomOutRate times that offset when zoomed out (walking input waits for zoom-in in
-/// normal levels). It holds still while a pause, summary or death panel shows and once the hero is
-/// in the finish zone.
+/// normal levels). It holds still once the hero is in the finish zone.
 /// </summary>
 public class NewCamera_Switch : MonoBehaviour
 {
@@ -14,7 +13,6 @@ public class NewCamera_Switch : MonoBehaviour
 	[HideInInspector]
 	public bool _IntoFinishZone;
 
-	bool b_PanelShowing;
 	bool b_OffsetKnown;
 	Vector3 offset_ZoomIn;
 
@@ -36,7 +34,7 @@ public class NewCamera_Switch : MonoBehaviour
 			b_OffsetKnown = true;
 		}
 
-		if(b_PanelShowing || _IntoFinishZone)
+		if(_IntoFinishZone)
 		{
 			return;
 		}
@@ -66,13 +64,15 @@ public class NewCamera_Switch : MonoBehaviour
 		}
 	}
 
+	/// <summary>
+	/// Called as the pause, summary, death and fail panels open and as the pause panel closes. The
+	/// first commit does not show what the camera changes then, so these change nothing.
+	/// </summary>
 	public void _Show_Panel_when_Pause()
 	{
-		b_PanelShowing = true;
 	}
 
 	public void _Hide_Panel_when_Pause()
 	{
-		b_PanelShowing = false;
 	}
 }
