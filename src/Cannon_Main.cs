@@ -66,7 +66,6 @@ public class Cannon_Main : MonoBehaviour
 		if(FindObjectOfType(typeof(UI_StaticTop)))
 		{
 			UI_StaticTop uistatictop = (UI_StaticTop)FindObjectOfType(typeof(UI_StaticTop));
-			uistatictop.StopCountTime();
 			uistatictop.StartCountTime();
 		}
 	}
