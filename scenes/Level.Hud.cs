@@ -15,7 +15,6 @@ public static partial class Level
 
 		top.Anchor_TopLeft = Go(ui, "Anchor_TopLeft");
 		Go(top.Anchor_TopLeft, "Label_LevelName", typeof(UILabel));
-		Go(top.Anchor_TopLeft, "Button_Pause", typeof(UIButton));
 		top.Anchor_TopRight = Go(ui, "Anchor_TopRight");
 		GameObject bar = Go(top.Anchor_TopRight, "Panel", typeof(UIPanel));
 		Go(bar, "EggInfo/EggNum_Label", typeof(UILabel));
@@ -36,7 +35,6 @@ public static partial class Level
 		tv.Buttons_StatePause = Buttons(menu, "Button_Resume", "Button_Restart", "Button_Menu");
 		top.panelSummary = Panel(center, "Panel_Summary", "Level clear", "过关");
 		tv.Buttons_StateSuccess = Buttons(top.panelSummary, "Button_Next", "Button_Restart", "Button_Menu");
-		Go(top.panelSummary, "Button_Share", typeof(UIButton));
 		top.Panel_Revive = Hidden(Go(center, "Panel_Revive", typeof(UIPanel)));
 		Go(top.Panel_Revive, "CountDown_Background/CountDown", typeof(UISprite));
 		tv.Buttons_Revive = Buttons(top.Panel_Revive, "Button_No", "Button_Ad", "Button_Diamond");
@@ -44,17 +42,13 @@ public static partial class Level
 		top.Panel_Revive.AddComponent<UI_ReviveMenu>();
 		top.FailedPanel = Hidden(Panel(center, "Panel_Failed", "Level failed", "失败"));
 		tv.Buttons_StateFail = Buttons(top.FailedPanel, "Button_Restart", "Button_Exit");
-		Go(top.FailedPanel, "Button_ExitToPurchase", typeof(UIButton));
 		var failed = top.FailedPanel.AddComponent<UI_Center_FailedPanel>();
 		failed.RestartBttn = tv.Buttons_StateFail[0];
 		failed.ExitBttn = tv.Buttons_StateFail[1];
-		top.Panel_Shop = Shop(center);
-		GameObject life = Hidden(Go(center, "Panel_NotEnoughLife", typeof(UIPanel), typeof(UIPanel_NotEnoughLife)));
-		for (int i = 1; i <= 2; i++)
-		{
-			Go(life, "Button_BuyLife" + i + "/Label_Cost", typeof(UILabel));
-			Go(life, "Button_BuyLife" + i + "/Background/Icon/Label_Cost", typeof(UILabel));
-		}
+		// The map's shop and not-enough-life panel (a level has no exchange-rate list: the two tiers of
+		// the data file).
+		top.Panel_Shop = Level_Main.Shop(center).gameObject;
+		Level_Main.NotEnoughLife(center, 2);
 		Go(center, "Panel_VFX/VisualEffect_HourGlass");
 		top.Panel_AchvTips = Go(center, "Panel_AchvTips", typeof(UIPanel));
 		Go(top.Panel_AchvTips, "Label_Tips", typeof(UILabel));
@@ -84,30 +78,6 @@ public static partial class Level
 		GameObject[] row = System.Array.ConvertAll(names, n => Go(panel, n, typeof(UIButton)));
 		for (int i = 0; i < row.Length; i++) row[i].transform.localPosition = new Vector3(-100 * i, 0, 0);
 		return row;
-	}
-
-	// The diamond shop that a revive without enough diamonds opens, as the map's: its tier buttons,
-	// busy cover, warning and the payment method panel of the carrier-billing build.
-	static GameObject Shop(GameObject center)
-	{
-		var shop = Add<UIPanel_Shop>(center, "Panel_Shop");
-		shop.gameObject.AddComponent<UIPanel>();
-		Go(shop.gameObject, "BuyingPanel", typeof(UIPanel));
-		shop.panel_purchaseWarning = Go(shop.gameObject, "panel_purchaseWarning", typeof(UIPanel));
-		shop.label_purchaseWarning = Add<UILabel>(shop.panel_purchaseWarning, "label_purchaseWarning");
-		shop.Button_Diamond = new GameObject[6];
-		for (int i = 0; i < 6; i++)
-		{
-			shop.Button_Diamond[i] = Go(shop.gameObject, "Button_DiamondTier" + (i + 1), typeof(UIButton));
-			Go(shop.Button_Diamond[i], "Label_Cost", typeof(UILabel));
-			Go(shop.Button_Diamond[i], "Label_Get/Label_GetPlus", typeof(UILabel));
-			Go(shop.Button_Diamond[i], "Label_Get", typeof(UILabel));
-		}
-		shop.panel_SelectPaymentMethod = Hidden(Go(center, "Panel_SelectPaymentMethod", typeof(UIPanel), typeof(UIPanel_SelectPaymentMethod)));
-		foreach (string path in new[] { "Button_GoogleWallet/Animation/Label_Cost", "Button_TuneDCB/Animation/Label_Cost" })
-			Go(shop.panel_SelectPaymentMethod, path, typeof(UILabel));
-		Go(shop.panel_SelectPaymentMethod, "Panel_ButtonGoogleWallet");
-		return shop.gameObject;
 	}
 
 	// The help overlay: two help cards at the start (texts from List_LevelInfo by id), the level-name

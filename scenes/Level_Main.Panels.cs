@@ -1,5 +1,6 @@
 // Scene Level_Main: the panels that the map opens, each with the child objects its script finds.
-// They start hidden, as UI_MainLevel.Start leaves them.
+// They start hidden, as UI_MainLevel.Start leaves them. The shop and the not-enough-life panel are
+// also the level HUD's (Level.Hud.cs).
 using UnityEngine;
 using static Build;
 
@@ -7,22 +8,9 @@ public static partial class Level_Main
 {
 	static void Panels(GameObject cam)
 	{
-		var shop = Hidden(G(cam, "Panel_Shop UIPanel UIPanel_Shop", "Panel_Shop/BuyingPanel UIPanel", "Panel_Shop/panel_purchaseWarning UIPanel",
-			"Panel_Shop/panel_purchaseWarning/label_purchaseWarning UILabel")).GetComponent<UIPanel_Shop>();
-		shop.Button_Diamond = new GameObject[6];
-		for (int i = 0; i < 6; i++)
-			shop.Button_Diamond[i] = G(shop.gameObject, "Button_DiamondTier" + (i + 1) + " UIButton", "Button_DiamondTier" + (i + 1) + "/Label_Cost UILabel",
-				"Button_DiamondTier" + (i + 1) + "/Label_Get UILabel", "Button_DiamondTier" + (i + 1) + "/Label_Get/Label_GetPlus UILabel");
-		shop.panel_SelectPaymentMethod = Hidden(G(cam, "Panel_SelectPaymentMethod UIPanel UIPanel_SelectPaymentMethod",
-			"Panel_SelectPaymentMethod/Button_GoogleWallet/Animation/Label_Cost UILabel", "Panel_SelectPaymentMethod/Button_TuneDCB/Animation/Label_Cost UILabel",
-			"Panel_SelectPaymentMethod/Panel_ButtonGoogleWallet"));
+		UIPanel_Shop shop = Shop(cam);
 		GameObject notEnoughCoin = Hidden(G(cam, "Panel_NotEnoughCoin UIPanel"));
-
-		GameObject life = Hidden(G(cam, "Panel_NotEnoughLife UIPanel UIPanel_NotEnoughLife", "Panel_NotEnoughLife/blackPanel UIPanel", "Panel_NotEnoughLife/loadFailedPanel UIPanel"));
-		life.GetComponent<UIPanel_NotEnoughLife>().shop = shop;
-		int tiers = Object.FindObjectOfType<List_ExchangeRate>().lifeTier.Length;
-		for (int i = 1; i <= tiers; i++)
-			G(life, "Button_BuyLife" + i + "/Label_Cost UILabel", "Button_BuyLife" + i + "/Background/Icon/Label_Cost UILabel");
+		NotEnoughLife(cam, Object.FindObjectOfType<List_ExchangeRate>().lifeTier.Length).shop = shop;
 
 		GameObject hero = Hidden(G(cam, "Panel_HeroInfo UIPanel UIPanel_HeroInfo", "Panel_HeroInfo/Panel/Panel/Panel_Currency/Button_Select_Coin UIToggle UIButton",
 			"Panel_HeroInfo/Panel/Panel/Panel_Currency/Button_Select_Diamond UIToggle UIButton", "Panel_HeroInfo/Panel/Panel/Panel_HeroInfo/Icon UISprite",
@@ -62,6 +50,35 @@ public static partial class Level_Main
 		Hidden(G(cam, "Panel_FirstChargePack UIPanel UIPanel_FirstChargePack"));
 		Hidden(G(cam, "Achievement_Panel UIPanel"));
 		Hidden(G(cam, "IOSSocial_Background UIPanel"));
+	}
+
+	// The diamond shop: its tier buttons, busy cover and warning, and the payment method panel (of the
+	// carrier-billing build) beside it.
+	public static UIPanel_Shop Shop(GameObject parent)
+	{
+		var shop = Hidden(G(parent, "Panel_Shop UIPanel UIPanel_Shop", "Panel_Shop/BuyingPanel UIPanel")).GetComponent<UIPanel_Shop>();
+		shop.panel_purchaseWarning = G(shop.gameObject, "panel_purchaseWarning UIPanel");
+		shop.label_purchaseWarning = Add<UILabel>(shop.panel_purchaseWarning, "label_purchaseWarning");
+		shop.Button_Diamond = new GameObject[6];
+		for (int i = 0; i < 6; i++)
+			shop.Button_Diamond[i] = G(shop.gameObject, "Button_DiamondTier" + (i + 1) + " UIButton", "Button_DiamondTier" + (i + 1) + "/Label_Cost UILabel",
+				"Button_DiamondTier" + (i + 1) + "/Label_Get UILabel", "Button_DiamondTier" + (i + 1) + "/Label_Get/Label_GetPlus UILabel");
+		shop.panel_SelectPaymentMethod = Hidden(G(parent, "Panel_SelectPaymentMethod UIPanel UIPanel_SelectPaymentMethod",
+			"Panel_SelectPaymentMethod/Button_GoogleWallet/Animation/Label_Cost UILabel", "Panel_SelectPaymentMethod/Button_TuneDCB/Animation/Label_Cost UILabel",
+			"Panel_SelectPaymentMethod/Panel_ButtonGoogleWallet"));
+		return shop;
+	}
+
+	// The not-enough-life panel: a button per life tier, and the cover shown while a video loads with
+	// its failure notice.
+	public static UIPanel_NotEnoughLife NotEnoughLife(GameObject parent, int tiers)
+	{
+		var life = Hidden(G(parent, "Panel_NotEnoughLife UIPanel UIPanel_NotEnoughLife")).GetComponent<UIPanel_NotEnoughLife>();
+		life.blackPanel = G(life.gameObject, "blackPanel UIPanel");
+		life.loadFailedPanel = G(life.gameObject, "loadFailedPanel UIPanel");
+		for (int i = 1; i <= tiers; i++)
+			G(life.gameObject, "Button_BuyLife" + i + "/Label_Cost UILabel", "Button_BuyLife" + i + "/Background/Icon/Label_Cost UILabel");
+		return life;
 	}
 
 	// The level info panel (and the reward level's) with its select-item panel: the three slots

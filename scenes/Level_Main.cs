@@ -42,8 +42,7 @@ public static partial class Level_Main
 		G(cam, "Anchor_ButtomRight UIPanel", "Anchor_ButtomRight/Button_Shop UIButton", "Anchor_ButtomRight/Button_GameCenter UIButton",
 			"Anchor_ButtomRight/Button_LuckyDraw UIButton", "Anchor_ButtomRight/Button_LuckyDraw/Tips_BttnAnim_LuckyDraw UISprite TweenScale",
 			"Anchor_ButtomRight/Button_Achievement UIButton", "Anchor_ButtomRight/Button_Achievement/Tips_Achv UISprite UIPanel",
-			"Anchor_ButtomRight/Button_FirstChargePack UIButton", "Anchor_ButtomRight/Button_Facebook UIButton",
-			"Anchor_ButtomRight/Button_MainMenu UIButton", "Anchor_ButtomRight/CheatButton_ReleaseAll UIButton",
+			"Anchor_ButtomRight/Button_FirstChargePack UIButton", "Anchor_ButtomRight/CheatButton_ReleaseAll UIButton",
 			"Anchor_ButtomRight/CheatButton_DeleteAll UIButton");
 		G(cam, "PanelTips_NewAchvText UIPanel TweenAlpha", "PanelTips_NewAchvText/Label_Tips UILabel", "PanelTips_NewAchvText/Label_Name UILabel");
 		G(cam, "LoadingBackground UIPanel");
