@@ -37,10 +37,11 @@ public static class Build
 		return go;
 	}
 
-	// A prefab: an object outside the scene that Instantiate copies (and Resources.Load finds by name).
+	// A prefab: an object outside the scene that Instantiate copies (and Resources.Load finds by name),
+	// made once (Resources keeps it across scenes).
 	public static GameObject Prefab(string name, params Type[] components)
 	{
-		return Resources.Register(name, Go(null, name, components));
+		return Resources.Has(name) ? (GameObject)Resources.Load(name) : Resources.Register(name, Go(null, name, components));
 	}
 
 	// A data file under Resources/, read with JsonUtility into a new object or over an existing one.

@@ -81,15 +81,15 @@ public static partial class Level
 	// explosion that kills whoever stands there.
 	static void Cannons(GameObject things)
 	{
-		GameObject aim = Asset("Cannon_Aim", typeof(BoxCollider));
-		GameObject shell = Asset("Cannon_Shell", typeof(SphereCollider), typeof(Rigidbody));
+		GameObject aim = Prefab("Cannon_Aim", typeof(BoxCollider));
+		GameObject shell = Prefab("Cannon_Shell", typeof(SphereCollider), typeof(Rigidbody));
 		shell.GetComponent<SphereCollider>().isTrigger = true;
 		shell.GetComponent<Rigidbody>().isKinematic = true;
-		GameObject blast = Asset("Cannon_Explosion", typeof(BoxCollider));
+		GameObject blast = Prefab("Cannon_Explosion", typeof(BoxCollider));
 		blast.tag = "DieBox";
 		blast.GetComponent<BoxCollider>().isTrigger = true;
 		blast.GetComponent<BoxCollider>().size = new Vector3(4, 4, 4);
-		GameObject sfx = Asset("Cannon_SFX", typeof(AudioSource));
+		GameObject sfx = Prefab("Cannon_SFX", typeof(AudioSource));
 
 		var random = Add<Traps_Cannon_Main>(things, "Cannon");
 		random.transform.position = new Vector3(-25, 0, -20);
@@ -101,12 +101,6 @@ public static partial class Level
 
 		var tracking = Zone(things, "CannonTracking", -30, -10, 4, typeof(Traps_Cannon_Main2)).GetComponent<Traps_Cannon_Main2>();
 		tracking.AnimingPrefab = aim; tracking.BulletPrefab = shell; tracking.ExplorePrefab = blast; tracking.ExploreSFX = sfx;
-	}
-
-	// A prefab of the level, made once and kept (Resources keeps it across scenes).
-	static GameObject Asset(string name, params System.Type[] components)
-	{
-		return Resources.Has(name) ? (GameObject)Resources.Load(name) : Prefab(name, components);
 	}
 
 	// A chick of the level (caged until freed): the same rig as the hero's, its target moved by the

@@ -11,7 +11,7 @@ public static partial class Level_Main
 		GameObject root = Go(null, "UI_Root_Help", typeof(UI_MainLevel_Help));
 		var help = root.GetComponent<UI_MainLevel_Help>();
 		help.MainCam = mainCam;
-		help.UICam = G(root, "Camera Camera").GetComponent<Camera>();
+		help.UICam = Add<Camera>(root, "Camera");
 		help.UICam.orthographic = true;
 		GameObject panel = Hidden(G(root, "Camera/Anchor_Center/Panel_Help UIPanel"));
 		Hidden(G(panel, "MaskedMask BoxCollider"));

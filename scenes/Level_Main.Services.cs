@@ -25,8 +25,6 @@ public static partial class Level_Main
 	static void HeroModels()
 	{
 		GameObject models = Go(null, "UIPanel_HeroObjects", typeof(UIPanel_HeroObjects));
-		List_Character heroes = Object.FindObjectOfType<List_Character>();
-		if (heroes != null)
-			foreach (CharacterBasicInfo hero in heroes.Characters) Go(models, hero.ChrBaseAttri.Name_System);
+		foreach (CharacterBasicInfo hero in Object.FindObjectOfType<List_Character>().Characters) Go(models, hero.ChrBaseAttri.Name_System);
 	}
 }

@@ -10,10 +10,9 @@ public static partial class Level_Main
 	public static void Create()
 	{
 		Managers.Create();
-		// Script execution order of the map: the hero list, the day's economy, the tabs and the
-		// tutorial are set up (Start) before UI_MainLevel.Start uses them; UI_MainLevel wakes, and so
-		// loads the saves, before the panels' own Awake and OnEnable read them.
-		Engine.ExecutionOrder[typeof(GameManager)] = -40;
+		// Script execution order of the map: the hero list (GameManager, Managers.cs), the day's
+		// economy, the tabs and the tutorial are set up (Start) before UI_MainLevel.Start uses them;
+		// UI_MainLevel wakes, and so loads the saves, before the panels' own Awake and OnEnable read them.
 		Engine.ExecutionOrder[typeof(GameMainLevelControl)] = -30;
 		Engine.ExecutionOrder[typeof(UIMenu_Center)] = -20;
 		Engine.ExecutionOrder[typeof(UI_MainLevel_Help)] = -20;
@@ -37,8 +36,8 @@ public static partial class Level_Main
 		foreach (string c in new[] { "Life", "Diamond", "Coin" })
 			G(cam, "Panel_Currency/Panel_" + c + "/Label UILabel", "Panel_Currency/Panel_" + c + "/Icon_" + c + " UISprite TweenScale");
 		G(cam, "Anchor_ButtomLeft UIPanel", "Anchor_ButtomLeft/Button_Hero UIButton");
-		ui.HeroIcon = G(cam, "Anchor_ButtomLeft/Button_Hero/HeroIcon UISprite").GetComponent<UISprite>();
-		ui.HeroName = G(cam, "Anchor_ButtomLeft/Button_Hero/HeroName UILabel").GetComponent<UILabel>();
+		ui.HeroIcon = Add<UISprite>(cam, "Anchor_ButtomLeft/Button_Hero/HeroIcon");
+		ui.HeroName = Add<UILabel>(cam, "Anchor_ButtomLeft/Button_Hero/HeroName");
 		G(cam, "Anchor_ButtomRight UIPanel", "Anchor_ButtomRight/Button_Shop UIButton", "Anchor_ButtomRight/Button_GameCenter UIButton",
 			"Anchor_ButtomRight/Button_LuckyDraw UIButton", "Anchor_ButtomRight/Button_LuckyDraw/Tips_BttnAnim_LuckyDraw UISprite TweenScale",
 			"Anchor_ButtomRight/Button_Achievement UIButton", "Anchor_ButtomRight/Button_Achievement/Tips_Achv UISprite UIPanel",
@@ -100,7 +99,7 @@ public static partial class Level_Main
 		{
 			string mode = modes[m];
 			G(menu, "Button_" + mode + "Mode UIButton", "Button_" + mode + "Mode/Bttn_Background_" + mode + " UISprite");
-			var bar = G(G(menu, "Background_" + mode + " UISprite"), mode + "_ScrollBar UIScrollBar").GetComponent<UIScrollBar>();
+			var bar = Add<UIScrollBar>(G(menu, "Background_" + mode + " UISprite"), mode + "_ScrollBar");
 			bar.onChange.Add(new EventDelegate(changed[m]));
 			for (int p = 1; p <= 5; p++) G(bar.gameObject, "Page" + p + "_Foreground UISprite TweenScale");
 			G(menu, "Background_" + mode + "/StarInfo UI_StarInfo_InMap", "Background_" + mode + "/StarInfo/Label UILabel").GetComponentInParent<UI_StarInfo_InMap>().LevelMode = m;

@@ -17,7 +17,7 @@ public static class Managers
 	{
 		if (UnityEngine.Object.FindObjectOfType<GameManager>()) return;
 		// Its Start fills the hero, item and help lists that the scene's scripts read in their Start.
-		Engine.ExecutionOrder[typeof(GameManager)] = -30;
+		Engine.ExecutionOrder[typeof(GameManager)] = -40;
 		GameObject root = Go(null, "GameManager", typeof(GameManagerSpawner), typeof(GameManager));
 		var manager = root.GetComponent<GameManager>();
 
@@ -60,7 +60,6 @@ public static class Managers
 	// A bomb (tag Bomb, on the tap layer 19 so a tap goes to it), a decoy chick or an explosion.
 	static GameObject Spawned(string name)
 	{
-		if (Resources.Has(name)) return (GameObject)Resources.Load(name);
 		if (name == "Explosion") return Prefab(name);
 		GameObject go = Prefab(name, typeof(BoxCollider), typeof(Rigidbody));
 		go.GetComponent<BoxCollider>().isTrigger = true;
