@@ -11,7 +11,6 @@ public static partial class Level
 		var top = root.GetComponent<UI_StaticTop>();
 		var tv = root.GetComponent<TVControl_GameMenu>();
 		GameObject ui = Go(root, "Camera_UI", typeof(Camera), typeof(UICamera));
-		ui.GetComponent<Camera>().fieldOfView = 20;
 
 		top.Anchor_TopLeft = Go(ui, "Anchor_TopLeft");
 		Go(top.Anchor_TopLeft, "Label_LevelName", typeof(UILabel));

@@ -28,7 +28,6 @@ public static partial class Level
 		GameObject play = Go(null, "GamePlay");
 		Camera cam = Add<Camera>(play, "Camera_M/Camera_Perspective");
 		cam.gameObject.AddComponent<NewCamera_Switch>();
-		cam.fieldOfView = 20;
 		cam.transform.position = new Vector3(0, CameraHeight, 0);
 		cam.transform.rotation = Quaternion.Euler(90, 0, 0);
 		Hero(play);

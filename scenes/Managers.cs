@@ -26,7 +26,6 @@ public static class Managers
 		var items = Add<List_ItemSkills>(root, "List_ItemSkills");
 		items.ItemSkills = Skills(items.gameObject, "ItemSkills").Select(s => s.GetComponent<ItemSkillBase>()).ToArray();
 		foreach (ItemSkillBase item in items.ItemSkills) Prices(item.ItemSkill_Cost);
-		manager.ItemSkills = items.ItemSkills.Select(i => i.gameObject).ToArray();
 
 		var heroes = Add<List_Character>(root, "List_Character");
 		Fill(heroes, "Heroes");
