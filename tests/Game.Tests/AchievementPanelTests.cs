@@ -1,11 +1,11 @@
 using UnityEngine;
 using Xunit;
+using static Fresh;
 
 // Achievements on the map: an action earns one, the toast shows it, the badge stays while it is
 // unclaimed, and the Game Center panel opens with the star totals.
 public class AchievementPanelTests
 {
-	static void Do(string line) { Start.Command(line); }
 	static bool Badge() { return GameObject.Find("Button_Achievement/Tips_Achv") != null; }
 
 	static void BuyItem()
@@ -18,14 +18,13 @@ public class AchievementPanelTests
 	[Fact]
 	public void ItemBoughtShowsToastBadgeAndGameCenterPanel()
 	{
-		Fresh.Start("Level_Main");
-		Fresh.Wait(1);
+		Fresh.Map();
 		Do("press UI_MainLevel.ButtonClikc_CloseSignUp");
 		Assert.False(Badge());
 
 		BuyItem();
 		Assert.Equal(1, Singleton_Achievement.Achievement_Get[10]);
-		Assert.Equal("10", GameObject.Find("PanelTips_NewAchvText/Label_Name").GetComponent<UILabel>().text);
+		Assert.Equal("10", Text("PanelTips_NewAchvText/Label_Name"));
 		Assert.True(Badge());
 		Fresh.Wait(3.1f);
 		Assert.Null(GameObject.Find("PanelTips_NewAchvText"));
@@ -54,13 +53,11 @@ public class AchievementPanelTests
 	[Fact]
 	public void BadgeStaysUntilClaimedAndToastsOnce()
 	{
-		Fresh.Start("Level_Main");
-		Fresh.Wait(1);
+		Fresh.Map();
 		Do("press UI_MainLevel.ButtonClikc_CloseSignUp");
 		BuyItem();
-		SaveDataTests.Restart();
-		Engine.LoadNow("Level_Main");
-		Fresh.Wait(1);
+		Fresh.Restart();
+		Fresh.Load("Level_Main");
 		Do("press UI_MainLevel.ButtonClikc_CloseSignUp");
 		Assert.True(Badge());
 		int items = Data_Singleton.itemSkillNumber[0];

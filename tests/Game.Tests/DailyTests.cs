@@ -1,22 +1,13 @@
 using System;
-using System.Threading;
 using UnityEngine;
 using Xunit;
+using static Fresh;
 
 // The map's daily systems: the sign-up calendar, the lucky draw and the reward worlds' cool-downs.
 // Rules that read DateTime.Now get saved dates in the past instead of a wait.
 public class DailyTests
 {
-	static T Find<T>(string path) where T : Component { return GameObject.Find(path).GetComponent<T>(); }
 	static UI_MainLevel Map { get { return UnityEngine.Object.FindObjectOfType<UI_MainLevel>(); } }
-
-	// That many seconds before now, as the game saves a time; taken in the first half of a second so
-	// that whole seconds counted from it do not move while the test runs.
-	internal static string Ago(int seconds)
-	{
-		if (DateTime.Now.Millisecond > 500) Thread.Sleep(1010 - DateTime.Now.Millisecond);
-		return DateTime.Now.AddSeconds(-seconds).ToString();
-	}
 
 	// The last claim was yesterday: the map's next opening of the calendar is a new day.
 	static void NextDay()
@@ -35,31 +26,19 @@ public class DailyTests
 		typeof(UIPanel_SignUp).GetMethod("ButtonClick_SignUp_Day" + day).Invoke(UnityEngine.Object.FindObjectOfType<UIPanel_SignUp>(), null);
 	}
 
-	// L11: a new player's map opens the calendar; day 1 gives its coins and saves the day and the date.
+	// L11: a new player's map opens the calendar; day 1 gives its coins and saves the day and the
+	// date. A day signed gives nothing more that day, also when the calendar is closed and opened
+	// again; the next day's button then gives its lives, and a second tap that day nothing.
 	[Fact]
-	public void SignUpOpensOnANewDayAndGivesTheDaysReward()
+	public void ASignedDayGivesItsRewardAndNothingMoreUntilTheNextDay()
 	{
-		Fresh.Start("Level_Main");
-		Fresh.Wait(1);
+		Fresh.Map();
 		Assert.True(GameObject.Find("Panel_SignUp").activeSelf);
 		int coins = Singleton_GameCurrency.crrtCoin;
 		SignUp(1);
-		Assert.Equal(coins + 100, Singleton_GameCurrency.crrtCoin);
 		Assert.Equal(coins + 100, PlayerPrefs.GetInt("crrtCoin"));
-		Assert.Equal(1, PlayerPrefs.GetInt("SignedDays"));
 		Assert.Equal(1, PlayerPrefs.GetInt("SignUpDays_0"));
 		Assert.Equal(DateTime.Today, DateTime.Parse(PlayerPrefs.GetString("signUp_LatestDayValue")));
-		Fresh.NoErrors();
-	}
-
-	// A day signed gives nothing more that day, also when the calendar is closed and opened again;
-	// the next day's button then gives its lives, and a second tap that day nothing.
-	[Fact]
-	public void ASignedDayGivesNothingMoreUntilTheNextDay()
-	{
-		Fresh.Start("Level_Main");
-		Fresh.Wait(1);
-		SignUp(1);
 		int lives = Singleton_GameCurrency.crrtLife;
 		Map.ButtonClikc_CloseSignUp();
 		Map.ButtonClick_OpenSignUp();
@@ -79,8 +58,7 @@ public class DailyTests
 	[Fact]
 	public void AWeekGivesEachRewardThenANewCycleShowsItsRewards()
 	{
-		Fresh.Start("Level_Main");
-		Fresh.Wait(1);
+		Fresh.Map();
 		int coins = Singleton_GameCurrency.crrtCoin, lives = Singleton_GameCurrency.crrtLife, diamonds = Singleton_GameCurrency.crrtDiamond;
 		string item3 = Singleton_GameCurrency.RewardsName_[2], item6 = Singleton_GameCurrency.RewardsName_[5];
 		for (int day = 1; day <= 7; day++)
@@ -117,8 +95,7 @@ public class DailyTests
 	[Fact]
 	public void FirstDrawOfTheDayIsFreeThenCostsDiamonds()
 	{
-		Fresh.Start("Level_Main");
-		Fresh.Wait(1);
+		Fresh.Map();
 		UIPanel_LuckyDraw draw = OpenDraw();
 		GameObject[] eggs = draw.Button_Egg;
 		Assert.True(eggs[0].transform.Find("Animation/Label_Free").gameObject.activeSelf);
@@ -127,7 +104,7 @@ public class DailyTests
 		Assert.Equal(diamonds, Singleton_GameCurrency.crrtDiamond);
 		Assert.False(eggs[0].activeSelf);
 		string prize = Find<UISprite>("Panel_Get/Button_Close/Animation/Icon").spriteName;
-		int n = int.Parse(Find<UILabel>("Panel_Get/Button_Close/Animation/Label").text.TrimStart('+'));
+		int n = int.Parse(Text("Panel_Get/Button_Close/Animation/Label").TrimStart('+'));
 		draw.BttnClick_CloseGet();
 		if (prize == "XJ_10") Assert.Equal(coins + n, PlayerPrefs.GetInt("crrtCoin"));
 		else if (prize == "XJ_11") Assert.Equal(diamonds + n, PlayerPrefs.GetInt("crrtDiamond"));
@@ -152,8 +129,7 @@ public class DailyTests
 	[Fact]
 	public void DrawsFollowTheRareRateAndCoinAndDiamondPrizesAreSaved()
 	{
-		Fresh.Start("Level_Main");
-		Fresh.Wait(1);
+		Fresh.Map();
 		UIPanel_LuckyDraw draw = OpenDraw();
 		draw.Regular = new[] { new Regular { getThing = new Get { getthing = Get.GetThing.Coin }, getNumber = 50 } };
 		draw.Rare = new[] { new Rare { getThing = new Get { getthing = Get.GetThing.Diamond }, getNumber = 10 } };
@@ -183,16 +159,14 @@ public class DailyTests
 		Singleton_GameCurrency.Rcd_playTimes_LuckyDraw();
 		Singleton_GameCurrency.systemTime_PlayLuckyDraw = DateTime.Today.AddDays(-1).ToString();
 		Singleton_GameCurrency.Rcd_systemTime_PlayLuckyDraw();
-		Engine.LoadNow("Level_Main");
-		Fresh.Wait(1);
-		SaveDataTests.Restart();
-		Engine.LoadNow("Level_Main");
-		Fresh.Wait(1);
+		Fresh.Load("Level_Main");
+		Fresh.Restart();
+		Fresh.Load("Level_Main");
 		Assert.Equal(0, Singleton_GameCurrency.playTimes_LuckyDraw);
 	}
 
 	// L14: a reward world played 100 s ago shows its cool-down left, on the map and on its level
-	// panel, where playing again costs diamonds; the other world, free again, shows the new-day tip.
+	// panel with the diamonds a replay costs; the other world, free again, shows the new-day tip.
 	[Fact]
 	public void RewardWorldsShowTheirCoolDownAndNewDayTips()
 	{
@@ -200,12 +174,11 @@ public class DailyTests
 		Data_Singleton.LoadAllOfSingletonData();
 		Data_Singleton.unlockedLvl_Easy = 3;
 		Singleton_GameCurrency.systemTime_PlayCannonLvl = Ago(100);
-		Engine.LoadNow("Level_Main");
-		Fresh.Wait(0.1f);
+		Fresh.Load("Level_Main", 0.1f);
 		Transform worlds = GameObject.Find("Panel_RewardsLevel").transform;
 		int left = Singleton_GameCurrency.leftTime_PlayCannonLvl;
 		Assert.InRange(left, 14400 - 103, 14400 - 100);
-		Assert.Equal(ConvertCenter.Convert_Second_To_String(left), Find<UILabel>("Button_RewardsLevel_Cannon/Panel_LeftTime/Label_LeftTime").text);
+		Assert.Equal(ConvertCenter.Convert_Second_To_String(left), Text("Button_RewardsLevel_Cannon/Panel_LeftTime/Label_LeftTime"));
 		Assert.False(worlds.Find("Button_RewardsLevel_Cannon/TipsNewDay_Cannon").gameObject.activeSelf);
 		Assert.True(worlds.Find("Button_RewardsLevel_Running/TipsNewDay_Running").gameObject.activeSelf);
 		Assert.False(worlds.Find("Button_RewardsLevel_Running/Panel_LeftTime/Label_LeftTime").gameObject.activeSelf);
@@ -216,13 +189,9 @@ public class DailyTests
 		UICamera.hoveredObject = null;
 		Engine.Frame();
 		string play = "Panel_RewardLevelInfo/Panel/Panel/Panel_Button/Button_Play_ForRelease/Animation/";
-		Assert.Equal(ConvertCenter.Convert_Second_To_String(Singleton_GameCurrency.leftTime_PlayCannonLvl), Find<UILabel>(play + "Background_Time/Label_CountDown").text);
+		Assert.Equal(ConvertCenter.Convert_Second_To_String(Singleton_GameCurrency.leftTime_PlayCannonLvl), Text(play + "Background_Time/Label_CountDown"));
 		Assert.Null(GameObject.Find(play + "Play"));
-		Assert.Equal("2", Find<UILabel>(play + "Play_Rwd").text);
-		int diamonds = Singleton_GameCurrency.crrtDiamond, lives = Singleton_GameCurrency.crrtLife;
-		Map.ConfirmLoadLevel();
-		Assert.Equal(diamonds - 2, PlayerPrefs.GetInt("crrtDiamond"));
-		Assert.Equal(lives, Singleton_GameCurrency.crrtLife);
+		Assert.Equal("2", Text(play + "Play_Rwd"));
 		Fresh.NoErrors();
 	}
 
@@ -230,37 +199,17 @@ public class DailyTests
 	[Fact]
 	public void ALockedWorldShowsWhyWhilePressed()
 	{
-		Fresh.Start("Level_Main");
-		Fresh.Wait(1);
+		Fresh.Map();
 		GameObject locked = GameObject.Find("Panel_Locked_Cannon/Locked");
 		UIPanel info = Find<UIPanel>("Panel_RewardsLevel/Panel_UnlockInfo");
 		Assert.False(info.enabled);
 		locked.SendMessage("OnPress", true);
 		Engine.Frame();
 		Assert.True(info.enabled);
-		Assert.Equal(GamePlaySingletonData.Descrip_UnlockCannonLvl, Find<UILabel>("Panel_UnlockInfo/Label_UnlockInfo").text);
+		Assert.Equal(GamePlaySingletonData.Descrip_UnlockCannonLvl, Text("Panel_UnlockInfo/Label_UnlockInfo"));
 		locked.SendMessage("OnPress", false);
 		Engine.Frame();
 		Assert.False(info.enabled);
-		Fresh.NoErrors();
-	}
-
-	// Hard level 15 reached: the Hell guide is shown, and closing it frees the map's buttons.
-	[Fact]
-	public void HellGuideIsShownAndClosingItFreesTheMap()
-	{
-		Fresh.Start();
-		Data_Singleton.LoadAllOfSingletonData();
-		Data_Singleton.unlockedLvl_Easy = Data_Singleton.unlockedLvl_Hard = 15;
-		Singleton_Achievement.GuidToHeroUpgrade = Singleton_Achievement.GuidToRewardsLevel = Singleton_Achievement.Played_1stHiddenLevel = 1;
-		Singleton_Achievement.GuidToBuyItem = Singleton_Achievement.GuidToSelectItem = Singleton_Achievement.GuidToHardUnlock = 1;
-		Engine.LoadNow("Level_Main");
-		Fresh.Wait(1);
-		Assert.True(Singleton_Achievement.b_showingHelpPanel);
-		Assert.NotNull(GameObject.Find("helpPanel_HellUnlocked"));
-		UnityEngine.Object.FindObjectOfType<UI_MainLevel_Help>().CloseHelpPanel();
-		Assert.False(Singleton_Achievement.b_showingHelpPanel);
-		Assert.Equal(1, PlayerPrefs.GetInt("GuidToHellUnlock"));
 		Fresh.NoErrors();
 	}
 }

@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Reflection.Emit;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -55,5 +56,65 @@ public static class Fresh
 	public static void NoErrors()
 	{
 		Assert.True(Engine.Errors.Count == 0, string.Join("\n", Engine.Errors));
+	}
+
+	// The scene loaded, then frames for that game time.
+	public static void Load(string scene, float seconds = 1)
+	{
+		Engine.LoadNow(scene);
+		Wait(seconds);
+	}
+
+	// The map of a first run, with the saved values given put in before it loads.
+	public static void Map(params (string key, int value)[] saved)
+	{
+		Start();
+		foreach (var s in saved) PlayerPrefs.SetInt(s.key, s.value);
+		Load("Level_Main");
+	}
+
+	// A level played and left: its HUD reads the level's numbers from its name, which the map then goes by.
+	public static void Play(string level)
+	{
+		Engine.LoadNow(level);
+		Assert.NotEqual(0, Level_Singleton._levelMode);
+	}
+
+	// A new run on the same PlayerPrefs file: the frame's end writes the file, the statics go back
+	// to their launch values, the file is put back, and the map's one-time load reads it.
+	public static void Restart()
+	{
+		Engine.Frame();
+		string saved = File.ReadAllText(prefs);
+		Start();
+		File.WriteAllText(prefs, saved);
+		Data_Singleton.LoadAllOfSingletonData();
+	}
+
+	// That many seconds before now, as the game saves a time; taken in the first half of a second so
+	// that whole seconds counted from it do not move while the test runs.
+	public static string Ago(int seconds)
+	{
+		if (DateTime.Now.Millisecond > 500) Thread.Sleep(1010 - DateTime.Now.Millisecond);
+		return DateTime.Now.AddSeconds(-seconds).ToString();
+	}
+
+	// What a button's On Click does, as the start's press, with no error; a typed command of the start.
+	public static void Press(string handler, string argument = null)
+	{
+		global::Start.Press(handler, argument);
+		NoErrors();
+	}
+	public static void Do(string line) { global::Start.Command(line); }
+
+	public static T Find<T>(string path) where T : Component { return GameObject.Find(path).GetComponent<T>(); }
+	public static string Text(string path) { return Find<UILabel>(path).text; }
+	public static bool Shown(string path) { return GameObject.Find(path) != null; }
+
+	// A tap on the world point (x, z), seen through the level's camera above the hero (scenes/Level.cs).
+	public static void TapAt(float x, float z)
+	{
+		Vector3 cam = UnityEngine.Object.FindObjectOfType<NewCamera_Switch>().transform.position;
+		Input.Tap(640 + 10 * (x - cam.x), 360 + 10 * (z - cam.z));
 	}
 }

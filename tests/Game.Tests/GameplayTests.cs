@@ -18,17 +18,15 @@ public class GameplayTests
 		Data_Singleton.selectedHeroIndex = hero;
 		Data_Singleton.SaveSelectedHeroIndex();
 		Data_Singleton.SaveSkillPowerLevelOfHero(hero, skillPower);
-		Engine.LoadNow(scene);
-		Fresh.Wait(0.5f);
+		Fresh.Load(scene, 0.5f);
 		Object.FindObjectOfType<UI_Help>()._Bttn_CloseHelpAnchor();
 		Fresh.Wait(0.5f);
 	}
 
-	// A tap on the world point (x, z), seen through the camera above the hero; then seconds of play.
+	// A tap on the world point (x, z), then seconds of play.
 	static void Tap(float x, float z, float seconds)
 	{
-		Vector3 cam = Object.FindObjectOfType<NewCamera_Switch>().transform.position;
-		Input.Tap(640 + 10 * (x - cam.x), 360 + 10 * (z - cam.z));
+		Fresh.TapAt(x, z);
 		Fresh.Wait(seconds);
 	}
 

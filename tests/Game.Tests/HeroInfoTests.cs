@@ -1,28 +1,19 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
 // The hero screen of the map (job L8), through the map scene and the handlers its buttons call.
 public class HeroInfoTests
 {
-	// Saved progress: Easy level 3 unlocked (the panel opens from Easy level 2; at 3 the hero
-	// guide is over), and the given keys.
-	static void Save(params (string key, int value)[] saved)
-	{
-		Fresh.Start();
-		PlayerPrefs.SetInt("unlockedLvl_Easy", 3);
-		foreach (var s in saved) PlayerPrefs.SetInt(s.key, s.value);
-	}
-
-	// The map, and the hero panel opened by the map's hero button.
+	// The map with Easy level 3 unlocked (the panel opens from Easy level 2; at 3 the hero guide is
+	// over) and the given keys saved, and the hero panel opened by the map's hero button.
 	static UIPanel_HeroInfo Open(params (string key, int value)[] saved)
 	{
-		Save(saved);
+		Fresh.Map(saved.Append(("unlockedLvl_Easy", 3)).ToArray());
 		return OpenPanel();
 	}
 	static UIPanel_HeroInfo OpenPanel()
 	{
-		Engine.LoadNow("Level_Main");
-		Fresh.Wait(1);
 		Object.FindObjectOfType<UI_MainLevel>().ButtonClick_OpenHeroInfo();
 		return Object.FindObjectOfType<UIPanel_HeroInfo>();
 	}
@@ -38,13 +29,13 @@ public class HeroInfoTests
 	[Fact]
 	public void BrowsesEveryHeroInTheSelectedLanguage()
 	{
-		Fresh.Start("Level_Main");
-		Fresh.Wait(1);
-		Object.FindObjectOfType<UI_MainLevel>().ButtonClick_OpenHeroInfo();
-		Assert.Null(Object.FindObjectOfType<UIPanel_HeroInfo>());
+		Fresh.Map();
+		Assert.Null(OpenPanel());
 
-		Save();
+		Fresh.Start();
+		PlayerPrefs.SetInt("unlockedLvl_Easy", 3);
 		GamePlaySingletonData.selectedLangue = SystemLanguage.Chinese;
+		Fresh.Load("Level_Main");
 		UIPanel_HeroInfo panel = OpenPanel();
 		Assert.Equal(Hero(0).Name_CHN, Text("Panel/Label_HeroName"));
 		Assert.NotNull(GameObject.Find("UIPanel_HeroObjects/" + Hero(0).Name_System));
@@ -157,7 +148,7 @@ public class HeroInfoTests
 		Object.FindObjectOfType<UI_MainLevel>().BttnClick_RefreshHeroIcon();
 		Assert.Equal(3, PlayerPrefs.GetInt("selectedHeroIndex"));
 		Assert.Null(Object.FindObjectOfType<UIPanel_HeroInfo>());
-		Assert.Equal(Hero(3).Name_ENG, GameObject.Find("Button_Hero/HeroName").GetComponent<UILabel>().text);
+		Assert.Equal(Hero(3).Name_ENG, Fresh.Text("Button_Hero/HeroName"));
 		Assert.Equal(Hero(3).Icon.name, GameObject.Find("Button_Hero/HeroIcon").GetComponent<UISprite>().spriteName);
 		Object.FindObjectOfType<UI_MainLevel>().ButtonClick_OpenHeroInfo();
 		Assert.Equal(Hero(3).Name_ENG, Text("Panel/Label_HeroName"));

@@ -1,7 +1,7 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using static LevelInfoTests;
+using static Fresh;
 
 // Buying item skills (L5) and equipping them in the level info's three slots (L6).
 public class ItemTests
@@ -18,14 +18,14 @@ public class ItemTests
 	[Fact]
 	public void BuyingItemsTakesNTimesThePriceAndAddsThem()
 	{
-		Map();
+		Fresh.Map();
 		Press("UI_MainLevel.Bttn_Lvl_1_1");
 		Press("UIPanel_SelectItem.BttnClick_SkillItem02");
 		Press("UIPanel_SelectItem.BttnClick_AddItemNumber");
 		Press("UIPanel_SelectItem.BttnClick_BuyItemSkill");
 		Assert.Equal(500 - 2 * 200, PlayerPrefs.GetInt("crrtCoin"));
 		Assert.Equal(2, PlayerPrefs.GetInt("itemSkillNumber1"));
-		Assert.Equal("2", GameObject.Find("UIGrid/Button_Item02/NumberBackground/Label_Number").GetComponent<UILabel>().text);
+		Assert.Equal("2", Text("UIGrid/Button_Item02/NumberBackground/Label_Number"));
 		Press("UIPanel_SelectItem.BttnClick_SkillItem02");
 		Press("UIPanel_SelectItem.BttnClick_BuyItemSkill");
 		Assert.Equal(100, Singleton_GameCurrency.crrtCoin);
@@ -43,7 +43,7 @@ public class ItemTests
 	[Fact]
 	public void DroppedItemIsSavedInItsSlotUntilReset()
 	{
-		Map(("itemSkillNumber0", 1), ("itemSkillNumber1", 1));
+		Fresh.Map(("itemSkillNumber0", 1), ("itemSkillNumber1", 1));
 		Press("UI_MainLevel.Bttn_Lvl_1_1");
 		Start.Drop("Button_Item02", "SlotBackground02");
 		Start.Drop("Button_Item02", "SlotBackground03");
@@ -64,13 +64,12 @@ public class ItemTests
 	[Fact]
 	public void ItemNoLongerOwnedIsNotRestored()
 	{
-		Map(("itemSkillNumber1", 1));
+		Fresh.Map(("itemSkillNumber1", 1));
 		Press("UI_MainLevel.Bttn_Lvl_1_1");
 		Start.Drop("Button_Item02", "SlotBackground01");
 		Press("UIPanel_SelectItem.BttnClick_StartLevel");
 		Data_Singleton.itemSkillNumber[1] = 0;
-		Engine.LoadNow("Level_Main");
-		Fresh.Wait(1);
+		Fresh.Load("Level_Main");
 		for (int open = 0; open < 2; open++)
 		{
 			Press("UI_MainLevel.Bttn_Lvl_1_1");

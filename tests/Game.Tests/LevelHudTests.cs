@@ -1,5 +1,6 @@
 using UnityEngine;
 using Xunit;
+using static Fresh;
 
 // The level's HUD and flow (G1-G11): a level started from the map, driven by the handlers its
 // buttons call and by taps that walk the hero onto the things of the level (scenes/Level.Things.cs).
@@ -11,8 +12,7 @@ public class LevelHudTests
 	// on a TV build if asked.
 	static void Level(string button, bool tv = false)
 	{
-		Fresh.Start("Level_Main");
-		Fresh.Wait(1);
+		Fresh.Map();
 		Data_Singleton.b_TVPlatform = tv;
 		Press("UI_MainLevel." + button);
 		Press("UIPanel_SelectItem.BttnClick_StartLevel");
@@ -26,18 +26,11 @@ public class LevelHudTests
 		Press("UI_Help._Bttn_CloseHelpAnchor");
 	}
 
-	static void Press(string handler)
-	{
-		Start.Press(handler, null);
-		Fresh.NoErrors();
-	}
-
 	// A tap on the world point (x, z), from where the camera looks down now; then frames until the
 	// hero stands there, or until what is awaited has come.
 	static void Walk(float x, float z, System.Func<bool> until = null)
 	{
-		Vector3 cam = Object.FindObjectOfType<NewCamera_Switch>().transform.position;
-		Start.Command("tap " + (640 + 10 * (x - cam.x)) + " " + (360 + 10 * (z - cam.z)));
+		TapAt(x, z);
 		Until(until ?? (() => Vector3.Distance(Hero(), new Vector3(x, 0, z)) < 0.1f));
 	}
 
@@ -55,7 +48,6 @@ public class LevelHudTests
 	}
 
 	static bool Shown(string path) { return GameObject.Find(Hud + path) != null; }
-	static string Text(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
 	static Vector3 Hero() { return GamePlaySingletonData.MainPlayer.transform.position; }
 
 	// G1: the HUD knows the kind of level by its controller; the camera switch is offered only in a

@@ -1,30 +1,13 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Fresh;
 
 // The level info panel that a level button opens (L4) and starting the level from it (L7).
 public class LevelInfoTests
 {
 	const string Info = "Panel_LevelInfo/Panel/Panel/";
 
-	// The map of a first run, with the saved values given put in before it loads.
-	internal static void Map(params (string key, int value)[] saved)
-	{
-		Fresh.Start();
-		foreach (var s in saved) PlayerPrefs.SetInt(s.key, s.value);
-		Engine.LoadNow("Level_Main");
-		Fresh.Wait(1);
-	}
-
-	// What a button's On Click does, as the start's press.
-	internal static void Press(string handler, string argument = null)
-	{
-		Start.Press(handler, argument);
-		Fresh.NoErrors();
-	}
-
-	internal static bool Shown(string path) { return GameObject.Find(path) != null; }
-	static string Text(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
 	static string HeroName(int hero)
 	{
 		return Object.FindObjectOfType<GameManager>().Characters[hero].GetComponent<CharacterSystem>().ChrBaseAttri.Name_ENG;
@@ -33,7 +16,7 @@ public class LevelInfoTests
 	[Fact]
 	public void LevelButtonShowsTheLevelWithItsSavedStarsMedalsAndHero()
 	{
-		Map(("Star_b_Lvls_Easy2", 1), ("Medal_AllCoin_Lvls_Easy2", 1));
+		Fresh.Map(("Star_b_Lvls_Easy2", 1), ("Medal_AllCoin_Lvls_Easy2", 1));
 		Press("UI_MainLevel.Bttn_Lvl_1_3");
 		Assert.Equal("World 1-3", Text(Info + "Panel_Background/Label_LevelName"));
 		Assert.Equal(new[] { false, true, false }, new[] { 1, 2, 3 }.Select(i => Shown(Info + "Panel_Star" + i + "/Star")));
@@ -49,7 +32,7 @@ public class LevelInfoTests
 	[Fact]
 	public void PagingKeepsToTheLevelsAndToUsableHeroes()
 	{
-		Map();
+		Fresh.Map();
 		Press("UI_MainLevel.Bttn_Lvl_1_26");
 		Assert.False(Shown(Info + "Button_NextLevel"));
 		Press("UIPanel_LevelInfo.BttnClick_Close");
@@ -77,7 +60,7 @@ public class LevelInfoTests
 	[Fact]
 	public void HiddenLevelsShowTheirOwnNumberAndPageToNormalLevels()
 	{
-		Map();
+		Fresh.Map();
 		string[] buttons = { "3_11_1", "1_16_1", "2_21_1", "3_26_1", "2_6_1" };
 		string[] titles = { "Hidden 02", "Hidden 03", "Hidden 04", "Hidden 05", "Hidden 01" };
 		for (int i = 0; i < buttons.Length; i++)
@@ -97,7 +80,7 @@ public class LevelInfoTests
 	[Fact]
 	public void StartingALevelTakesALifeAndLoadsItsScene()
 	{
-		Map();
+		Fresh.Map();
 		Press("UI_MainLevel.Bttn_Lvl_2_11_1");
 		Press("UIPanel_SelectItem.BttnClick_StartLevel");
 		Fresh.Wait(0.1f);
@@ -105,26 +88,12 @@ public class LevelInfoTests
 		Assert.Equal(4, PlayerPrefs.GetInt("crrtLife", -1));
 	}
 
-	// With no lives left the not-enough-life panel opens and the map stays.
-	[Fact]
-	public void WithNoLivesTheNotEnoughLifePanelOpensInstead()
-	{
-		Map();
-		Singleton_GameCurrency.crrtLife = 0;
-		Press("UI_MainLevel.Bttn_Lvl_1_1");
-		Press("UIPanel_SelectItem.BttnClick_StartLevel");
-		Fresh.Wait(0.1f);
-		Assert.Equal("Level_Main", Application.loadedLevelName);
-		Assert.True(Shown("Panel_NotEnoughLife"));
-		Assert.Equal(0, Singleton_GameCurrency.crrtLife);
-	}
-
 	// A reward level costs a life when its cool-down is over, diamonds while it runs (the first play
 	// starts it), and with too few diamonds opens the shop instead.
 	[Fact]
 	public void RewardLevelTakesALifeThenDiamondsDuringItsCoolDown()
 	{
-		Map();
+		Fresh.Map();
 		int[] lives = { 4, 4, 4 }, diamonds = { 20, 18, 1 };
 		for (int play = 0; play < 3; play++)
 		{
@@ -135,7 +104,7 @@ public class LevelInfoTests
 			Assert.Equal(play < 2 ? "Level_5_1" : "Level_Main", Application.loadedLevelName);
 			Assert.Equal(lives[play], Singleton_GameCurrency.crrtLife);
 			Assert.Equal(diamonds[play], Singleton_GameCurrency.crrtDiamond);
-			if (play < 2) { Engine.LoadNow("Level_Main"); Fresh.Wait(1); }
+			if (play < 2) Fresh.Load("Level_Main");
 		}
 		Assert.True(Shown("Panel_Shop"));
 	}

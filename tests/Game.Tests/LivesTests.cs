@@ -1,22 +1,24 @@
 using System;
 using UnityEngine;
 using Xunit;
+using static Fresh;
 
 // Lives: the not-enough-life panel (diamonds, a rewarded video, a friend) and the countdown to the
 // next life. The countdown reads DateTime.Now, so tests save the last life's time in the past.
 public class LivesTests
 {
-	static T Find<T>(string path) where T : Component { return GameObject.Find(path).GetComponent<T>(); }
-
-	// The map with no lives left, after a normal level's start was refused: the panel is open.
+	// The map with no lives left: the start of a normal level is refused, the map stays and the
+	// not-enough-life panel opens.
 	static UIPanel_NotEnoughLife OutOfLives()
 	{
-		Fresh.Start("Level_Main");
-		Fresh.Wait(1);
-		UnityEngine.Object.FindObjectOfType<UI_MainLevel>().ButtonClikc_CloseSignUp();
+		Fresh.Map();
+		Press("UI_MainLevel.ButtonClikc_CloseSignUp");
 		Singleton_GameCurrency.crrtLife = 0;
-		Data_Singleton.selectedCurrentLevelMode = 1;
-		UnityEngine.Object.FindObjectOfType<UI_MainLevel>().ConfirmLoadLevel();
+		Press("UI_MainLevel.Bttn_Lvl_1_1");
+		Press("UIPanel_SelectItem.BttnClick_StartLevel");
+		Fresh.Wait(0.1f);
+		Assert.Equal("Level_Main", Application.loadedLevelName);
+		Assert.Equal(0, Singleton_GameCurrency.crrtLife);
 		return Find<UIPanel_NotEnoughLife>("Panel_NotEnoughLife");
 	}
 
@@ -25,8 +27,8 @@ public class LivesTests
 	public void DiamondsBuyATiersLivesAndTooFewOpenTheShop()
 	{
 		UIPanel_NotEnoughLife panel = OutOfLives();
-		Assert.Equal("5", Find<UILabel>("Panel_NotEnoughLife/Button_BuyLife1/Label_Cost").text);
-		Assert.Equal("1", Find<UILabel>("Panel_NotEnoughLife/Button_BuyLife1/Background/Icon/Label_Cost").text);
+		Assert.Equal("5", Text("Panel_NotEnoughLife/Button_BuyLife1/Label_Cost"));
+		Assert.Equal("1", Text("Panel_NotEnoughLife/Button_BuyLife1/Background/Icon/Label_Cost"));
 		int diamonds = Singleton_GameCurrency.crrtDiamond;
 		panel.ButtonClick_CostDiamond();
 		Assert.Equal(diamonds - 5, PlayerPrefs.GetInt("crrtDiamond"));
@@ -68,24 +70,23 @@ public class LivesTests
 	[Fact]
 	public void CountdownShowsTheNextLifeAndAddsItUpToTheMaximum()
 	{
-		Fresh.Start("Level_Main");
-		Fresh.Wait(1);
+		Fresh.Map();
 		UILabel label = Find<UILabel>("Panel_CountDown/Label_LeftTime");
 		Assert.Equal("Full", label.text);
 		int max = Singleton_GameCurrency.maxLife;
 		Singleton_GameCurrency.crrtLife = max - 1;
-		Singleton_GameCurrency.systemTime_DeadTimeValue = DailyTests.Ago(125);
+		Singleton_GameCurrency.systemTime_DeadTimeValue = Ago(125);
 		Engine.Frame();
 		Assert.Equal("07:54", label.text);
 
-		Singleton_GameCurrency.systemTime_DeadTimeValue = DailyTests.Ago(599);
+		Singleton_GameCurrency.systemTime_DeadTimeValue = Ago(599);
 		Engine.Frame();
 		Assert.Equal(max, PlayerPrefs.GetInt("crrtLife"));
 		Assert.InRange((DateTime.Now - DateTime.Parse(PlayerPrefs.GetString("systemTime_DeadTimeValue"))).TotalSeconds, 0, 2);
 		Engine.Frame();
 		Assert.Equal("Full", label.text);
 
-		Singleton_GameCurrency.systemTime_DeadTimeValue = DailyTests.Ago(599);
+		Singleton_GameCurrency.systemTime_DeadTimeValue = Ago(599);
 		Fresh.Wait(0.5f);
 		Assert.Equal(max, Singleton_GameCurrency.crrtLife);
 	}

@@ -2,27 +2,13 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Fresh;
 
 // The main menu and the map's entry: PLAY, the difficulty tabs and pages, star totals, the day's
 // economy, the currency HUD, back to the menu and the developer cheats (jobs M1-M3, L1-L3, L15, L19).
 public class MapEntryTests
 {
-	static void Press(string handler) { Start.Press(handler, null); }
-	static bool Shown(string path) { return GameObject.Find(path) != null; }
-	static string Label(string path) { return GameObject.Find(path).GetComponent<UILabel>().text; }
-	static float Bar(string mode) { return GameObject.Find("Background_" + mode + "/" + mode + "_ScrollBar").GetComponent<UIScrollBar>().value; }
-
-	// A level played and left: the level's numbers are read there, as its own scripts do.
-	static void Play(string level)
-	{
-		Engine.LoadNow(level);
-		Assert.NotEqual(0, Level_Singleton._levelMode);
-	}
-	static void Map()
-	{
-		Engine.LoadNow("Level_Main");
-		Fresh.Wait(0.1f);
-	}
+	static float Bar(string mode) { return Find<UIScrollBar>("Background_" + mode + "/" + mode + "_ScrollBar").value; }
 
 	[Fact]
 	public void LoggedPanelShowsTheResultWithOrWithoutPlay()
@@ -32,7 +18,7 @@ public class MapEntryTests
 		var menu = UnityEngine.Object.FindObjectOfType<UI_MainMenuLevel>();
 		menu.ShowLoggedPanel("Logged in", false);
 		Assert.False(Shown("MainMenu/Panel_LogManager"));
-		Assert.Equal("Logged in", Label("Panel_Logged/Label_Result"));
+		Assert.Equal("Logged in", Text("Panel_Logged/Label_Result"));
 		Assert.False(Shown("Panel_Logged/Button_Play"));
 		menu.ShowLoggedPanel("Logged in", true);
 		Assert.True(Shown("Panel_Logged/Button_Play"));
@@ -43,7 +29,7 @@ public class MapEntryTests
 	public void PlayLoadsTheMapWithTheFirstChargePackOnce()
 	{
 		Fresh.Start("Level_6_1");
-		Play("Level_6_1");
+		Fresh.Play("Level_6_1");
 		Engine.LoadNow("Level_MainMenu");
 		Press("UI_MainMenuLevel._ButtonClick_PLAY");
 		Fresh.Wait(0.1f);
@@ -51,8 +37,8 @@ public class MapEntryTests
 		Assert.True(Shown("Camera/Panel_FirstChargePack"));
 		Assert.InRange(Data_Singleton.UI_idem_HOT, 1, 6);
 		Assert.Equal(1, PlayerPrefs.GetInt("Unlock_SuperHero"));
-		Play("Level_1_2");
-		Map();
+		Fresh.Play("Level_1_2");
+		Fresh.Load("Level_Main");
 		Assert.False(Shown("Camera/Panel_FirstChargePack"));
 	}
 
@@ -74,18 +60,17 @@ public class MapEntryTests
 	[Fact]
 	public void MapReopensOnTheLastTabAndPage()
 	{
-		Fresh.Start();
-		Map();
+		Fresh.Map();
 		Press("UIMenu_Center.Bttn_EasyPage4");
 		Press("UIMenu_Center.Bttn_HardMode");
 		Press("UIMenu_Center.Bttn_HardPage3");
-		Play("Level_2_13");
-		Map();
+		Fresh.Play("Level_2_13");
+		Fresh.Load("Level_Main");
 		Assert.True(Shown("Menu_Map/ScrollView_Hard"));
 		Assert.Equal(0.5f, Bar("Hard"));
 
-		SaveDataTests.Restart();
-		Map();
+		Fresh.Restart();
+		Fresh.Load("Level_Main");
 		Assert.True(Shown("Menu_Map/ScrollView_Easy"));
 		Assert.Equal(0.75f, Bar("Easy"));
 		Press("UIMenu_Center.Bttn_HardMode");
@@ -97,19 +82,18 @@ public class MapEntryTests
 	[Fact]
 	public void MapEntryRaisesUnlockModeAndReopensTheItemPanel()
 	{
-		Fresh.Start();
-		Map();
+		Fresh.Map();
 		Assert.Equal(0, Data_Singleton.unlockLevelMode);
 		Data_Singleton.unlockedLvl_Easy = 26;
-		Play("Level_1_11_1");
+		Fresh.Play("Level_1_11_1");
 		Data_Singleton.b_ShowItemPurchasMenu = true;
-		Map();
+		Fresh.Load("Level_Main");
 		Assert.Equal(1, PlayerPrefs.GetInt("unlockLevelMode"));
 		Assert.True(Shown("Camera/Panel_LevelInfo"));
 		Assert.Equal(new[] { 1, 11, 1 }, new[] { Data_Singleton.selectedCurrentLevelMode, Data_Singleton.selectedCurrentLevelIndex, Data_Singleton.selectedCurrentSndryLevelIndex });
 		Assert.False(Data_Singleton.b_ShowItemPurchasMenu);
 		Data_Singleton.unlockedLvl_Hard = 26;
-		Map();
+		Fresh.Load("Level_Main");
 		Assert.Equal(2, PlayerPrefs.GetInt("unlockLevelMode"));
 		Assert.False(Shown("Camera/Panel_LevelInfo"));
 	}
@@ -119,10 +103,8 @@ public class MapEntryTests
 	[Fact]
 	public void FirstRunSetsCurrencyAndLaterRunsRegenerateLives()
 	{
-		Fresh.Start();
-		Map();
-		Fresh.Wait(0.5f);
-		Assert.Equal(new[] { "5", "500", "20" }, new[] { Label("Panel_Life/Label"), Label("Panel_Coin/Label"), Label("Panel_Diamond/Label") });
+		Fresh.Map();
+		Assert.Equal(new[] { "5", "500", "20" }, new[] { Text("Panel_Life/Label"), Text("Panel_Coin/Label"), Text("Panel_Diamond/Label") });
 		Assert.Equal(new[] { 5, 500, 20, 1 }, new[] { PlayerPrefs.GetInt("crrtLife"), PlayerPrefs.GetInt("crrtCoin"), PlayerPrefs.GetInt("crrtDiamond"), PlayerPrefs.GetInt("gameFirstPlay") });
 
 		foreach (var (secondsAgo, lives) in new[] { (700, "3"), (5 * 3600, "5") })
@@ -131,11 +113,10 @@ public class MapEntryTests
 			Singleton_GameCurrency.Rcd_CrrtLife();
 			Singleton_GameCurrency.systemTime_DeadTimeValue = DateTime.Now.AddSeconds(-secondsAgo).ToString();
 			Singleton_GameCurrency.Rcd_systemTime_DeadTimeValue();
-			SaveDataTests.Restart();
-			Map();
-			Fresh.Wait(1);
-			Assert.Equal(lives, Label("Panel_Life/Label"));
-			Assert.Equal("500", Label("Panel_Coin/Label"));
+			Fresh.Restart();
+			Fresh.Load("Level_Main");
+			Assert.Equal(lives, Text("Panel_Life/Label"));
+			Assert.Equal("500", Text("Panel_Coin/Label"));
 		}
 	}
 
@@ -169,16 +150,16 @@ public class MapEntryTests
 		Data_Singleton.SaveStar_c_Lvls_Easy_(0);
 		Data_Singleton.SaveStar_b_Lvls_Easy_Hidden_(0);
 		Data_Singleton.SaveStar_a_Lvls_Hard_(4);
-		SaveDataTests.Restart();
-		Map();
-		Assert.Equal("3", Label("Background_Easy/StarInfo/Label"));
+		Fresh.Restart();
+		Fresh.Load("Level_Main");
+		Assert.Equal("3", Text("Background_Easy/StarInfo/Label"));
 		Assert.Equal(new[] { true, false, true }, new[] { Shown("Bttn_Lvl_1_1/Star1"), Shown("Bttn_Lvl_1_1/Star2"), Shown("Bttn_Lvl_1_1/Star3") });
 		Assert.True(Shown("Bttn_Lvl_1_6_1/Star2"));
 		Assert.False(Shown("Bttn_Lvl_1_6/Star2"));
 
 		Press("UIMenu_Center.Bttn_HardMode");
 		Fresh.Wait(0.1f);
-		Assert.Equal("1", Label("Background_Hard/StarInfo/Label"));
+		Assert.Equal("1", Text("Background_Hard/StarInfo/Label"));
 		Assert.True(Shown("Bttn_Lvl_2_5/Star1"));
 		Assert.False(GameObject.Find("Menu_Map/ScrollView_Hard").GetComponent<BoxCollider>().enabled);
 		Data_Singleton.unlockedLvl_Easy = 15;
@@ -191,8 +172,7 @@ public class MapEntryTests
 	[Fact]
 	public void CurrencyCheatsAddOnlyWhenAllowed()
 	{
-		Fresh.Start();
-		Map();
+		Fresh.Map();
 		Press("UIPanel_Currency.CheatButton_AddCoin");
 		Assert.Equal(500, Singleton_GameCurrency.crrtCoin);
 		GamePlaySingletonData.b_AllowCheatButton = true;
@@ -200,7 +180,7 @@ public class MapEntryTests
 		Press("UIPanel_Currency.CheatButton_AddDiamond");
 		Press("UIPanel_Currency.CheatButton_AddLife");
 		Fresh.Wait(2);
-		Assert.Equal(new[] { "600", "120", "105" }, new[] { Label("Panel_Coin/Label"), Label("Panel_Diamond/Label"), Label("Panel_Life/Label") });
+		Assert.Equal(new[] { "600", "120", "105" }, new[] { Text("Panel_Coin/Label"), Text("Panel_Diamond/Label"), Text("Panel_Life/Label") });
 		Assert.Equal(new[] { 600, 120, 105 }, new[] { PlayerPrefs.GetInt("crrtCoin"), PlayerPrefs.GetInt("crrtDiamond"), PlayerPrefs.GetInt("crrtLife") });
 	}
 
@@ -209,8 +189,7 @@ public class MapEntryTests
 	[Fact]
 	public void CheatsUnlockAllAndDeleteAllThenBackToTheMenu()
 	{
-		Fresh.Start();
-		Map();
+		Fresh.Map();
 		Press("UI_MainLevel.Bttn_ReleaseAllData");
 		Press("UI_MainLevel.Bttn_DeleteAllData");
 		Assert.Equal(0, Data_Singleton.unlockLevelMode);
@@ -219,7 +198,7 @@ public class MapEntryTests
 		GamePlaySingletonData.b_AllowCheatButton = true;
 		Press("UI_MainLevel.Bttn_ReleaseAllData");
 		Fresh.Wait(0.1f);
-		Assert.Equal("93", Label("Background_Easy/StarInfo/Label"));
+		Assert.Equal("93", Text("Background_Easy/StarInfo/Label"));
 		Assert.Equal(new[] { 2, 26, 26, 26 }, new[] { "unlockLevelMode", "unlockedLvl_Easy", "unlockedLvl_Hard", "unlockedLvl_Hell" }.Select(k => PlayerPrefs.GetInt(k)));
 		Press("List_Character.ReleaseAllHero");
 		Assert.Equal(new[] { 1, 1, 1, 1, 1, 1, 1 }, Enumerable.Range(0, 7).Select(i => PlayerPrefs.GetInt("HeroUnlocked" + i)));

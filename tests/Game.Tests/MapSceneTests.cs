@@ -18,18 +18,16 @@ public class MapSceneTests
 	[Fact]
 	public void MapStartsWithHeroAndCurrencyAndAgainAfterALevel()
 	{
-		Fresh.Start("Level_Main");
-		Fresh.Wait(1);
+		Fresh.Map();
 		for (int visit = 0; visit < 2; visit++)
 		{
 			var hero = Object.FindObjectOfType<GameManager>().Characters[Data_Singleton.selectedHeroIndex].GetComponent<CharacterSystem>();
-			Assert.Equal(hero.ChrBaseAttri.Name_ENG, GameObject.Find("Button_Hero/HeroName").GetComponent<UILabel>().text);
-			Assert.Equal(Singleton_GameCurrency.crrtCoin.ToString(), GameObject.Find("Panel_Coin/Label").GetComponent<UILabel>().text);
+			Assert.Equal(hero.ChrBaseAttri.Name_ENG, Fresh.Text("Button_Hero/HeroName"));
+			Assert.Equal(Singleton_GameCurrency.crrtCoin.ToString(), Fresh.Text("Panel_Coin/Label"));
 			Assert.True(Singleton_GameCurrency.crrtCoin > 0);
 			Engine.LoadNow("Level_2_3");
 			Assert.Equal(2, Level_Singleton._levelMode);
-			Engine.LoadNow("Level_Main");
-			Fresh.Wait(1);
+			Fresh.Load("Level_Main");
 			Assert.NotNull(GameObject.Find("Menu_Map/ScrollView_Hard"));
 		}
 	}

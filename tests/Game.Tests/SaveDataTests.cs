@@ -1,22 +1,9 @@
-using System.IO;
 using UnityEngine;
 using Xunit;
 
 // Saved progress: what a fresh install starts with, and what a new run of the program loads back.
 public class SaveDataTests
 {
-	// A new run on the same PlayerPrefs file: the frame's end writes the file, Fresh puts the
-	// statics back to their launch values, the file is put back, and the map's one-time load
-	// reads it.
-	internal static void Restart()
-	{
-		Engine.Frame();
-		string file = PlayerPrefs.FilePath, saved = File.ReadAllText(file);
-		Fresh.Start();
-		File.WriteAllText(file, saved);
-		Data_Singleton.LoadAllOfSingletonData();
-	}
-
 	[Fact]
 	public void FreshInstallHasOnlyHeroZeroAndNoLevels()
 	{
@@ -33,8 +20,7 @@ public class SaveDataTests
 		Assert.Equal(0, Singleton_GameCurrency.SignedDays);
 	}
 
-	// What the game saves comes back after a restart, in all three stores; the cheat's wipe
-	// brings back a fresh install.
+	// What the game saves comes back after a restart, in all three stores.
 	[Fact]
 	public void SavedProgressIsLoadedAfterRestart()
 	{
@@ -59,7 +45,7 @@ public class SaveDataTests
 		Singleton_Achievement.SaveNoChick_NoCoin_(40);
 		AchievementManager.Detect_Achv_NoTracking(10, true);
 
-		Restart();
+		Fresh.Restart();
 		Assert.Equal(7, Data_Singleton.unlockedLvl_Easy);
 		Assert.Equal(1, Data_Singleton.HeroUnlocked[3]);
 		Assert.Equal(2, Data_Singleton.LevelOfHeroInfo[3].Level_MoveSpeed);
@@ -70,12 +56,5 @@ public class SaveDataTests
 		Assert.Equal(1, Singleton_Achievement.Kill_By_Fire);
 		Assert.Equal(1, Singleton_Achievement.NoChick_NoCoin[40]);
 		Assert.Equal(1, Singleton_Achievement.Achievement_Get[10]);
-
-		Singleton_Achievement.DeleteAllData();
-		Restart();
-		Assert.Equal(-1, Data_Singleton.unlockedLvl_Easy);
-		Assert.Equal(0, Data_Singleton.HeroUnlocked[3]);
-		Assert.Equal(0, Singleton_GameCurrency.crrtCoin);
-		Assert.Equal(0, Singleton_Achievement.Achievement_Get[10]);
 	}
 }

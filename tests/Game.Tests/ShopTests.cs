@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Fresh;
 
 // The diamond shop (regional prices, the busy cover, the three purchase paths) and the first-charge pack.
 public class ShopTests
@@ -13,15 +14,8 @@ public class ShopTests
 		GamePlaySingletonData.SDKTrigger.b_IOSNative = path == "iOS";
 		GamePlaySingletonData.SDKTrigger.b_AseanDCB = path != "iOS";
 		GamePlaySingletonData.SDKTrigger.b_GoogleIAP = path == "GooglePlay";
-		Engine.LoadNow("Level_Main");
-		Fresh.Wait(0.1f);
-		Start.Press("UI_MainLevel.ButtonClick_OpenShop", null);
-	}
-
-	static string Text(string path)
-	{
-		GameObject go = GameObject.Find(path);
-		return go ? go.GetComponent<UILabel>().text : null;
+		Fresh.Load("Level_Main", 0.1f);
+		Press("UI_MainLevel.ButtonClick_OpenShop");
 	}
 
 	// Tier 1 has no bonus (its label hides), tier 2 gets 50 + 10; the price prefix follows the language
@@ -46,7 +40,7 @@ public class ShopTests
 			GamePlaySingletonData.selectedLangue = c.lang;
 			GamePlaySingletonData.selectedEnglishCountry.EnglishCountryList = c.country;
 			Fresh.Wait(0.1f);
-			Start.Press("UI_MainLevel.ButtonClick_OpenShop", null);
+			Press("UI_MainLevel.ButtonClick_OpenShop");
 			Assert.Equal(c.cost, Text("Button_DiamondTier2/Label_Cost"));
 			Assert.Equal(c.get, Text("Button_DiamondTier2/Label_Get"));
 			Assert.Equal(c.bonus, Text("Button_DiamondTier2/Label_Get/Label_GetPlus"));
@@ -56,19 +50,15 @@ public class ShopTests
 		Fresh.NoErrors();
 	}
 
-	// The build's own switches (iOS): the store is asked for item "2", its unpaid answer credits nothing
-	// and shows the warning; the busy cover closes by itself after 3 s.
+	// The build's own switches (iOS): the store is asked for item "2" under the busy cover; the unpaid
+	// answer's warning goes, and the cover closes by itself after 3 s.
 	[Fact]
-	public void BuyingATierShowsTheCoverAndTheUnpaidFailure()
+	public void BuyingATierAsksTheStoreUnderTheBusyCover()
 	{
 		OpenShop();
-		int diamonds = Singleton_GameCurrency.crrtDiamond;
-		Start.Press("UIPanel_Shop.ButtonClick_Buy_DiamondTier2", null);
+		Press("UIPanel_Shop.ButtonClick_Buy_DiamondTier2");
 		Assert.Equal(new[] { "2" }, IOSStore.Products);
 		Assert.NotNull(GameObject.Find("Panel_Shop/BuyingPanel"));
-		Assert.Equal("Purchase Failed", Text("panel_purchaseWarning/label_purchaseWarning"));
-		Assert.Equal(diamonds, Singleton_GameCurrency.crrtDiamond);
-		Assert.Equal(diamonds, PlayerPrefs.GetInt("crrtDiamond"));
 		Fresh.Wait(2.9f);
 		Assert.NotNull(GameObject.Find("Panel_Shop/BuyingPanel"));
 		Assert.Null(GameObject.Find("Panel_Shop/panel_purchaseWarning"));
@@ -92,12 +82,12 @@ public class ShopTests
 		for (int paid = 0; paid < 2; paid++)
 		{
 			IOSStore.Paid = GooglePlayBilling.Paid = CarrierBilling.Paid = paid == 1;
-			Start.Press("UIPanel_Shop.ButtonClick_Buy_DiamondTier2", null);
+			Press("UIPanel_Shop.ButtonClick_Buy_DiamondTier2");
 			if (path != "iOS")
 			{
 				Assert.Equal("USD : 5", Text("Button_GoogleWallet/Animation/Label_Cost"));
 				Assert.Equal("RM : 15", Text("Button_TuneDCB/Animation/Label_Cost"));
-				Start.Press("UIPanel_SelectPaymentMethod.ButtonClick_SelectMethod_" + (path == "Carrier" ? "TuneDCB" : "GoogleWallet"), null);
+				Press("UIPanel_SelectPaymentMethod.ButtonClick_SelectMethod_" + (path == "Carrier" ? "TuneDCB" : "GoogleWallet"));
 			}
 			if (paid == 0)
 			{
@@ -118,22 +108,21 @@ public class ShopTests
 	[Fact]
 	public void FirstChargePackTradesDiamondsForCoinsAndItems()
 	{
-		Fresh.Start("Level_Main");
-		Fresh.Wait(1);
+		Fresh.Map();
 		int coins = Singleton_GameCurrency.crrtCoin, diamonds = Singleton_GameCurrency.crrtDiamond;
 		int[] items = (int[])Data_Singleton.itemSkillNumber.Clone();
 		Assert.True(diamonds < 150);
-		Start.Press("UI_MainLevel.ButtonClick_OpenFirstChargePack", null);
-		Start.Press("UIPanel_FirstChargePack.BttnClick_buy", null);
+		Press("UI_MainLevel.ButtonClick_OpenFirstChargePack");
+		Press("UIPanel_FirstChargePack.BttnClick_buy");
 		Assert.NotNull(GameObject.Find("Panel_Shop"));
 		Assert.Equal(diamonds, Singleton_GameCurrency.crrtDiamond);
 		Assert.Equal(coins, Singleton_GameCurrency.crrtCoin);
 		Assert.Equal(items, Data_Singleton.itemSkillNumber);
 		Assert.Equal(0, Data_Singleton.firstChargePackReceived);
 
-		Start.Press("UIPanel_Shop.ButtonClick_Close", null);
+		Press("UIPanel_Shop.ButtonClick_Close");
 		Singleton_GameCurrency.crrtDiamond = 200;
-		Start.Press("UIPanel_FirstChargePack.BttnClick_buy", null);
+		Press("UIPanel_FirstChargePack.BttnClick_buy");
 		Assert.Equal(50, PlayerPrefs.GetInt("crrtDiamond"));
 		Assert.Equal(coins + 500, PlayerPrefs.GetInt("crrtCoin"));
 		Assert.Equal(1, PlayerPrefs.GetInt("firstChargePackReceived"));

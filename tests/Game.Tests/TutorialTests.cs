@@ -1,25 +1,22 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
+using static Fresh;
 
 // The map tutorial (UI_MainLevel_Help with the hero, item and reward panels' hooks), driven as the
 // start drives it: typed commands, and levels played between map visits.
 public class TutorialTests
 {
-	static void Do(string line) { Start.Command(line); }
 	// A player's tap on a guide step, then a second's look (each step's mask moves after 0.5 s).
-	static void Tap(string line) { Start.Command(line); Fresh.Wait(1); }
+	static void Tap(string line) { Do(line); Fresh.Wait(1); }
 
-	// Back on the map from a level, with the progress that levels saved so far; the level's HUD
-	// reads the level's numbers, which the map then goes by.
-	internal static void Back(string level, int easy, int hard = -1)
+	// Back on the map from a level, with the progress that levels saved so far.
+	static void Back(string level, int easy, int hard = -1)
 	{
 		Data_Singleton.unlockedLvl_Easy = easy;
 		Data_Singleton.unlockedLvl_Hard = hard;
-		Engine.LoadNow(level);
-		Assert.NotEqual(0, Level_Singleton._levelMode);
-		Engine.LoadNow("Level_Main");
-		Fresh.Wait(1);
+		Fresh.Play(level);
+		Fresh.Load("Level_Main");
 	}
 
 	static bool Showing(string stage) { return GameObject.Find("Panel_Help/helpPanel_" + stage) != null; }
@@ -97,7 +94,7 @@ public class TutorialTests
 		Done(7);
 
 		// The flags are saved: after a restart no stage comes back.
-		SaveDataTests.Restart();
+		Fresh.Restart();
 		foreach (string level in new[] { "Level_1_1", "Level_1_5", "Level_1_15", "Level_2_15" })
 		{
 			Back(level, level == "Level_1_1" ? 2 : level == "Level_1_5" ? 5 : 15, level == "Level_2_15" ? 15 : 0);
@@ -112,8 +109,7 @@ public class TutorialTests
 	[Fact]
 	public void GuideBlocksTheMapButtons()
 	{
-		Fresh.Start("Level_Main");
-		Fresh.Wait(1);
+		Fresh.Map();
 		Do("press UI_MainLevel.ButtonClikc_CloseSignUp");
 		Back("Level_1_1", 2);
 		Assert.True(Singleton_Achievement.b_showingHelpPanel);
@@ -132,8 +128,7 @@ public class TutorialTests
 	[Fact]
 	public void StagesPassedByProgressAreSkipped()
 	{
-		Fresh.Start("Level_Main");
-		Fresh.Wait(1);
+		Fresh.Map();
 		Back("Level_1_3", 3);
 		Done(2);
 		Do("press UI_MainLevel.Bttn_Lvl_1_3");
