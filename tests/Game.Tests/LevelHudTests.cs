@@ -90,7 +90,8 @@ public class LevelHudTests
 	}
 
 	// G2: in the first level the pointer follows the help and starts the timer when closed, sending
-	// the hero to the egg; a help pop-up opened by its trigger closes and leaves time running.
+	// the hero to the egg; the door's pointer starts it again, still once a second; a help pop-up
+	// opened by its trigger closes and leaves time running.
 	[Fact]
 	public void TutorialsStartTheTimerAndHelpPopUpsRestoreTime()
 	{
@@ -112,6 +113,9 @@ public class LevelHudTests
 		Fresh.Wait(1.1f);
 		Press("UI_Help._bttn_ClosePointDoor");
 		Assert.Null(GameObject.Find("UI_Help/Camera/Anchor_Center/Panel_PointingDoor"));
+		int before = Level_Singleton._usedTimeInLevel;
+		Fresh.Wait(3);
+		Assert.Equal(before + 3, Level_Singleton._usedTimeInLevel);
 		Until(() => Vector3.Distance(Hero(), new Vector3(25, 0, -20)) < 0.1f);
 
 		Walk(-15, -25);
@@ -122,8 +126,7 @@ public class LevelHudTests
 		Assert.Equal(1, Time.timeScale);
 	}
 
-	// G3: the level time counts whole seconds while the level runs, stops while paused, and counts
-	// once a second when a tutorial starts it again.
+	// G3: the level time counts whole seconds while the level runs and stops while paused.
 	[Fact]
 	public void TimerCountsSecondsWhileTheLevelRuns()
 	{
@@ -134,14 +137,6 @@ public class LevelHudTests
 		Fresh.Wait(2);
 		Press("UI_StaticTop._ButtonClick_Resume");
 		Assert.Equal(3, Level_Singleton._usedTimeInLevel);
-
-		Press("UI_Help.ShowPanel_HelpKeyIntro");
-		Press("UI_Help.bttn_ClosePanelHelpKeyIntro");
-		Fresh.Wait(1);
-		Press("UI_Help._bttn_ClosePointDoor");
-		int before = Level_Singleton._usedTimeInLevel;
-		Fresh.Wait(3);
-		Assert.Equal(before + 3, Level_Singleton._usedTimeInLevel);
 	}
 
 	// G4: a coin or a diamond picked up pops its "+1" over its counter.

@@ -28,7 +28,7 @@ public class MapEntryTests
 	[Fact]
 	public void PlayLoadsTheMapWithTheFirstChargePackOnce()
 	{
-		Fresh.Start("Level_6_1");
+		Fresh.Start();
 		Fresh.Play("Level_6_1");
 		Engine.LoadNow("Level_MainMenu");
 		Press("UI_MainMenuLevel._ButtonClick_PLAY");

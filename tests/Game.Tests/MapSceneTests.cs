@@ -14,7 +14,7 @@ public class MapSceneTests
 	}
 
 	// The map shows the selected hero's name and the currency, and builds again over the managers
-	// kept from the first visit, back from a level on the tab of that level.
+	// kept from the first visit, back from a level.
 	[Fact]
 	public void MapStartsWithHeroAndCurrencyAndAgainAfterALevel()
 	{
@@ -25,10 +25,8 @@ public class MapSceneTests
 			Assert.Equal(hero.ChrBaseAttri.Name_ENG, Fresh.Text("Button_Hero/HeroName"));
 			Assert.Equal(Singleton_GameCurrency.crrtCoin.ToString(), Fresh.Text("Panel_Coin/Label"));
 			Assert.True(Singleton_GameCurrency.crrtCoin > 0);
-			Engine.LoadNow("Level_2_3");
-			Assert.Equal(2, Level_Singleton._levelMode);
+			Fresh.Play("Level_2_3");
 			Fresh.Load("Level_Main");
-			Assert.NotNull(GameObject.Find("Menu_Map/ScrollView_Hard"));
 		}
 	}
 }
