@@ -202,6 +202,12 @@ public class LevelHudTests
 		Assert.Equal(reloads, !hud);
 		Assert.Equal(!reloads, Shown("Anchor_Center/Panel_NotEnoughLife"));
 		Assert.Equal(0, Singleton_GameCurrency.crrtLife);
+		if (reloads) return;
+		// The level's panel also takes a watched video for its lives.
+		Press("UIPanel_NotEnoughLife.ButtonClick_WatchAD");
+		Fresh.Wait(0.1f);
+		Assert.False(Shown("Anchor_Center/Panel_NotEnoughLife"));
+		Assert.Equal(Singleton_GameCurrency.lifeCostOnNormalLvl, Singleton_GameCurrency.crrtLife);
 	}
 
 	// G6: on death the revive menu stops time and counts down with its price; diamonds pay for the
