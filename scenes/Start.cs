@@ -63,8 +63,11 @@ public static class Start
 		var component = (Component)UnityEngine.Object.FindObjectOfType(type);
 		if (component == null) throw new ArgumentException("no active object holds " + typeName);
 		string[] words = argument == null ? new string[0] : argument.Split(' ');
-		MethodInfo m = type.GetMethods().FirstOrDefault(x => x.Name == methodName && (x.GetParameters().Length == words.Length || (words.Length > 1 && x.GetParameters().Length == 1)));
+		// As NGUI's On Click: a public method of the component's own class, none of the engine's
+		// (StartCoroutine, SendMessage: they reach private code), and not one no button offers (Offered).
+		MethodInfo m = type.GetMethods(BindingFlags.Public | BindingFlags.Instance).FirstOrDefault(x => x.Name == methodName && x.DeclaringType.Namespace != "UnityEngine" && (x.GetParameters().Length == words.Length || (words.Length > 1 && x.GetParameters().Length == 1)));
 		if (m == null) throw new ArgumentException("no public " + typeName + "." + methodName + " taking " + words.Length + " argument(s)");
+		if (!Offered(component, target)) throw new ArgumentException("no button offers " + target + " now");
 		ParameterInfo[] ps = m.GetParameters();
 		if (ps.Length == 1) words = new[] { argument };
 		object[] a = ps.Select((p, i) => p.ParameterType == typeof(GameObject) ? Find(words[i])
@@ -75,6 +78,26 @@ public static class Start
 		catch (TargetInvocationException e) { Engine.Report(e.InnerException); }
 		finally { UICamera.hoveredObject = null; }
 		Engine.Frame();
+	}
+
+	// Public methods that would give what is paid for or won, but that no button of a player's build
+	// offers: the level's own finish (exit, finish line, last round), the map tutorial's steps (coins),
+	// the build-index loads of another version (no lives charged), the carrier-billing plugin's answer;
+	// nor the developer's unlock of every hero where cheats are off. The lucky draw's prize and the
+	// summary's next level are buttons on their panels, there only while these show.
+	static bool Offered(Component c, string handler)
+	{
+		switch (handler)
+		{
+			case "CharacterSystem.FinishLevel": case "OilBucket_Main.Finish": case "Cannon_Main.Finish":
+			case "UI_MainLevel_Help.ShowNextHelp_HeroInfo": case "UI_MainLevel_Help.ShowNextHelp_BuyItem":
+			case "UI_MainLevel.LoadSpecialLevel_Easy": case "UI_MainLevel.LoadSpecialLevel_Hard": case "UI_MainLevel.LoadSpecialLevel_Hell":
+			case "AseanPay.showMessage": return false;
+			case "List_Character.ReleaseAllHero": return GamePlaySingletonData.b_AllowCheatButton;
+			case "UIPanel_LuckyDraw.BttnClick_CloseGet": return ((UIPanel_LuckyDraw)c).Panel_Get.activeInHierarchy;
+			case "UI_StaticTop._GoToNextLevel": return ((UI_StaticTop)c).panelSummary.activeInHierarchy;
+			default: return true;
+		}
 	}
 
 	// An NGUI drag of the item released over the surface; one frame follows.

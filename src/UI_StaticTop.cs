@@ -721,7 +721,7 @@ public class UI_StaticTop : MonoBehaviour {
 
     // The level won, by the cheat or by the hero through the exit (CharacterSystem.FinishLevel):
     // its records are saved and the summary shows.
-    public void _RecordLevelFinished(){
+    internal void _RecordLevelFinished(){
         // Set first. Update stops showing the alert once this is true, and declining a revive then
         // only closes the panel.
         GamePlaySingletonData.b_LevelFinished = true;
