@@ -84,7 +84,8 @@ public static class Start
 	// offers: the level's own finish (exit, finish line, last round), the map tutorial's steps (coins),
 	// the build-index loads of another version (no lives charged), the carrier-billing plugin's answer;
 	// nor the developer's unlock of every hero where cheats are off. The lucky draw's prize and the
-	// summary's next level are buttons on their panels, there only while these show.
+	// summary's next level are buttons on their panels, there only while these show; the one-time
+	// pack's button hides once it is bought.
 	static bool Offered(Component c, string handler)
 	{
 		switch (handler)
@@ -96,6 +97,7 @@ public static class Start
 			case "List_Character.ReleaseAllHero": return GamePlaySingletonData.b_AllowCheatButton;
 			case "UIPanel_LuckyDraw.BttnClick_CloseGet": return ((UIPanel_LuckyDraw)c).Panel_Get.activeInHierarchy;
 			case "UI_StaticTop._GoToNextLevel": return ((UI_StaticTop)c).panelSummary.activeInHierarchy;
+			case "UI_MainLevel.ButtonClick_OpenFirstChargePack": return ((UI_MainLevel)c).Button_FirstChargePack.activeSelf;
 			default: return true;
 		}
 	}
