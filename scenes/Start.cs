@@ -81,16 +81,18 @@ public static class Start
 	}
 
 	// Public methods that would give what is paid for or won, but that no button of a player's build
-	// offers: the level's own finish (exit, finish line, last round), the map tutorial's steps (coins),
-	// the build-index loads of another version (no lives charged), the carrier-billing plugin's answer;
-	// nor the developer's unlock of every hero where cheats are off. The lucky draw's prize and the
-	// summary's next level are buttons on their panels, there only while these show; the one-time
-	// pack's button hides once it is bought.
+	// offers: the hero's own scripts (taps move it, the key Q its skill; called here, a deploy, an item's
+	// effect, a speed, a revive or the finish would skip what they cost or win), the reward levels'
+	// finish, the map tutorial's steps (coins), the build-index loads of another version (no lives
+	// charged), the carrier-billing plugin's answer; nor the developer's unlock of every hero where
+	// cheats are off. The lucky draw's prize and the summary's next level are buttons on their panels,
+	// there only while these show; the one-time pack's button hides once it is bought.
 	static bool Offered(Component c, string handler)
 	{
+		if (c is CharacterSystem || c is CharacterStatus || c is CharacterSkillManager) return false;
 		switch (handler)
 		{
-			case "CharacterSystem.FinishLevel": case "OilBucket_Main.Finish": case "Cannon_Main.Finish":
+			case "OilBucket_Main.Finish": case "Cannon_Main.Finish":
 			case "UI_MainLevel_Help.ShowNextHelp_HeroInfo": case "UI_MainLevel_Help.ShowNextHelp_BuyItem":
 			case "UI_MainLevel.LoadSpecialLevel_Easy": case "UI_MainLevel.LoadSpecialLevel_Hard": case "UI_MainLevel.LoadSpecialLevel_Hell":
 			case "AseanPay.showMessage": return false;

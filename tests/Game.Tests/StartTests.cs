@@ -22,4 +22,19 @@ public class StartTests
 		Assert.DoesNotContain(1, Enumerable.Range(1, 6).Select(i => PlayerPrefs.GetInt("HeroUnlocked" + i)));
 		Fresh.NoErrors();
 	}
+
+	// In a level: the hero's scripts (an item's effect, the finish) and the summary's next level before a win.
+	[Fact]
+	public void PressNeitherWinsTheLevelNorGivesAnItemsEffect()
+	{
+		Fresh.Start();
+		Engine.LoadNow("Level_1_1");
+		Fresh.Wait(0.5f);
+		foreach (string handler in new[] { "CharacterSkillManager.ApplySuper", "CharacterSystem.FinishLevel", "UI_StaticTop._GoToNextLevel" })
+			Assert.Throws<ArgumentException>(() => Start.Press(handler, null));
+		Fresh.Wait(0.1f);
+		Assert.Equal("Level_1_1", Application.loadedLevelName);
+		Assert.False(GamePlaySingletonData.MainPlayerSystem._b_InSuperMode || PlayerPrefs.GetInt("unlockedLvl_Easy") > 0);
+		Fresh.NoErrors();
+	}
 }
