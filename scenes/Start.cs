@@ -86,7 +86,9 @@ public static class Start
 	// finish, the map tutorial's steps (coins), the build-index loads of another version (no lives
 	// charged), the carrier-billing plugin's answer; nor the developer's unlock of every hero where
 	// cheats are off. The lucky draw's prize and the summary's next level are buttons on their panels,
-	// there only while these show; the one-time pack's button hides once it is bought.
+	// there only while these show; the one-time pack's button hides once it is bought; a locked hero's
+	// panel covers the level info's hero button and the hero panel's OK (each would choose a hero not
+	// bought, to be played).
 	static bool Offered(Component c, string handler)
 	{
 		if (c is CharacterSystem || c is CharacterStatus || c is CharacterSkillManager) return false;
@@ -100,9 +102,13 @@ public static class Start
 			case "UIPanel_LuckyDraw.BttnClick_CloseGet": return ((UIPanel_LuckyDraw)c).Panel_Get.activeInHierarchy;
 			case "UI_StaticTop._GoToNextLevel": return ((UI_StaticTop)c).panelSummary.activeInHierarchy;
 			case "UI_MainLevel.ButtonClick_OpenFirstChargePack": return ((UI_MainLevel)c).Button_FirstChargePack.activeSelf;
+			case "UIPanel_LevelInfo.BttnClick_OpenHeroInfo": return !Shows(c, "Panel/Panel/Panel_HeroInfo/Panel_lock");
+			case "UIPanel_HeroInfo.BttnClick_Ok": return !Shows(c, "Panel/Panel_Lock") && !Shows(c, "Panel/Panel_Lock_MysteryOdd");
 			default: return true;
 		}
 	}
+
+	static bool Shows(Component c, string child) { return c.transform.FindChild(child).gameObject.activeSelf; }
 
 	// An NGUI drag of the item released over the surface; one frame follows.
 	public static void Drop(string item, string surface)

@@ -7,7 +7,8 @@ using Xunit;
 public class StartTests
 {
 	// On the map: the developer's unlock of every hero (cheats off), the tutorial step that pays coins,
-	// the engine's StartCoroutine, the lucky draw's prize with no prize panel shown.
+	// the engine's StartCoroutine, the lucky draw's prize with no prize panel shown; the level info's
+	// hero button under a locked hero's panel (it would choose the hero to be played).
 	[Fact]
 	public void PressReachesNoHandlerThatGivesWhatNoButtonOffers()
 	{
@@ -20,6 +21,11 @@ public class StartTests
 			Assert.Throws<ArgumentException>(() => Start.Press(handler, argument));
 		Assert.Equal(coins, Singleton_GameCurrency.crrtCoin);
 		Assert.DoesNotContain(1, Enumerable.Range(1, 6).Select(i => PlayerPrefs.GetInt("HeroUnlocked" + i)));
+		Start.Press("UI_MainLevel.ButtonClick_CloseLuckyDraw", null);
+		Start.Press("UI_MainLevel.Bttn_Lvl_1_1", null);
+		Start.Press("UIPanel_LevelInfo.BttnClick_NextHero", null);
+		Assert.Throws<ArgumentException>(() => Start.Press("UIPanel_LevelInfo.BttnClick_OpenHeroInfo", null));
+		Assert.Equal(0, Data_Singleton.selectedHeroIndex);
 		Fresh.NoErrors();
 	}
 
