@@ -12,6 +12,7 @@ public static class Start
 	{
 		Scenes.Install();
 		Engine.LoadNow("Level_MainMenu");
+		Engine.Frame(); // the scene's first frame (each Start) has run before a player can touch anything
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
@@ -88,7 +89,10 @@ public static class Start
 	// cheats are off. The lucky draw's prize and the summary's next level are buttons on their panels,
 	// there only while these show; the one-time pack's button hides once it is bought; a locked hero's
 	// panel covers the level info's hero button and the hero panel's OK (each would choose a hero not
-	// bought, to be played).
+	// bought, to be played), and the unlock button is on that panel alone. The reward levels' lock
+	// panels cover the Hard and Hell tabs and the reward levels' buttons; a level button is there
+	// only while its mode's tab is open, and the mode's lock switches off the first BoxCollider under
+	// that tab's scroll view (UIMenu_Center).
 	static bool Offered(Component c, string handler)
 	{
 		if (c is CharacterSystem || c is CharacterStatus || c is CharacterSkillManager) return false;
@@ -104,11 +108,20 @@ public static class Start
 			case "UI_MainLevel.ButtonClick_OpenFirstChargePack": return ((UI_MainLevel)c).Button_FirstChargePack.activeSelf;
 			case "UIPanel_LevelInfo.BttnClick_OpenHeroInfo": return !Shows(c, "Panel/Panel/Panel_HeroInfo/Panel_lock");
 			case "UIPanel_HeroInfo.BttnClick_Ok": return !Shows(c, "Panel/Panel_Lock") && !Shows(c, "Panel/Panel_Lock_MysteryOdd");
-			default: return true;
+			case "UIPanel_HeroInfo.Bttn_UnlockHero": return Shows(c, "Panel/Panel_Lock");
+			case "UIMenu_Center.Bttn_HardMode": return !Locked("Hard");
+			case "UIMenu_Center.Bttn_HellMode": return !Locked("Hell");
+			case "UI_MainLevel.BttnClick_RewardsLevel_Oil": return !Locked("Running");
+			case "UI_MainLevel.BttnClick_RewardsLevel_Cannon": return !Locked("Cannon");
+			default:
+				if (!handler.StartsWith("UI_MainLevel.Bttn_Lvl_")) return true;
+				GameObject level = GameObject.Find(handler.Substring(13));
+				return level != null && level.transform.parent.GetComponentInChildren<BoxCollider>().enabled;
 		}
 	}
 
 	static bool Shows(Component c, string child) { return c.transform.FindChild(child).gameObject.activeSelf; }
+	static bool Locked(string what) { return Shows(UnityEngine.Object.FindObjectOfType<UIPanel_RewardsLevel>(), "Panel_Locked_" + what); }
 
 	// An NGUI drag of the item released over the surface; one frame follows.
 	public static void Drop(string item, string surface)

@@ -72,7 +72,7 @@ public class HeroInfoTests
 		Assert.Equal(20, Singleton_GameCurrency.crrtDiamond);
 		Assert.Equal(0, Data_Singleton.HeroUnlocked[2]);
 		panel.BttnClick_PreviousHero();
-		panel.Bttn_UnlockHero();
+		Fresh.Press("UIPanel_HeroInfo.Bttn_UnlockHero");
 		Assert.Equal(0, PlayerPrefs.GetInt("crrtDiamond", -1));
 		Assert.Equal(1, PlayerPrefs.GetInt("HeroUnlocked1"));
 		Assert.Null(Find("Panel_Lock"));

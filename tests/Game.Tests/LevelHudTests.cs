@@ -9,10 +9,10 @@ public class LevelHudTests
 	const string Hud = "GamePlay/Camera_M/Camera_Perspective/UI_Root/Camera_UI/";
 
 	// The map of a first run, then the level button (Bttn_Lvl_m_i or a reward level's) and Play;
-	// on a TV build if asked.
+	// on a TV build if asked. The reward levels' guide is seen, so their lock panels are off.
 	static void Level(string button, bool tv = false)
 	{
-		Fresh.Map();
+		Fresh.Map(("GuidToRewardsLevel", 1));
 		Data_Singleton.b_TVPlatform = tv;
 		Press("UI_MainLevel." + button);
 		Press("UIPanel_SelectItem.BttnClick_StartLevel");

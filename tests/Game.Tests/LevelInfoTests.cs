@@ -60,12 +60,14 @@ public class LevelInfoTests
 	[Fact]
 	public void HiddenLevelsShowTheirOwnNumberAndPageToNormalLevels()
 	{
-		Fresh.Map();
+		Fresh.Map(("GuidToHardUnlock", 1), ("GuidToHellUnlock", 1));
+		Data_Singleton.unlockedLvl_Easy = Data_Singleton.unlockedLvl_Hard = 15;
 		string[] buttons = { "3_11_1", "1_16_1", "2_21_1", "3_26_1", "2_6_1" };
 		string[] titles = { "Hidden 02", "Hidden 03", "Hidden 04", "Hidden 05", "Hidden 01" };
 		for (int i = 0; i < buttons.Length; i++)
 		{
 			if (i > 0) Press("UIPanel_LevelInfo.BttnClick_Close");
+			Press("UIMenu_Center.Bttn_" + new[] { "Easy", "Hard", "Hell" }[buttons[i][0] - '1'] + "Mode");
 			Press("UI_MainLevel.Bttn_Lvl_" + buttons[i]);
 			Assert.Equal(titles[i], Text(Info + "Panel_Background/Label_LevelName"));
 		}
@@ -80,7 +82,8 @@ public class LevelInfoTests
 	[Fact]
 	public void StartingALevelTakesALifeAndLoadsItsScene()
 	{
-		Fresh.Map();
+		Fresh.Map(("unlockedLvl_Easy", 15), ("GuidToHardUnlock", 1));
+		Press("UIMenu_Center.Bttn_HardMode");
 		Press("UI_MainLevel.Bttn_Lvl_2_11_1");
 		Press("UIPanel_SelectItem.BttnClick_StartLevel");
 		Fresh.Wait(0.1f);
@@ -93,7 +96,7 @@ public class LevelInfoTests
 	[Fact]
 	public void RewardLevelTakesALifeThenDiamondsDuringItsCoolDown()
 	{
-		Fresh.Map();
+		Fresh.Map(("GuidToRewardsLevel", 1));
 		int[] lives = { 4, 4, 4 }, diamonds = { 20, 18, 1 };
 		for (int play = 0; play < 3; play++)
 		{

@@ -60,7 +60,7 @@ public class MapEntryTests
 	[Fact]
 	public void MapReopensOnTheLastTabAndPage()
 	{
-		Fresh.Map();
+		Fresh.Map(("GuidToHardUnlock", 1));
 		Press("UIMenu_Center.Bttn_EasyPage4");
 		Press("UIMenu_Center.Bttn_HardMode");
 		Press("UIMenu_Center.Bttn_HardPage3");
@@ -150,6 +150,7 @@ public class MapEntryTests
 		Data_Singleton.SaveStar_c_Lvls_Easy_(0);
 		Data_Singleton.SaveStar_b_Lvls_Easy_Hidden_(0);
 		Data_Singleton.SaveStar_a_Lvls_Hard_(4);
+		PlayerPrefs.SetInt("GuidToHardUnlock", 1);
 		Fresh.Restart();
 		Fresh.Load("Level_Main");
 		Assert.Equal("3", Text("Background_Easy/StarInfo/Label"));

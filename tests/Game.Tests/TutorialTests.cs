@@ -100,6 +100,7 @@ public class TutorialTests
 			Back(level, level == "Level_1_1" ? 2 : level == "Level_1_5" ? 5 : 15, level == "Level_2_15" ? 15 : 0);
 			Done(7);
 		}
+		Do("press UIMenu_Center.Bttn_EasyMode");
 		Do("press UI_MainLevel.Bttn_Lvl_1_6_1");
 		Done(7);
 	}
