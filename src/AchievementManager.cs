@@ -3,8 +3,9 @@ using UnityEngine;
 /// <summary>
 /// Achievement detectors, called right after the action they watch and all together when the map
 /// opens. A detector marks its achievement earned when its rule holds: Achievement_Get is set to 1
-/// and saved, and the new-achievement tip shows on the screen that is up. The first commit shows the
-/// rule of only some numbers; a detector whose rule it does not show checks nothing.
+/// and saved, the new-achievement tip shows on the screen that is up, and the iOS build reports it to
+/// Game Center. The first commit shows the rule of only some numbers; a detector whose rule it does
+/// not show checks nothing.
 /// </summary>
 public class AchievementManager
 {
@@ -21,6 +22,11 @@ public class AchievementManager
 		UI_StaticTop hud = (UI_StaticTop)UnityEngine.Object.FindObjectOfType(typeof(UI_StaticTop));
 		if (hud)
 			hud.Show_AchvTips(index.ToString(), "New achievement");
+
+		// The iOS build reports it, complete, to Game Center, whose list IOS_ShowAchievement opens.
+		IOSNative_Control ios = (IOSNative_Control)UnityEngine.Object.FindObjectOfType(typeof(IOSNative_Control));
+		if (GamePlaySingletonData.SDKTrigger.b_IOSNative && ios)
+			ios.IOS_SubmitAchievement(100, index.ToString());
 	}
 
 	/// <summary>

@@ -4,7 +4,7 @@ using UnityEngine;
 /// Puts the selected hero into the level: the hero prefab of Data_Singleton.selectedHeroIndex from
 /// GameManager.Characters is created as a child of this object (the hero's navigation agent). A
 /// locked hero can be played on the level that offers it for free; RecoverFreeHeroLevelInfo then
-/// gives back the hero choice that was saved before.
+/// gives the choice back, as the level info does for a locked hero: hero 0, saved.
 /// </summary>
 public class CharacterSpawn : MonoBehaviour
 {
@@ -27,7 +27,8 @@ public class CharacterSpawn : MonoBehaviour
 	{
 		if(spawnedHeroIndex > 0 && Data_Singleton.HeroUnlocked[spawnedHeroIndex] == 0)
 		{
-			Data_Singleton.LoadSelectedHeroIndex();
+			Data_Singleton.selectedHeroIndex = 0;
+			Data_Singleton.SaveSelectedHeroIndex();
 		}
 	}
 }

@@ -128,8 +128,9 @@ public class CharacterSystem : MonoBehaviour
 
 		if(IamMainPlayer)
 		{
-			// The main player resets the level's saved-chick count on each start.
+			// The main player resets the level's saved-chick, coin and diamond counts on each start.
 			Level_Singleton._savedDumbChickInLevel = 0;
+			Level_Singleton._gotCoinInLevel = Level_Singleton._gotDiamondInLevel = 0;
 		}
 
 		cam = (NewCamera_Switch)FindObjectOfType(typeof(NewCamera_Switch));

@@ -44,6 +44,7 @@ public class IOSNative_Control : MonoBehaviour {
 
 	public void IOS_SubmitAchievement(float progress, string achvID)
 	{
+		Social.ReportProgress(achvID, progress, null);
 	}
 
 

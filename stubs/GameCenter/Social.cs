@@ -1,18 +1,28 @@
 // Stands in for Unity's Social API on Game Center (UnityEngine.Social): a local user whose log-in
-// succeeds; the achievements screen counts the times it is shown to a logged-in user.
+// succeeds; achievements reported keep their progress, and the achievements screen, shown to a
+// logged-in user, prints them.
 using System;
+using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
 	public static class Social
 	{
 		public static readonly LocalUser localUser = new LocalUser();
-		public static int AchievementsShown;
+		public static readonly Dictionary<string, double> Achievements = new Dictionary<string, double>();
+
+		public static void ReportProgress(string achievementID, double progress, Action<bool> callback)
+		{
+			Achievements[achievementID] = progress;
+			if (callback != null)
+				callback(true);
+		}
 
 		public static void ShowAchievementsUI()
 		{
 			if (localUser.authenticated)
-				AchievementsShown++;
+				Console.WriteLine("Game Center achievements:" + string.Concat(Achievements.Select(a => " " + a.Key + " (" + a.Value + "%)")));
 		}
 	}
 

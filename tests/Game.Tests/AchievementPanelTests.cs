@@ -3,7 +3,7 @@ using Xunit;
 using static Fresh;
 
 // Achievements on the map: an action earns one, the toast shows it, the badge stays while it is
-// unclaimed, and the Game Center panel opens with the star totals.
+// unclaimed, and the Game Center panel opens with the star totals and Game Center's list.
 public class AchievementPanelTests
 {
 	static bool Badge() { return GameObject.Find("Button_Achievement/Tips_Achv") != null; }
@@ -39,9 +39,13 @@ public class AchievementPanelTests
 		Assert.NotNull(GameObject.Find("UI_Root/Camera/Achievement_Panel"));
 		Assert.NotNull(GameObject.Find("UI_Root/Camera/IOSSocial_Background"));
 		Assert.Equal(new[] { 2, 0, 1 }, new[] { Data_Singleton.StarNum_Easy, Data_Singleton.StarNum_Hard, Data_Singleton.StarNum_Hell });
-		int shown = Social.AchievementsShown;
+		// Game Center's list (the stand-in prints it) holds the number earned, complete.
+		var screen = new System.IO.StringWriter();
+		System.IO.TextWriter console = System.Console.Out;
+		System.Console.SetOut(screen);
 		Do("press UI_MainLevel.ButtonClick_OpenAchievement");
-		Assert.Equal(shown + 1, Social.AchievementsShown);
+		System.Console.SetOut(console);
+		Assert.Contains(" 10 (100%)", screen.ToString());
 		Do("press UI_MainLevel.Bttn_CloseGameCenterPanel");
 		Assert.Null(GameObject.Find("UI_Root/Camera/Achievement_Panel"));
 		Assert.True(Badge());

@@ -28,6 +28,19 @@ public class AchievementTests
 		Assert.True(Earned(6));
 	}
 
+	// An earned number is reported, complete, to Game Center in the iOS build alone.
+	[Fact]
+	public void EarnedNumberReachesGameCenterInTheIOSBuild()
+	{
+		Fresh.Map();
+		Social.Achievements.Clear();
+		Data_Singleton.HeroUnlocked[2] = 1;
+		AchievementManager.Detect_Achv_6();
+		GamePlaySingletonData.SDKTrigger.b_IOSNative = false;
+		AchievementManager.Detect_Achv_NoTracking(9, true);
+		Assert.Equal(new Dictionary<string, double> { ["6"] = 100 }, Social.Achievements);
+	}
+
 	// 40: as many days signed (or played) as the sign-up calendar has.
 	[Fact]
 	public void FullSignUpCalendarEarns40()

@@ -139,7 +139,8 @@ public class LevelHudTests
 		Assert.Equal(3, Level_Singleton._usedTimeInLevel);
 	}
 
-	// G4: a coin or a diamond picked up pops its "+1" over its counter.
+	// G4: a coin or a diamond picked up pops its "+1" over its counter; the level restarted counts
+	// afresh.
 	[Fact]
 	public void PickupsPopTheirNumbers()
 	{
@@ -150,6 +151,10 @@ public class LevelHudTests
 		Walk(25, 15);
 		Assert.Equal("+1", Text(Hud + "Anchor_TopRight/Panel/Panel_Curency/Panel_Diamond/AddNum_Diamond"));
 		Assert.Equal(1, Level_Singleton._gotDiamondInLevel);
+		Press("UI_StaticTop._ButtonClick_Restart");
+		Fresh.Wait(1);
+		Assert.Equal("0", Text(Hud + "Anchor_TopRight/Panel/Panel_Curency/Panel_Coin/Label_InLevel"));
+		Assert.Equal("0", Text(Hud + "Anchor_TopRight/Panel/Panel_Curency/Panel_Diamond/Label_InLevel"));
 	}
 
 	// G5: pause stops time and shows the menu, resume restores both; the camera switches; restart

@@ -27,6 +27,20 @@ public class LevelInfoTests
 		Assert.Equal(1, Data_Singleton.selectedHeroIndex);
 	}
 
+	// Back on the map from the level that lent it, the locked hero is given back: hero 0, saved.
+	[Fact]
+	public void LentHeroIsGivenBackAfterTheLevel()
+	{
+		Fresh.Map();
+		Press("UI_MainLevel.Bttn_Lvl_1_3");
+		Press("UIPanel_SelectItem.BttnClick_StartLevel");
+		Fresh.Wait(0.5f);
+		Press("UI_StaticTop._ButtonClick_Menu");
+		Fresh.Wait(1);
+		Assert.Equal(0, PlayerPrefs.GetInt("selectedHeroIndex", -1));
+		Assert.Equal(HeroName(0), Text("Button_Hero/HeroName"));
+	}
+
 	// Levels page within 1..26. A locked hero, paged to or lent by the level paged from, is shown
 	// locked and never becomes the hero to play (paging on from 1-3 kept its free hero for 1-4).
 	[Fact]
