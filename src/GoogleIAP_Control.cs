@@ -2,8 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Google Play purchase of a diamond tier (UIPanel_SelectPaymentMethod, which sets the tier's
-/// MoneyCost_Cent first). A paid answer credits the tier's diamonds, saves them and reports the
-/// purchase to analytics; an unpaid one credits nothing and shows the shop's warning.
+/// MoneyCost_Cent first, the price reported for it).
 /// </summary>
 public class GoogleIAP_Control : MonoBehaviour {
 
@@ -15,24 +14,7 @@ public class GoogleIAP_Control : MonoBehaviour {
 
 	void PurchaseResult(string product, bool paid)
 	{
-		if (!paid)
-		{
-			UIPanel_Shop shop = (UIPanel_Shop)FindObjectOfType(typeof(UIPanel_Shop));
-			if (shop)
-			{
-				shop.openPanel_Warning("Purchase Failed");
-			}
-			return;
-		}
-
-		MoneyDiamondRate rate = Singleton_GameCurrency.Money_Diamond_Tier[int.Parse(product) - 1];
-		Singleton_GameCurrency.crrtDiamond += rate.DiamondGet;
-		Singleton_GameCurrency.Rcd_CrrtDiamond();
-
-		GameManager gm = (GameManager)FindObjectOfType(typeof(GameManager));
-		if (gm)
-		{
-			gm.GoogleAnalyticsTracking_PurchasedDiamond(rate.MoneyCost_Cent, GamePlaySingletonData.selectedEnglishCountry.EnglishCountryList.ToString(), "USD");
-		}
+		int tier = int.Parse(product) - 1;
+		MoneyDiamondRate.StoreAnswered(tier, paid, Singleton_GameCurrency.Money_Diamond_Tier[tier].MoneyCost_Cent);
 	}
 }

@@ -74,30 +74,12 @@ public class IOSNative_Control : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The store's answer for item "1".."6" (tier + 1): paid credits the tier's diamonds, saves them
-	/// and reports the purchase to analytics; unpaid credits nothing and shows the shop's warning.
+	/// The store's answer for item "1".."6" (tier + 1); the price reported is the tier's USD price.
 	/// </summary>
 	void IOS_PurchaseResult(string tier, bool paid)
 	{
-		if (!paid)
-		{
-			UIPanel_Shop shop = (UIPanel_Shop)FindObjectOfType(typeof(UIPanel_Shop));
-			if (shop)
-			{
-				shop.openPanel_Warning("Purchase Failed");
-			}
-			return;
-		}
-
-		MoneyDiamondRate rate = Singleton_GameCurrency.Money_Diamond_Tier[int.Parse(tier) - 1];
-		Singleton_GameCurrency.crrtDiamond += rate.DiamondGet;
-		Singleton_GameCurrency.Rcd_CrrtDiamond();
-
-		GameManager gm = (GameManager)FindObjectOfType(typeof(GameManager));
-		if (gm)
-		{
-			gm.GoogleAnalyticsTracking_PurchasedDiamond(Mathf.RoundToInt(rate.MoneyCost_ENG * 100f), GamePlaySingletonData.selectedEnglishCountry.EnglishCountryList.ToString(), "USD");
-		}
+		int t = int.Parse(tier) - 1;
+		MoneyDiamondRate.StoreAnswered(t, paid, Mathf.RoundToInt(Singleton_GameCurrency.Money_Diamond_Tier[t].MoneyCost_ENG * 100f));
 	}
 
 

@@ -24,4 +24,30 @@ public class MoneyDiamondRate
     public int DiamondGetPlus_CHN;
     public int DiamondGet_ENG;
     public int DiamondGetPlus_ENG;
+
+    /// <summary>
+    /// A store's answer for a tier: paid credits the tier's diamonds, saves them and reports the
+    /// purchase (price in cents) to analytics; unpaid credits nothing and shows the shop's warning.
+    /// </summary>
+    public static void StoreAnswered(int tier, bool paid, int cents)
+    {
+        if (!paid)
+        {
+            UIPanel_Shop shop = (UIPanel_Shop)Object.FindObjectOfType(typeof(UIPanel_Shop));
+            if (shop)
+            {
+                shop.openPanel_Warning("Purchase Failed");
+            }
+            return;
+        }
+
+        Singleton_GameCurrency.crrtDiamond += Singleton_GameCurrency.Money_Diamond_Tier[tier].DiamondGet;
+        Singleton_GameCurrency.Rcd_CrrtDiamond();
+
+        GameManager gm = (GameManager)Object.FindObjectOfType(typeof(GameManager));
+        if (gm)
+        {
+            gm.GoogleAnalyticsTracking_PurchasedDiamond(cents, GamePlaySingletonData.selectedEnglishCountry.EnglishCountryList.ToString(), "USD");
+        }
+    }
 }
