@@ -115,7 +115,7 @@ public static class Start
 			case "UI_MainLevel.BttnClick_RewardsLevel_Cannon": return !Locked("Cannon");
 			default:
 				if (!handler.StartsWith("UI_MainLevel.Bttn_Lvl_")) return true;
-				GameObject level = GameObject.Find(handler.Substring(13));
+				GameObject level = GameObject.Find(handler.Substring(handler.IndexOf('.') + 1));
 				return level != null && level.transform.parent.GetComponentInChildren<BoxCollider>().enabled;
 		}
 	}

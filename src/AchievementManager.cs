@@ -24,8 +24,8 @@ public class AchievementManager
 			hud.Show_AchvTips(index.ToString(), "New achievement");
 
 		// The iOS build reports it, complete, to Game Center, whose list IOS_ShowAchievement opens.
-		IOSNative_Control ios = (IOSNative_Control)UnityEngine.Object.FindObjectOfType(typeof(IOSNative_Control));
-		if (GamePlaySingletonData.SDKTrigger.b_IOSNative && ios)
+		IOSNative_Control ios = GamePlaySingletonData.SDKTrigger.b_IOSNative ? (IOSNative_Control)UnityEngine.Object.FindObjectOfType(typeof(IOSNative_Control)) : null;
+		if (ios)
 			ios.IOS_SubmitAchievement(100, index.ToString());
 	}
 
