@@ -504,11 +504,11 @@ public class CharacterSystem : MonoBehaviour
 			if(!GamePlaySingletonData.b_normalLevel)
 			{
 				// The coroutine finishes the level after 1 second only if the player is still on
-				// the line, because exit clears b_onFinishLine. Cannon levels call Finish only
-				// from there.
+				// the line, because exit clears b_onFinishLine. Cannon levels finish only from
+				// there; running levels finish at once.
 				StartCoroutine (waitTime_FinishRewardsLevel());
 
-				if(b_onFinishLine)
+				if(GamePlaySingletonData.b_paukourLevel)
 				{
 					GamePlaySingletonData._b_whetherCountTime = false;
 					_b_LevelFinished = true;

@@ -165,9 +165,9 @@ public class GameManager : MonoBehaviour
                 // null slot in Characters, and every stat, level and cost step below is skipped
                 // for that hero.
                 Characters[i] = Resources.Load(characters_List.Characters[OrderNumber].ChrBaseAttri.Name_System) as GameObject;
-                // skill_List is assigned only when a List_Skill object was found. This line runs
-                // for every hero whether or not that lookup succeeded.
-                int Index = skill_List.SwitchEnumNameToIndex(characters_List.Characters[OrderNumber].ChrSkills.MainSkillName.skillenumname);
+                // skill_List is assigned only when a List_Skill object was found; without it the
+                // prefab keeps the skill it holds.
+                int Index = skill_List ? skill_List.SwitchEnumNameToIndex(characters_List.Characters[OrderNumber].ChrSkills.MainSkillName.skillenumname) : 0;
 
                 if (Characters[i])
                 {
@@ -219,7 +219,7 @@ public class GameManager : MonoBehaviour
 
                     // Only a non-null skill prefab replaces the CharacterSkillManager's skills;
                     // otherwise the prefab keeps whatever it already holds.
-                    if (skill_List.AllOfSkills[Index])
+                    if (skill_List && skill_List.AllOfSkills[Index])
                     {
                         Characters[i].GetComponent<CharacterSkillManager>().skills = skill_List.AllOfSkills[Index].gameObject;
                     }
@@ -500,9 +500,7 @@ public class GameManager : MonoBehaviour
     /// </summary>
     void Get_All_Item_Info_On_GameOpen()
     {
-        // This gate checks for List_Character, not List_ItemSkills, so itemSkill_List may still be
-        // unassigned when its array is read below.
-        if (FindObjectOfType(typeof(List_Character)))
+        if (FindObjectOfType(typeof(List_ItemSkills)))
         {
             if (FindObjectOfType(typeof(List_ItemSkills)))
             {
@@ -520,7 +518,7 @@ public class GameManager : MonoBehaviour
         }
 
 
-        // Runs even when no List_Character was found. In that case ItemSkills keeps its inspector
+        // Runs even when no List_ItemSkills was found. In that case ItemSkills keeps its inspector
         // value.
         InitialCostBaseOnDifferentCountry();
 

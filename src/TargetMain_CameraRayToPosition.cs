@@ -56,6 +56,12 @@ public class TargetMain_CameraRayToPosition : MonoBehaviour {
 			if(plane_end) plane_end.transform.position = Vector3.up * 100;
 		}
 
+		// A release ends a press that started on a prop, wherever it lands.
+		if(Input.GetMouseButtonUp(0))
+		{
+			on_props_Pressed = false;
+		}
+
 		// In a normal level, input is ignored until the camera is zoomed in; other levels take
 		// input at any zoom.
 		if(!GamePlaySingletonData.b_cameraZoomIn && GamePlaySingletonData.b_normalLevel) return;
@@ -106,7 +112,7 @@ public class TargetMain_CameraRayToPosition : MonoBehaviour {
 			{				
 				// A tile is added only when the drag enters a tile other than the last one, so
 				// holding on a tile never repeats it; going back to an earlier tile does add it
-				// again.
+				// again. The pressed tile itself was added by the press.
 				if(hit.collider.gameObject.tag == "Ground" && lastGroundPanel != hit.transform)
 				{
 					Debug.DrawLine(ray.origin, hit.point, Color.yellow);		
@@ -114,16 +120,12 @@ public class TargetMain_CameraRayToPosition : MonoBehaviour {
 					// This object follows the dragged tile whether or not path tracking is on.
 					transform.position = hit.transform.position;
 					lastGroundPanel = hit.transform;
-					if(b_UsePathTracking)
+					if(b_UsePathTracking && !Input.GetMouseButtonDown(0))
 					{
 						SetTempPathPoint(hit.transform.position);
 					}
 				}
 			}
-		}
-		if(Input.GetMouseButtonUp(0))
-		{
-			on_props_Pressed = false;
 		}
 	}
 
@@ -138,7 +140,7 @@ public class TargetMain_CameraRayToPosition : MonoBehaviour {
 	bool b_setStartEnd = true;
 	
 	public Vector3[] tempPathPoints;
-	ArrayList tempPathPointList;
+	ArrayList tempPathPointList = new ArrayList();
 	
 	Transform lastGroundPanel;
 	
@@ -148,8 +150,7 @@ public class TargetMain_CameraRayToPosition : MonoBehaviour {
 	[HideInInspector]public GameObject plane_start,plane_end;
 	
 	/// <summary>
-	/// Removes one point and rebuilds the array; this throws if no press has created the list yet
-	/// or the index is out of range.
+	/// Removes one point and rebuilds the array; this throws if the index is out of range.
 	/// </summary>
 	public void RemoveTempPathPoint(int index){
 		tempPathPointList.RemoveAt(index);

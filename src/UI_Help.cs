@@ -122,6 +122,7 @@ public class UI_Help : MonoBehaviour
             this.MaskBackground.SetActive(true);
             this.MaskBackground.GetComponent<UISprite>().alpha = 0.9f;
             this.MaskedJI.SetActive(true);
+            this.levelLabel.gameObject.SetActive(true);
             this.Anchor_Help.SetActive(false);
             this.HideNewPlayerHelp();
             GamePlaySingletonData._b_whetherCountTime = true;
@@ -288,6 +289,7 @@ public class UI_Help : MonoBehaviour
         if (Application.loadedLevelName != "Level_1_1")
         {
             this.MaskedJI.SetActive(true);
+            this.levelLabel.gameObject.SetActive(true);
             this.MaskBackground.SetActive(true);
             this.MaskBackground.GetComponent<UISprite>().alpha = 0.9f;
             base.StartCoroutine("ShowHelpUIAndHideMaskedJI");

@@ -177,7 +177,7 @@ public class UI_StaticTop : MonoBehaviour {
         if (templevelName) {
             templevelName.text = "Level_" + Level_Singleton._levelMode.ToString() + "_" + Level_Singleton._currentLevelIndex.ToString();
         }
-        if (Level_Singleton._currentLevelSecondaryIndex > 0) {
+        if (templevelName && Level_Singleton._currentLevelSecondaryIndex > 0) {
             templevelName.text += "_" + Level_Singleton._currentLevelSecondaryIndex.ToString();
         }
 
@@ -354,7 +354,7 @@ public class UI_StaticTop : MonoBehaviour {
                         hardCount++;
                     }
                 }
-                if (hardCount == Data_Singleton.unlockedLvl_HellHidden.Length) {
+                if (hardCount == Data_Singleton.unlockedLvl_HardHidden.Length) {
                     int hellCount = 0;
                     for (int l = 0; l < Data_Singleton.unlockedLvl_HellHidden.Length; l++) {
                         if (Data_Singleton.unlockedLvl_HellHidden[l] == 1) {

@@ -35,7 +35,8 @@ public class GameplayTests
 		Assert.Equal(new Vector3(x, 0, z), Rig.position);
 	}
 
-	// P1: the tap target jumps to the tapped tile, the hero walks there facing its way and idles.
+	// P1: the tap target jumps to the tapped tile, which starts the path once, and the hero walks
+	// there facing its way and idles.
 	[Fact]
 	public void TapOnGroundWalksTheHeroThere()
 	{
@@ -43,6 +44,7 @@ public class GameplayTests
 		GameObject target = Status.myTarget;
 		Tap(20, 0, 0.1f);
 		Assert.Equal(new Vector3(20, 0, 0), target.transform.position);
+		Assert.Single(target.GetComponent<TargetMain_CameraRayToPosition>().tempPathPoints);
 		Assert.Equal("Loco", Status.crrtState);
 		Fresh.Wait(2);
 		AssertAt(20, 0);

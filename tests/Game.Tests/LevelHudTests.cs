@@ -338,12 +338,19 @@ public class LevelHudTests
 		Assert.False(Shown("Anchor_Center/Panel_AchvTips"));
 	}
 
-	// G11 (cannon level): each round ended on the finish line counts, raises the saved best, shows
-	// the level-up banner and sends the hero back to the start; the last round wins the level.
+	// G11 (cannon level): a hero who steps off the finish line within its second ends no round; each
+	// round ended on the line counts, raises the saved best, shows the level-up banner and sends the
+	// hero back to the start; the last round wins the level.
 	[Fact]
 	public void CannonLevelCountsRoundsAndSavesTheBest()
 	{
 		Playing("BttnClick_RewardsLevel_Cannon");
+		Walk(0, 20);
+		Walk(0, 30);
+		Walk(0, 20);
+		Fresh.Wait(1);
+		Assert.False(GamePlaySingletonData.b_LevelFinished);
+		Assert.Equal(0, PlayerPrefs.GetInt("MaxRound_Cannon"));
 		for (int round = 1; round <= 3; round++)
 		{
 			// A tile tapped again after the hero was sent back would not move its target: first another.
