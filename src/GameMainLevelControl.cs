@@ -96,7 +96,7 @@ public class GameMainLevelControl : MonoBehaviour {
 			//將以上兩個遊戲機器時間做秒數差的計算
 			int itter = ( int ) FightTime.Subtract ( deadTime ).TotalSeconds;
 			//計算該時間差，可以回復多少的体力。
-			int newlife = itter / Singleton_GameCurrency.secondsPerLife;
+			int newlife = Mathf.Max(0, itter / Singleton_GameCurrency.secondsPerLife);
 			//只有在玩家體力不到達可回復体力上限數量的狀況下，才會計算體力的回复。
 			if(Singleton_GameCurrency.crrtLife >= Singleton_GameCurrency.maxLife) return;
 			// Reached only while crrtLife is below maxLife; the cap below trims any overshoot.
@@ -146,7 +146,7 @@ public class GameMainLevelControl : MonoBehaviour {
 		// panel is showing.
 		if(Singleton_Achievement.b_showingHelpPanel == true)		return;
 		DateTime A	= DateTime.Today;
-		DateTime B	= DateTime.Parse(Singleton_GameCurrency.signUp_LatestDayValue);
+		DateTime B;
 		if(Cheat == true)
 		{	A	= DateTime.Parse(cheatTodayDate);		}
 		

@@ -145,24 +145,23 @@ public class UIMenu_Center : MonoBehaviour
     }
 
     /// <summary>
-    /// The int page is written straight into a 0..1 scroll value, so only 0 and 1 land on a real
-    /// page; 1 maps to page 4, not page 1.
+    /// Pages 0 to 4 sit at 0, 0.25, 0.5, 0.75 and 1 on the 0..1 scroll bar.
     /// </summary>
     public void OverrideScrollBar_Easy(int page)
     {
-        scrollBar_Easy.value = page;
+        scrollBar_Easy.value = page * 0.25f;
         ScrollBarEasy_OnValueChange();
     }
 
     public void OverrideScrollBar_Hard(int page)
     {
-        scrollBar_Hard.value = page;
+        scrollBar_Hard.value = page * 0.25f;
         ScrollBarHard_OnValueChange();
     }
 
     public void OverrideScrollBar_Hell(int page)
     {
-        scrollBar_Hell.value = page;
+        scrollBar_Hell.value = page * 0.25f;
         ScrollBarHell_OnValueChange();
     }
 

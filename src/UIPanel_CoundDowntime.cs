@@ -7,6 +7,7 @@ using System;
 public class UIPanel_CoundDowntime : MonoBehaviour {
     private UILabel label_leftTime;
     private bool switcher;
+    private int lastPeriods = int.MaxValue;
 
 	void Start () {
         if (!label_leftTime)
@@ -21,10 +22,14 @@ public class UIPanel_CoundDowntime : MonoBehaviour {
         // this throws.
         DateTime pre = DateTime.Parse(Singleton_GameCurrency.systemTime_DeadTimeValue);
         int sec = 0;
+        int periods = 0;
         // Zero seconds per life would make the modulo divide by zero, so sec stays 0.
         if (Singleton_GameCurrency.secondsPerLife != 0)
         {
             sec = ((int)cur.Subtract(pre).TotalSeconds) % Singleton_GameCurrency.secondsPerLife;
+            // Periods whose last second has begun, so that those that ended between two frames
+            // count too.
+            periods = ((int)cur.Subtract(pre).TotalSeconds + 1) / Singleton_GameCurrency.secondsPerLife;
         }
 
         if (Singleton_GameCurrency.crrtLife >= Singleton_GameCurrency.maxLife)
@@ -50,13 +55,14 @@ public class UIPanel_CoundDowntime : MonoBehaviour {
             label_leftTime.text = minutes + ":" + seconds;
 
 
-            // The life is added in the last second of the period; switcher keeps the many frames
-            // in that second to one add.
-            if (sec == Singleton_GameCurrency.secondsPerLife - 1)
+            // The life is added in the last second of the period, with one for each further
+            // period that ended since the last frame; switcher keeps the many frames in that
+            // second to one add.
+            if (sec == Singleton_GameCurrency.secondsPerLife - 1 || (periods > lastPeriods && periods > 0))
             {
                 if (!switcher)
                 {
-                    AddLife();
+                    AddLife(Mathf.Max(1, periods - lastPeriods));
                 }
             }
             else
@@ -64,11 +70,12 @@ public class UIPanel_CoundDowntime : MonoBehaviour {
                 switcher = false;
             }
         }
+        lastPeriods = periods;
 	}
 
-    private void AddLife()
+    private void AddLife(int lives)
     {
-        Singleton_GameCurrency.crrtLife++;
+        Singleton_GameCurrency.crrtLife += lives;
         if (Singleton_GameCurrency.crrtLife > Singleton_GameCurrency.maxLife)
         {
             Singleton_GameCurrency.crrtLife = Singleton_GameCurrency.maxLife;

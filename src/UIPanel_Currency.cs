@@ -132,10 +132,14 @@ public class UIPanel_Currency : MonoBehaviour {
             label_coinInLevel.text = tempCoinInt.ToString();
         }
 
-        // Life above the maximum turns the label green; nothing sets the colour back.
+        // Life above the maximum turns the label green, and back to white at or below it.
         if(label_life != null && Singleton_GameCurrency.crrtLife > Singleton_GameCurrency.maxLife)
         {
             label_life.color = Color.green;
+        }
+        else if(label_life != null)
+        {
+            label_life.color = Color.white;
         }
 
         // The icon pops once each time a counter starts climbing; the switch is cleared only when
@@ -179,8 +183,7 @@ public class UIPanel_Currency : MonoBehaviour {
 
     private void PlayAnimofLifeIcon(bool forward)
     {
-        // icon_lif must exist here; only the coin icon is checked for null.
-        if (icon_lif.GetComponent<TweenScale>())
+        if (icon_lif && icon_lif.GetComponent<TweenScale>())
         {
             if (forward)
             {
@@ -197,7 +200,7 @@ public class UIPanel_Currency : MonoBehaviour {
 
     private void PlayAnimofDiamondIcon(bool forward)
     {
-        if (icon_diamond.GetComponent<TweenScale>())
+        if (icon_diamond && icon_diamond.GetComponent<TweenScale>())
         {
             if (forward)
             {

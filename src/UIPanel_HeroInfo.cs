@@ -247,7 +247,9 @@ public class UIPanel_HeroInfo : MonoBehaviour {
         {
             b_heroinfoPlaying = false;
         }
-        heroObj.HideChickObj();
+        // The model that a refresh of the open panel shows stays.
+        if (!gameObject.activeSelf)
+            heroObj.HideChickObj();
         Panel_Info.SetActive(false);
     }
 

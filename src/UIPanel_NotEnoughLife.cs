@@ -209,7 +209,7 @@ public class UIPanel_NotEnoughLife : MonoBehaviour
 
 		// Ad networks are tried in a fixed order. Google Ads is always chosen when present; the
 		// others are skipped if they were the last network used, so repeated taps rotate between
-		// them.
+		// them, unless that network is the only one.
 		if(FindObjectOfType(typeof(GoogleAds_Control)))
 		{
             Data_Singleton.AdVideoIndex = 0;
@@ -251,6 +251,13 @@ public class UIPanel_NotEnoughLife : MonoBehaviour
             chartboost.ShowRewardedVideo(false);
 
             ShowBlackPanel();
+        }
+
+        else if (Data_Singleton.AdVideoIndex != -1)
+        {
+            Data_Singleton.AdVideoIndex = -1;
+            ButtonClick_WatchAD();
+            return;
         }
 
 

@@ -30,9 +30,9 @@ public class UIPanel_RewardsLevel : MonoBehaviour
 			Inz();
 		}
 
-		RefreshHelpPanel();
-
 		RefreshTipsNewDay();
+
+		RefreshHelpPanel();
 	}
 
 

@@ -270,6 +270,7 @@ public class UIPanel_SelectItem : MonoBehaviour{
 		
 		for(int i=0; i<Button_ItemSkills.Length; i++){
 			
+			if(i >= itemSkills.Length){ Button_ItemSkills[i].gameObject.SetActive(false); continue; }
 			EquipedPanel_ItemSkills[i].SetActive(false);
 			// An item is locked in the list when none are owned, or when its Index equals the
 			// current hero index (6 is excluded from this match).
@@ -283,7 +284,7 @@ public class UIPanel_SelectItem : MonoBehaviour{
 				
 				// Only the hero-match case disables the button itself; an item with zero stock can
 				// still be tapped to open the buy panel.
-				if(panel_LevelInfo.tempHeroIndex == gamemanager.ItemSkills[i].GetComponent<ItemSkillBase>().ItemSkill_BasicAttribute.Index){
+				if(panel_LevelInfo.tempHeroIndex != 6 && panel_LevelInfo.tempHeroIndex == gamemanager.ItemSkills[i].GetComponent<ItemSkillBase>().ItemSkill_BasicAttribute.Index){
 					
 					Button_ItemSkills[i].enabled = false;
 				}
@@ -599,7 +600,9 @@ public class UIPanel_SelectItem : MonoBehaviour{
 		// This can run before the screen has been opened, so init is forced first.
 		if(!initials) Inz();
 		
-		number_ItemInfo_Buy = int.Parse(input_ItemInfo_Number.value);
+		// A typed amount below 1 buys one.
+		number_ItemInfo_Buy = Mathf.Max(1, int.Parse(input_ItemInfo_Number.value));
+		input_ItemInfo_Number.value = number_ItemInfo_Buy.ToString();
 		
 		// The total is amount times unit price, for example 3 × 50 coins = 150. The red color only
 		// warns the player; the real balance check happens in the buy step.

@@ -128,9 +128,9 @@ public class UIPanel_SignUp : MonoBehaviour {
 				signedChecked[i].SetActive(false);
 				signedMasked[i].SetActive(true);
 
-				// With no day passed, slot 0 is unmasked whenever any slot reaches this branch,
-				// not only slot i.
-				if(deltaDays == 0)
+				// With no day passed and none signed today, slot 0 is unmasked whenever any slot
+				// reaches this branch, not only slot i.
+				if(deltaDays == 0 && !b_todaySigned)
 				{
 					signedMasked[0].SetActive(false);
 				}

@@ -1859,14 +1859,14 @@ public class UI_MainLevel : MonoBehaviour
             Data_Singleton.SaveUnlockedLvlEasy();
         }
 
-        Data_Singleton.LoadUnlockedLvlEasy();
+        Data_Singleton.LoadUnlockedLvlHard();
         if (Data_Singleton.unlockedLvl_Hard != 26)
         {
             Data_Singleton.unlockedLvl_Hard = 26;
             Data_Singleton.SaveUnlockedLvlHard();
         }
 
-        Data_Singleton.LoadUnlockedLvlEasy();
+        Data_Singleton.LoadUnlockedLvlHell();
         if (Data_Singleton.unlockedLvl_Hell != 26)
         {
             Data_Singleton.unlockedLvl_Hell = 26;

@@ -603,7 +603,8 @@ public class UI_StaticTop : MonoBehaviour {
         UI_ReviveMenu reviveMenu = (UI_ReviveMenu)FindObjectOfType(typeof(UI_ReviveMenu));
 
         // Ad providers are tried in a fixed order: Google, then iOS native, Chartboost, Vungle.
-        // When a Google control is in the scene it is always the one used.
+        // When a Google control is in the scene it is always the one used. One skipped as used
+        // last is used again when no other is there.
         if (FindObjectOfType(typeof(GoogleAds_Control))) {            
             // The revive menu is marked ignored before the ad is shown.
             // _ButtonClick_DontWantRevive leaves it in the same state.
@@ -669,6 +670,10 @@ public class UI_StaticTop : MonoBehaviour {
             Vungle_Control vungle = (Vungle_Control)FindObjectOfType(typeof(Vungle_Control));
             vungle.PlayAds(true);
         }        
+        else if (Data_Singleton.AdVideoIndex != -1) {
+            Data_Singleton.AdVideoIndex = -1;
+            _ButtonClick_ReviveWithWatchAD();
+        }
     }
 
     public void _ButtonClick_BuyDiamond() {

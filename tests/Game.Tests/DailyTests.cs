@@ -28,7 +28,8 @@ public class DailyTests
 
 	// L11: a new player's map opens the calendar; day 1 gives its coins and saves the day and the
 	// date. A day signed gives nothing more that day, also when the calendar is closed and opened
-	// again; the next day's button then gives its lives, and a second tap that day nothing.
+	// again; the next day's button then gives its lives, and a second tap that day nothing. A claim
+	// date saved empty opens the calendar as a first day.
 	[Fact]
 	public void ASignedDayGivesItsRewardAndNothingMoreUntilTheNextDay()
 	{
@@ -51,10 +52,17 @@ public class DailyTests
 		Assert.Equal(lives + 2, Singleton_GameCurrency.crrtLife);
 		Assert.Equal(2, PlayerPrefs.GetInt("SignedDays"));
 		Fresh.NoErrors();
+
+		Fresh.Start();
+		PlayerPrefs.SetInt("gameFirstPlay", 1);
+		PlayerPrefs.SetString("signUp_LatestDayValue", "");
+		Fresh.Load("Level_Main");
+		Assert.True(GameObject.Find("Panel_SignUp").activeSelf);
 	}
 
 	// A week of days gives each kind of reward (items into the slot of the item the day rolled); the
-	// day after, a new cycle is rolled and the calendar shows the new cycle's rewards.
+	// calendar opened again rolls a new cycle and shows its rewards, its first day waiting for the
+	// next day.
 	[Fact]
 	public void AWeekGivesEachRewardThenANewCycleShowsItsRewards()
 	{
@@ -74,10 +82,14 @@ public class DailyTests
 		Assert.Equal(1, Singleton_Achievement.Achievement_Get[40]);
 
 		for (int i = 0; i < 7; i++) Find<UISprite>("Panel_Day" + (i + 1) + "/Button_Sign/Sprite_JL").spriteName = "stale";
-		NextDay();
+		Map.ButtonClikc_CloseSignUp();
+		Map.ButtonClick_OpenSignUp();
 		Assert.Equal(0, PlayerPrefs.GetInt("SignedDays"));
 		for (int i = 0; i < 7; i++)
 			Assert.Equal(Singleton_GameCurrency.RewardsName_[i], Find<UISprite>("Panel_Day" + (i + 1) + "/Button_Sign/Sprite_JL").spriteName);
+		Assert.True(Shown("Panel_Day1/Button_Sign/Masked"));
+		NextDay();
+		Assert.False(Shown("Panel_Day1/Button_Sign/Masked"));
 		SignUp(1);
 		Assert.Equal(coins + 400, Singleton_GameCurrency.crrtCoin);
 		Fresh.NoErrors();
@@ -195,7 +207,8 @@ public class DailyTests
 		Fresh.NoErrors();
 	}
 
-	// A locked world shows why while its lock is held down, and hides it when released.
+	// A locked world shows why while its lock is held down, and hides it when released. The worlds'
+	// guide, after the hero guide, shows both new-day tips.
 	[Fact]
 	public void ALockedWorldShowsWhyWhilePressed()
 	{
@@ -211,5 +224,9 @@ public class DailyTests
 		Engine.Frame();
 		Assert.False(info.enabled);
 		Fresh.NoErrors();
+
+		Fresh.Map(("GuidToHeroUpgrade", 1), ("unlockedLvl_Easy", 2));
+		Assert.True(Shown("Button_RewardsLevel_Cannon/TipsNewDay_Cannon"));
+		Assert.True(Shown("Button_RewardsLevel_Running/TipsNewDay_Running"));
 	}
 }

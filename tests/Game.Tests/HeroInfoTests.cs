@@ -25,7 +25,7 @@ public class HeroInfoTests
 
 	// Before Easy level 2 the hero button opens nothing. Browsing in Chinese (the language the
 	// other screens test as SystemLanguage.Chinese) shows each hero's name, icon, lock and price,
-	// wraps round both ways, and the description reads in that language.
+	// wraps round both ways with its model shown, and the description reads in that language.
 	[Fact]
 	public void BrowsesEveryHeroInTheSelectedLanguage()
 	{
@@ -44,6 +44,7 @@ public class HeroInfoTests
 		Assert.Equal(Hero(0).Descrtiption, Text("Panel/Panel_Info/Anim/Label_Des"));
 		panel.BttnClick_PreviousHero();
 		Assert.Null(Find("Panel/Panel_Info"));
+		Assert.NotNull(GameObject.Find("UIPanel_HeroObjects/" + Hero(6).Name_System));
 		Assert.Equal(Hero(6).Name_CHN, Text("Panel/Label_HeroName"));
 		Assert.NotNull(Find("Panel_Lock_MysteryOdd"));
 		panel.BttnClick_NextHero();

@@ -14,7 +14,7 @@ public class ItemTests
 	}
 
 	// N items cost N times the price in the chosen currency and are added, saved; with too few coins
-	// nothing is taken and the shop opens.
+	// nothing is taken and the shop opens. A typed amount below 1 buys one.
 	[Fact]
 	public void BuyingItemsTakesNTimesThePriceAndAddsThem()
 	{
@@ -36,6 +36,12 @@ public class ItemTests
 		Press("UIPanel_SelectItem.BttnClick_BuyItemSkill");
 		Assert.Equal(20 - 2 * 2, PlayerPrefs.GetInt("crrtDiamond"));
 		Assert.Equal(4, PlayerPrefs.GetInt("itemSkillNumber1"));
+		Press("UIPanel_SelectItem.BttnClick_SkillItem02");
+		Find<UIInput>("Panel_ItemBaseInfo/Input_Number").value = "-3";
+		Press("UIPanel_SelectItem.BttnClick_AddItemNumber");
+		Press("UIPanel_SelectItem.BttnClick_BuyItemSkill");
+		Assert.Equal(20 - 3 * 2, PlayerPrefs.GetInt("crrtDiamond"));
+		Assert.Equal(5, PlayerPrefs.GetInt("itemSkillNumber1"));
 	}
 
 	// An owned item dropped in a slot is saved there; the list keeps it marked and it fills no second

@@ -208,11 +208,18 @@ public class LevelHudTests
 		Assert.Equal(!reloads, Shown("Anchor_Center/Panel_NotEnoughLife"));
 		Assert.Equal(0, Singleton_GameCurrency.crrtLife);
 		if (reloads) return;
-		// The level's panel also takes a watched video for its lives.
-		Press("UIPanel_NotEnoughLife.ButtonClick_WatchAD");
-		Fresh.Wait(0.1f);
-		Assert.False(Shown("Anchor_Center/Panel_NotEnoughLife"));
-		Assert.Equal(Singleton_GameCurrency.lifeCostOnNormalLvl, Singleton_GameCurrency.crrtLife);
+		// The level's panel also takes a watched video for its lives; with one network left, the
+		// next video plays there again.
+		for (int video = 1; video <= 2; video++)
+		{
+			Press("UIPanel_NotEnoughLife.ButtonClick_WatchAD");
+			Fresh.Wait(0.1f);
+			Assert.False(Shown("Anchor_Center/Panel_NotEnoughLife"));
+			Assert.Equal(Singleton_GameCurrency.lifeCostOnNormalLvl, Singleton_GameCurrency.crrtLife);
+			Object.Destroy(Object.FindObjectOfType<Chartboost_Control>());
+			Singleton_GameCurrency.crrtLife = 0;
+			Press("UI_StaticTop._ButtonClick_Restart");
+		}
 	}
 
 	// G6: on death the revive menu stops time and counts down with its price; diamonds pay for the

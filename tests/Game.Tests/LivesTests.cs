@@ -66,7 +66,8 @@ public class LivesTests
 	}
 
 	// L13: below the maximum the countdown shows the time to the next life, and adds a life when the
-	// period runs out, saving it and restarting the period; at the maximum it shows Full and adds none.
+	// period runs out (also when no frame fell in its last second), saving it and restarting the
+	// period; at the maximum it shows Full and adds none.
 	[Fact]
 	public void CountdownShowsTheNextLifeAndAddsItUpToTheMaximum()
 	{
@@ -74,6 +75,13 @@ public class LivesTests
 		UILabel label = Find<UILabel>("Panel_CountDown/Label_LeftTime");
 		Assert.Equal("Full", label.text);
 		int max = Singleton_GameCurrency.maxLife;
+		Singleton_GameCurrency.crrtLife = max - 1;
+		Singleton_GameCurrency.systemTime_DeadTimeValue = Ago(598);
+		Engine.Frame();
+		Singleton_GameCurrency.systemTime_DeadTimeValue = Ago(601);
+		Engine.Frame();
+		Assert.Equal(max, Singleton_GameCurrency.crrtLife);
+
 		Singleton_GameCurrency.crrtLife = max - 1;
 		Singleton_GameCurrency.systemTime_DeadTimeValue = Ago(125);
 		Engine.Frame();

@@ -99,7 +99,7 @@ public class MapEntryTests
 	}
 
 	// The first run sets the starting coins, diamonds and lives; a later run regenerates one life per
-	// period since the saved stamp, up to the maximum.
+	// period since the saved stamp, up to the maximum, and none with the clock set back before it.
 	[Fact]
 	public void FirstRunSetsCurrencyAndLaterRunsRegenerateLives()
 	{
@@ -107,7 +107,7 @@ public class MapEntryTests
 		Assert.Equal(new[] { "5", "500", "20" }, new[] { Text("Panel_Life/Label"), Text("Panel_Coin/Label"), Text("Panel_Diamond/Label") });
 		Assert.Equal(new[] { 5, 500, 20, 1 }, new[] { PlayerPrefs.GetInt("crrtLife"), PlayerPrefs.GetInt("crrtCoin"), PlayerPrefs.GetInt("crrtDiamond"), PlayerPrefs.GetInt("gameFirstPlay") });
 
-		foreach (var (secondsAgo, lives) in new[] { (700, "3"), (5 * 3600, "5") })
+		foreach (var (secondsAgo, lives) in new[] { (700, "3"), (5 * 3600, "5"), (-700, "2") })
 		{
 			Singleton_GameCurrency.crrtLife = 2;
 			Singleton_GameCurrency.Rcd_CrrtLife();
