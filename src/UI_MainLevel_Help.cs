@@ -25,7 +25,7 @@ public class UI_MainLevel_Help : MonoBehaviour {
 	/// <summary>
 	/// Last mask position written by Update, after rounding.
 	/// </summary>
-	Vector3 t_pos;
+	Vector3 lastMaskPos;
 	UI_MainLevel uimainlevel;
 	GameObject helpPanel;
 	public GameObject helpPanel_HiddenLevel;
@@ -128,8 +128,8 @@ public class UI_MainLevel_Help : MonoBehaviour {
 			if(currentStepIndex==1){
 				Data_Singleton.selectedHeroIndex = 0;
 				mask.GetComponent<BoxCollider>().enabled = true;
-				UIPanel_SelectItem skill = (UIPanel_SelectItem)FindObjectOfType(typeof(UIPanel_SelectItem));
-				skill.BttnClick_SkillItem03();
+				UIPanel_SelectItem selectItem = (UIPanel_SelectItem)FindObjectOfType(typeof(UIPanel_SelectItem));
+				selectItem.BttnClick_SkillItem03();
 			}
 		}
 		
@@ -142,7 +142,6 @@ public class UI_MainLevel_Help : MonoBehaviour {
 			Singleton_Achievement.SaveGuidToSelectItem();
 			mask.GetComponent<BoxCollider>().enabled = true;
 			Singleton_Achievement.b_showingHelpPanel = false;
-			UIMenu_Center center = (UIMenu_Center)FindObjectOfType(typeof(UIMenu_Center));
  			helpPanel.gameObject.SetActive(false);
 		}
 		
@@ -270,10 +269,10 @@ public class UI_MainLevel_Help : MonoBehaviour {
 				} 
 			}
 		}
-		UIPanel_SelectItem skill = (UIPanel_SelectItem)FindObjectOfType(typeof(UIPanel_SelectItem));
+		UIPanel_SelectItem selectItem = (UIPanel_SelectItem)FindObjectOfType(typeof(UIPanel_SelectItem));
 		if(currentStepIndex==1){
 			mask.GetComponent<BoxCollider>().enabled = true;
-			skill.BttnClick_SkillItem03();
+			selectItem.BttnClick_SkillItem03();
 		}else{
 			mask.GetComponent<BoxCollider>().enabled = false;
 		}
@@ -368,19 +367,19 @@ public class UI_MainLevel_Help : MonoBehaviour {
 			// GetComponentsInChildren without includeInactive returns only labels on active
 			// objects, so a label turned off earlier is not found and stays off. Only Chinese and
 			// English are handled; other languages keep the labels as they were.
-			UILabel[] l = helpPanel.transform.GetComponentsInChildren<UILabel>();
-			for(int i=0;i<l.Length;i++){
+			UILabel[] labels = helpPanel.transform.GetComponentsInChildren<UILabel>();
+			for(int i=0;i<labels.Length;i++){
 				if(GamePlaySingletonData.selectedLangue == SystemLanguage.Chinese){
-					if(l[i].name == "Label_ENG"){
-						l[i].transform.gameObject.SetActive(false);
-					}else if(l[i].name == "Label_CHN"){
-						l[i].transform.gameObject.SetActive(true);
+					if(labels[i].name == "Label_ENG"){
+						labels[i].transform.gameObject.SetActive(false);
+					}else if(labels[i].name == "Label_CHN"){
+						labels[i].transform.gameObject.SetActive(true);
 					}
 				}else if(GamePlaySingletonData.selectedLangue == SystemLanguage.English){
-					if(l[i].name == "Label_ENG"){
-						l[i].transform.gameObject.SetActive(true);
-					}else if(l[i].name == "Label_CHN"){
-						l[i].transform.gameObject.SetActive(false);
+					if(labels[i].name == "Label_ENG"){
+						labels[i].transform.gameObject.SetActive(true);
+					}else if(labels[i].name == "Label_CHN"){
+						labels[i].transform.gameObject.SetActive(false);
 					}
 				}
 			}
@@ -395,19 +394,19 @@ public class UI_MainLevel_Help : MonoBehaviour {
 			CloseAllHelpPanel();
 			helpPanel_HiddenLevel.SetActive(true);
 			mask.GetComponent<BoxCollider>().enabled = true;
-			UILabel[] l = helpPanel.transform.GetComponentsInChildren<UILabel>();
-			for(int i=0;i<l.Length;i++){
+			UILabel[] labels = helpPanel.transform.GetComponentsInChildren<UILabel>();
+			for(int i=0;i<labels.Length;i++){
 				if(GamePlaySingletonData.selectedLangue == SystemLanguage.Chinese){
-					if(l[i].name == "Label_ENG"){
-						l[i].transform.gameObject.SetActive(false);
-					}else if(l[i].name == "Label_CHN"){
-						l[i].transform.gameObject.SetActive(true);
+					if(labels[i].name == "Label_ENG"){
+						labels[i].transform.gameObject.SetActive(false);
+					}else if(labels[i].name == "Label_CHN"){
+						labels[i].transform.gameObject.SetActive(true);
 					}
 				}else if(GamePlaySingletonData.selectedLangue == SystemLanguage.English){
-					if(l[i].name == "Label_ENG"){
-						l[i].transform.gameObject.SetActive(true);
-					}else if(l[i].name == "Label_CHN"){
-						l[i].transform.gameObject.SetActive(false);
+					if(labels[i].name == "Label_ENG"){
+						labels[i].transform.gameObject.SetActive(true);
+					}else if(labels[i].name == "Label_CHN"){
+						labels[i].transform.gameObject.SetActive(false);
 					}
 				}
 			}
@@ -448,19 +447,19 @@ public class UI_MainLevel_Help : MonoBehaviour {
 			helpPanel_SelectItem.SetActive(true);
  			mask.gameObject.SetActive(false);
 			maskBackground.gameObject.SetActive(false);
-			UILabel[] l = helpPanel_SelectItem.transform.GetComponentsInChildren<UILabel>();
-			for(int i=0;i<l.Length;i++){
+			UILabel[] labels = helpPanel_SelectItem.transform.GetComponentsInChildren<UILabel>();
+			for(int i=0;i<labels.Length;i++){
 				if(GamePlaySingletonData.selectedLangue == SystemLanguage.Chinese){
-					if(l[i].name == "Label_ENG"){
-						l[i].transform.gameObject.SetActive(false);
-					}else if(l[i].name == "Label_CHN"){
-						l[i].transform.gameObject.SetActive(true);
+					if(labels[i].name == "Label_ENG"){
+						labels[i].transform.gameObject.SetActive(false);
+					}else if(labels[i].name == "Label_CHN"){
+						labels[i].transform.gameObject.SetActive(true);
 					}
 				}else if(GamePlaySingletonData.selectedLangue == SystemLanguage.English){
-					if(l[i].name == "Label_ENG"){
-						l[i].transform.gameObject.SetActive(true);
-					}else if(l[i].name == "Label_CHN"){
-						l[i].transform.gameObject.SetActive(false);
+					if(labels[i].name == "Label_ENG"){
+						labels[i].transform.gameObject.SetActive(true);
+					}else if(labels[i].name == "Label_CHN"){
+						labels[i].transform.gameObject.SetActive(false);
 					}
 				}
 			}
@@ -480,19 +479,19 @@ public class UI_MainLevel_Help : MonoBehaviour {
 			CloseAllHelpPanel();
 			helpPanel_HardUnlocked.SetActive(true);
 			mask.GetComponent<BoxCollider>().enabled = true;
-			UILabel[] l = helpPanel_HardUnlocked.transform.GetComponentsInChildren<UILabel>();
-			for(int i=0;i<l.Length;i++){
+			UILabel[] labels = helpPanel_HardUnlocked.transform.GetComponentsInChildren<UILabel>();
+			for(int i=0;i<labels.Length;i++){
 				if(GamePlaySingletonData.selectedLangue == SystemLanguage.Chinese){
-					if(l[i].name == "Label_ENG"){
-						l[i].transform.gameObject.SetActive(false);
-					}else if(l[i].name == "Label_CHN"){
-						l[i].transform.gameObject.SetActive(true);
+					if(labels[i].name == "Label_ENG"){
+						labels[i].transform.gameObject.SetActive(false);
+					}else if(labels[i].name == "Label_CHN"){
+						labels[i].transform.gameObject.SetActive(true);
 					}
 				}else if(GamePlaySingletonData.selectedLangue == SystemLanguage.English){
-					if(l[i].name == "Label_ENG"){
-						l[i].transform.gameObject.SetActive(true);
-					}else if(l[i].name == "Label_CHN"){
-						l[i].transform.gameObject.SetActive(false);
+					if(labels[i].name == "Label_ENG"){
+						labels[i].transform.gameObject.SetActive(true);
+					}else if(labels[i].name == "Label_CHN"){
+						labels[i].transform.gameObject.SetActive(false);
 					}
 				}
 			}
@@ -513,19 +512,19 @@ public class UI_MainLevel_Help : MonoBehaviour {
 			CloseAllHelpPanel();
 			helpPanel_HellUnlocked.SetActive(true);
 			mask.GetComponent<BoxCollider>().enabled = true;
-			UILabel[] l = helpPanel_HellUnlocked.transform.GetComponentsInChildren<UILabel>();
-			for(int i=0;i<l.Length;i++){
+			UILabel[] labels = helpPanel_HellUnlocked.transform.GetComponentsInChildren<UILabel>();
+			for(int i=0;i<labels.Length;i++){
 				if(GamePlaySingletonData.selectedLangue == SystemLanguage.Chinese){
-					if(l[i].name == "Label_ENG"){
-						l[i].transform.gameObject.SetActive(false);
-					}else if(l[i].name == "Label_CHN"){
-						l[i].transform.gameObject.SetActive(true);
+					if(labels[i].name == "Label_ENG"){
+						labels[i].transform.gameObject.SetActive(false);
+					}else if(labels[i].name == "Label_CHN"){
+						labels[i].transform.gameObject.SetActive(true);
 					}
 				}else if(GamePlaySingletonData.selectedLangue == SystemLanguage.English){
-					if(l[i].name == "Label_ENG"){
-						l[i].transform.gameObject.SetActive(true);
-					}else if(l[i].name == "Label_CHN"){
-						l[i].transform.gameObject.SetActive(false);
+					if(labels[i].name == "Label_ENG"){
+						labels[i].transform.gameObject.SetActive(true);
+					}else if(labels[i].name == "Label_CHN"){
+						labels[i].transform.gameObject.SetActive(false);
 					}
 				}
 			}
@@ -549,15 +548,15 @@ public class UI_MainLevel_Help : MonoBehaviour {
 		if(crrtTarget==null){
 			return;
 		}
- 		Vector3 t_pos1 = MainCam.WorldToViewportPoint(crrtTarget.position);
-        mask.transform.position = UICam.ViewportToWorldPoint (t_pos1);
- 		t_pos1 = mask.transform.localPosition;
+ 		Vector3 maskPos = MainCam.WorldToViewportPoint(crrtTarget.position);
+        mask.transform.position = UICam.ViewportToWorldPoint (maskPos);
+ 		maskPos = mask.transform.localPosition;
  		// Local x and y are floored to whole units and z is zeroed. For example, (12.7, -3.2, 5)
  		// becomes (12, -4, 0).
- 		t_pos1.x = Mathf.FloorToInt(t_pos1.x);
-		t_pos1.y = Mathf.FloorToInt(t_pos1.y);
-		t_pos1.z = 0;
-		t_pos = t_pos1;
- 		mask.transform.localPosition = t_pos;
+ 		maskPos.x = Mathf.FloorToInt(maskPos.x);
+		maskPos.y = Mathf.FloorToInt(maskPos.y);
+		maskPos.z = 0;
+		lastMaskPos = maskPos;
+ 		mask.transform.localPosition = lastMaskPos;
 	}
 }
