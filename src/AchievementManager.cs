@@ -35,9 +35,9 @@ public class AchievementManager
 	/// 38 the cannon level or 39 the running level finished), which earns it. false only re-checks,
 	/// and there is nothing kept to check.
 	/// </summary>
-	public static void Detect_Achv_NoTracking(int achievementIndex, bool flag)
+	public static void Detect_Achv_NoTracking(int achievementIndex, bool happened)
 	{
-		if (flag)
+		if (happened)
 			Achieve(achievementIndex);
 	}
 

@@ -12,9 +12,9 @@ public class Chartboost_Control : MonoBehaviour {
 		Chartboost.ShowInterstitial();
 	}
 
-	public void ShowRewardedVideo(bool flag)
+	public void ShowRewardedVideo(bool forRevive)
 	{
-		if (flag)
+		if (forRevive)
 		{
 			Chartboost.ShowRewardedVideo(VideoAdReward.Revive);
 		}

@@ -6,9 +6,9 @@ using UnityEngine;
 /// </summary>
 public class Vungle_Control : MonoBehaviour {
 
-	public void PlayAds(bool flag)
+	public void PlayAds(bool forRevive)
 	{
-		if (flag)
+		if (forRevive)
 		{
 			Vungle.PlayAd(VideoAdReward.Revive);
 		}
