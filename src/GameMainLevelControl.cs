@@ -87,16 +87,16 @@ public class GameMainLevelControl : MonoBehaviour {
 			
 			//Singleton_GameCurrency.systemTime_DeadTimeValue為上次記錄的遊戲機器時間，
 			//在此處和目前的遊戲機器時間，做時間差的計算
-			DateTime FightTime = DateTime.Now;
+			DateTime now = DateTime.Now;
 			// DateTime.Parse with no culture uses the device's current culture, so the stored
 			// string has to be in a format that culture can read back.
 			DateTime deadTime = DateTime.Parse( Singleton_GameCurrency.systemTime_DeadTimeValue );
 			if(Cheat == true)
-			{	FightTime = DateTime.Parse(cheatTodayDate);		}
+			{	now = DateTime.Parse(cheatTodayDate);		}
 			//將以上兩個遊戲機器時間做秒數差的計算
-			int itter = ( int ) FightTime.Subtract ( deadTime ).TotalSeconds;
+			int secondsAway = ( int ) now.Subtract ( deadTime ).TotalSeconds;
 			//計算該時間差，可以回復多少的体力。
-			int newlife = Mathf.Max(0, itter / Singleton_GameCurrency.secondsPerLife);
+			int newlife = Mathf.Max(0, secondsAway / Singleton_GameCurrency.secondsPerLife);
 			//只有在玩家體力不到達可回復体力上限數量的狀況下，才會計算體力的回复。
 			if(Singleton_GameCurrency.crrtLife >= Singleton_GameCurrency.maxLife) return;
 			// Reached only while crrtLife is below maxLife; the cap below trims any overshoot.
@@ -111,23 +111,23 @@ public class GameMainLevelControl : MonoBehaviour {
 	//初始化幸運抽奖系统。
 	void InitialLuckyDrawSystem()
 	{
-		// A is compared with a date-only value, so a stored string with a time of day never equals
-		// B and resets the count on every start.
-		DateTime A = DateTime.Parse(Singleton_GameCurrency.systemTime_PlayLuckyDraw);
-		DateTime B = DateTime.Today;
+		// lastPlayDay is compared with a date-only value, so a stored string with a time of day never
+		// equals today and resets the count on every start.
+		DateTime lastPlayDay = DateTime.Parse(Singleton_GameCurrency.systemTime_PlayLuckyDraw);
+		DateTime today = DateTime.Today;
 		if(Cheat == true)
-		{	B = DateTime.Parse(cheatTodayDate);		}
+		{	today = DateTime.Parse(cheatTodayDate);		}
 		
 		UI_MainLevel UImainlevel	=	(UI_MainLevel)FindObjectOfType(typeof(UI_MainLevel));
 		
 		//如果上次玩幸运抽奖的时间不是今天，就将可玩次数初始化，用以总是让第一次玩幸运抽奖的次数必免费
-		if(A != B)
+		if(lastPlayDay != today)
 		{
 			Singleton_GameCurrency.playTimes_LuckyDraw = 0;
 			Singleton_GameCurrency.Rcd_playTimes_LuckyDraw();
 			// Storing today's date means later starts on the same day keep playTimes_LuckyDraw
 			// until the date changes.
-			Singleton_GameCurrency.systemTime_PlayLuckyDraw = B.ToString();
+			Singleton_GameCurrency.systemTime_PlayLuckyDraw = today.ToString();
 			Singleton_GameCurrency.Rcd_systemTime_PlayLuckyDraw();
 		}
 	}
@@ -145,10 +145,10 @@ public class GameMainLevelControl : MonoBehaviour {
 		// Returns with no retry, so the sign-up window is not opened on this start while the help
 		// panel is showing.
 		if(Singleton_Achievement.b_showingHelpPanel == true)		return;
-		DateTime A	= DateTime.Today;
-		DateTime B;
+		DateTime today	= DateTime.Today;
+		DateTime lastSignUpDay;
 		if(Cheat == true)
-		{	A	= DateTime.Parse(cheatTodayDate);		}
+		{	today	= DateTime.Parse(cheatTodayDate);		}
 		
 		UI_MainLevel UImainlevel	=	(UI_MainLevel)FindObjectOfType(typeof(UI_MainLevel));
 		
@@ -167,11 +167,11 @@ public class GameMainLevelControl : MonoBehaviour {
 			}
 			else
 			{
-				B = DateTime.Parse(Singleton_GameCurrency.signUp_LatestDayValue);
-				// Days is whole days, truncated toward zero, so any A that is one or more calendar
-				// days after B gives a positive value, and a clock moved back gives zero or less.
-				int DateMinus	=	A.Subtract(B).Days;
-				if(DateMinus > 0)
+				lastSignUpDay = DateTime.Parse(Singleton_GameCurrency.signUp_LatestDayValue);
+				// Days is whole days, truncated toward zero, so any today that is one or more calendar
+				// days after lastSignUpDay gives a positive value, and a clock moved back gives zero or less.
+				int daysSinceSignUp	=	today.Subtract(lastSignUpDay).Days;
+				if(daysSinceSignUp > 0)
 				{
 					UImainlevel.ButtonClick_OpenSignUp();
 				}
@@ -193,7 +193,7 @@ public class GameMainLevelControl : MonoBehaviour {
 			
 			// The panel may be found here even when it was missing in Inz, which is why the lookup
 			// is repeated.
-			if((bool)FindObjectOfType(typeof(UIPanel_SignUp)))
+			if(FindObjectOfType(typeof(UIPanel_SignUp)))
 			{
 				signUpPanel	=	(UIPanel_SignUp)FindObjectOfType(typeof(UIPanel_SignUp));
 			}
@@ -224,10 +224,10 @@ public class GameMainLevelControl : MonoBehaviour {
 				// Random.Range with ints excludes the maximum, so pick is a valid index; an empty
 				// Pick_SkillItem gives 0 and the access that follows throws.
 				int pick = UnityEngine.Random.Range(0, list_signUp.everyDaySignUp[a].Pick_SkillItem.Length);
-				int	channelIndex	=	list_itemSkill.SwitchEnumNameToIndex
+				int	itemIndex	=	list_itemSkill.SwitchEnumNameToIndex
 				(list_signUp.everyDaySignUp[a].Pick_SkillItem[pick].skillenumname);
 				Singleton_GameCurrency.RewardsName_[a]	=
-				list_itemSkill. ItemSkills[channelIndex]. GetComponent<ItemSkillBase>().ItemSkill_BasicAttribute.Icon.name;
+				list_itemSkill. ItemSkills[itemIndex]. GetComponent<ItemSkillBase>().ItemSkill_BasicAttribute.Icon.name;
 			}
 			//记录货币的签到结果给与系统。
 			else if(list_signUp.everyDaySignUp[a].Currency_SignUp.game_Currency == GameCurrency.gameCurrency.Life)
