@@ -242,24 +242,24 @@ public class UIPanel_SelectItem : MonoBehaviour{
 					
 					// The slot shows a copy of the list button, so the original stays in the
 					// scrolling list and keeps its own count and drag state.
-					GameObject _temObj = Instantiate(Button_ItemSkills[Data_Singleton.selectedItemSkillIndex[i]-1].gameObject) as GameObject;
+					GameObject slotCopy = Instantiate(Button_ItemSkills[Data_Singleton.selectedItemSkillIndex[i]-1].gameObject) as GameObject;
 					
 					// Removing the collider on the copy keeps it from taking touches inside the
 					// slot.
-					Destroy(_temObj.GetComponent<BoxCollider>());
-					_temObj.GetComponent<UIButton>().enabled = true;
+					Destroy(slotCopy.GetComponent<BoxCollider>());
+					slotCopy.GetComponent<UIButton>().enabled = true;
 					
-					_temObj.transform.FindChild("EquipedPanel").gameObject.SetActive(false);
+					slotCopy.transform.FindChild("EquipedPanel").gameObject.SetActive(false);
 					
-					_temObj.transform.parent = ddContainer[i].transform;
+					slotCopy.transform.parent = ddContainer[i].transform;
 					
 					// Toggling the copy off and on after reparenting lets its NGUI widgets pick up
 					// the new parent panel before it is placed.
-					_temObj.SetActive(false);
-					_temObj.SetActive(true);
+					slotCopy.SetActive(false);
+					slotCopy.SetActive(true);
 					
-					_temObj.transform.localPosition = Vector3.zero;
-					_temObj.transform.localScale = Vector3.one;
+					slotCopy.transform.localPosition = Vector3.zero;
+					slotCopy.transform.localScale = Vector3.one;
 				}
 			}
 		}
@@ -346,20 +346,20 @@ public class UIPanel_SelectItem : MonoBehaviour{
 		}
 		
 		// The reset button is shown only while at least one slot is filled.
-		int _num = 0;
+		int filledSlots = 0;
 		for(int i=0; i<itemIndex_inItemSlot_.Length; i++){
 				
 			if(itemIndex_inItemSlot_[i] != -1){
 				
-				_num ++;	
+				filledSlots ++;	
 			}
 		}
 		
-		if(_num > 0){
+		if(filledSlots > 0){
 				
 			ResetButton.SetActive(true);
 		}
-		else if(_num == 0){
+		else if(filledSlots == 0){
 				
 			ResetButton.SetActive(false);
 		}
