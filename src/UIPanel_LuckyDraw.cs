@@ -111,7 +111,7 @@ public class UIPanel_LuckyDraw : MonoBehaviour
         }
     }
 
-    public void BttnClick_TakeOne(GameObject obj)
+    public void BttnClick_TakeOne(GameObject egg)
     {
         // The play counter is stored before the reward is shown, so a restart cannot redeem the
         // free draw twice.
@@ -122,7 +122,7 @@ public class UIPanel_LuckyDraw : MonoBehaviour
 
             Spawn();
             Show();
-            obj.SetActive(false);
+            egg.SetActive(false);
         }
         else if (Singleton_GameCurrency.playTimes_LuckyDraw > 0)
         {
@@ -139,7 +139,7 @@ public class UIPanel_LuckyDraw : MonoBehaviour
 
                     Spawn();
                     Show();
-                    obj.SetActive(false);
+                    egg.SetActive(false);
                 }
                 else
                 {
@@ -160,7 +160,7 @@ public class UIPanel_LuckyDraw : MonoBehaviour
 
                     Spawn();
                     Show();
-                    obj.SetActive(false);
+                    egg.SetActive(false);
                 }
                 else
                 {
@@ -257,15 +257,15 @@ public class UIPanel_LuckyDraw : MonoBehaviour
     /// </summary>
     void Spawn()
     {
-        int randomRate = UnityEngine.Random.Range(0, 100);
-        if (randomRate < rateRate * 100)
+        int roll = UnityEngine.Random.Range(0, 100);
+        if (roll < rateRate * 100)
         {
-            int randomTemp = UnityEngine.Random.Range(0, Rare.Length);
-            if (Rare[randomTemp].getThing.getthing == Get.GetThing.Coin)
+            int pick = UnityEngine.Random.Range(0, Rare.Length);
+            if (Rare[pick].getThing.getthing == Get.GetThing.Coin)
             {
                 resultName = "XJ_10";
             }
-            if (Rare[randomTemp].getThing.getthing == Get.GetThing.Diamond)
+            if (Rare[pick].getThing.getthing == Get.GetThing.Diamond)
             {
                 if (GamePlaySingletonData.b_FreeVersion)
                 {
@@ -280,46 +280,46 @@ public class UIPanel_LuckyDraw : MonoBehaviour
                     return;
                 }
             }
-            if (Rare[randomTemp].getThing.getthing == Get.GetThing.Item_Ballon)
+            if (Rare[pick].getThing.getthing == Get.GetThing.Item_Ballon)
             {
                 resultName = "JN_007";
             }
-            if (Rare[randomTemp].getThing.getthing == Get.GetThing.Item_Bomb)
+            if (Rare[pick].getThing.getthing == Get.GetThing.Item_Bomb)
             {
                 resultName = "JN_001";
             }
-            if (Rare[randomTemp].getThing.getthing == Get.GetThing.Item_Doll)
+            if (Rare[pick].getThing.getthing == Get.GetThing.Item_Doll)
             {
                 resultName = "JN_004";
             }
-            if (Rare[randomTemp].getThing.getthing == Get.GetThing.Item_Farty)
+            if (Rare[pick].getThing.getthing == Get.GetThing.Item_Farty)
             {
                 resultName = "JN_005";
             }
-            if (Rare[randomTemp].getThing.getthing == Get.GetThing.Item_HourGlass)
+            if (Rare[pick].getThing.getthing == Get.GetThing.Item_HourGlass)
             {
                 resultName = "JN_008";
             }
-            if (Rare[randomTemp].getThing.getthing == Get.GetThing.Item_Invisiable)
+            if (Rare[pick].getThing.getthing == Get.GetThing.Item_Invisiable)
             {
                 resultName = "JN_003";
             }
-            if (Rare[randomTemp].getThing.getthing == Get.GetThing.Item_Rocket)
+            if (Rare[pick].getThing.getthing == Get.GetThing.Item_Rocket)
             {
                 resultName = "JN_002";
             }
-            resultNumber = Rare[randomTemp].getNumber;
+            resultNumber = Rare[pick].getNumber;
             // Rare rewards show a red label and regular rewards a white one.
             label_Get.color = Color.red;
         }
         else
         {
-            int randomTemp = UnityEngine.Random.Range(0, Regular.Length);
-            if (Regular[randomTemp].getThing.getthing == Get.GetThing.Coin)
+            int pick = UnityEngine.Random.Range(0, Regular.Length);
+            if (Regular[pick].getThing.getthing == Get.GetThing.Coin)
             {
                 resultName = "XJ_10";
             }
-            if (Regular[randomTemp].getThing.getthing == Get.GetThing.Diamond)
+            if (Regular[pick].getThing.getthing == Get.GetThing.Diamond)
             {
                 if (GamePlaySingletonData.b_FreeVersion)
                 {
@@ -331,35 +331,35 @@ public class UIPanel_LuckyDraw : MonoBehaviour
                     return;
                 }
             }
-            if (Regular[randomTemp].getThing.getthing == Get.GetThing.Item_Ballon)
+            if (Regular[pick].getThing.getthing == Get.GetThing.Item_Ballon)
             {
                 resultName = "JN_007";
             }
-            if (Regular[randomTemp].getThing.getthing == Get.GetThing.Item_Bomb)
+            if (Regular[pick].getThing.getthing == Get.GetThing.Item_Bomb)
             {
                 resultName = "JN_001";
             }
-            if (Regular[randomTemp].getThing.getthing == Get.GetThing.Item_Doll)
+            if (Regular[pick].getThing.getthing == Get.GetThing.Item_Doll)
             {
                 resultName = "JN_004";
             }
-            if (Regular[randomTemp].getThing.getthing == Get.GetThing.Item_Farty)
+            if (Regular[pick].getThing.getthing == Get.GetThing.Item_Farty)
             {
                 resultName = "JN_005";
             }
-            if (Regular[randomTemp].getThing.getthing == Get.GetThing.Item_HourGlass)
+            if (Regular[pick].getThing.getthing == Get.GetThing.Item_HourGlass)
             {
                 resultName = "JN_008";
             }
-            if (Regular[randomTemp].getThing.getthing == Get.GetThing.Item_Invisiable)
+            if (Regular[pick].getThing.getthing == Get.GetThing.Item_Invisiable)
             {
                 resultName = "JN_003";
             }
-            if (Regular[randomTemp].getThing.getthing == Get.GetThing.Item_Rocket)
+            if (Regular[pick].getThing.getthing == Get.GetThing.Item_Rocket)
             {
                 resultName = "JN_002";
             }
-            resultNumber = Regular[randomTemp].getNumber;
+            resultNumber = Regular[pick].getNumber;
             label_Get.color = Color.white;
         }
     }
