@@ -623,9 +623,9 @@ public class UIMenu_Center : MonoBehaviour
     /// Restarts every tweener under the view except those on objects named "Animation", which keep
     /// running.
     /// </summary>
-    private void PlayTweenAnim(GameObject obj)
+    private void PlayTweenAnim(GameObject scrollView)
     {
-        UITweener[] tweens = obj.GetComponentsInChildren<UITweener>();
+        UITweener[] tweens = scrollView.GetComponentsInChildren<UITweener>();
         for (int i = 0; i < tweens.Length; i++)
         {
             if (tweens[i].name != "Animation")

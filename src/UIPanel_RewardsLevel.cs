@@ -461,16 +461,16 @@ public class UIPanel_RewardsLevel : MonoBehaviour
 	/// Tweens are reset before playing so the hint animation restarts from its first frame on every
 	/// call.
 	/// </summary>
-	void PlayTweenAnimation(GameObject animator)
+	void PlayTweenAnimation(GameObject panel)
 	{
-		if(animator.GetComponentInChildren<UITweener>())
+		if(panel.GetComponentInChildren<UITweener>())
 		{
-			UITweener[] t=animator.GetComponentsInChildren<UITweener>();
+			UITweener[] tweens=panel.GetComponentsInChildren<UITweener>();
 			
-			for(int i=0;i<t.Length;i++)
+			for(int i=0;i<tweens.Length;i++)
 			{
-				t[i].ResetToBeginning();
-				t[i].Play();
+				tweens[i].ResetToBeginning();
+				tweens[i].Play();
 			}
 		}
 	}

@@ -53,13 +53,13 @@ public class UIPanel_Shop : MonoBehaviour
 
 	public void PlayUIAnimation()
 	{
-		UITweener[] componentsInChildren = base.transform.GetComponentsInChildren<UITweener>();
-		if (componentsInChildren != null)
+		UITweener[] tweens = base.transform.GetComponentsInChildren<UITweener>();
+		if (tweens != null)
 		{
-			for (int i = 0; i < componentsInChildren.Length; i++)
+			for (int i = 0; i < tweens.Length; i++)
 			{
-				componentsInChildren[i].ResetToBeginning();
-				componentsInChildren[i].PlayForward();
+				tweens[i].ResetToBeginning();
+				tweens[i].PlayForward();
 			}
 		}
 	}
@@ -315,7 +315,7 @@ public class UIPanel_Shop : MonoBehaviour
 		{
 			BuyingPanel = base.transform.FindChild("BuyingPanel").gameObject;
 		}
-		if ((bool)BuyingPanel && BuyingPanel.activeSelf)
+		if (BuyingPanel && BuyingPanel.activeSelf)
 		{
 			BuyingPanel.SetActive(false);
 		}
