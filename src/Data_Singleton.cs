@@ -931,7 +931,7 @@ public class Data_Singleton
 
 	public static void SaveStar_b_Lvls_Hell_Hidden()
 	{
-		for (Int32 i = 0; i < Star_b_Lvls_Hell_Hidden.Length; i++) {
+		for (int i = 0; i < Star_b_Lvls_Hell_Hidden.Length; i++) {
 			PlayerPrefs.SetInt ("Star_b_Lvls_Hell_Hidden" + i, Star_b_Lvls_Hell_Hidden [i]);
 		}
 	}
@@ -941,7 +941,7 @@ public class Data_Singleton
 	}
 	public static void LoadStar_b_Lvls_Hell_Hidden()
 	{
-		for (Int32 i = 0; i < Star_b_Lvls_Hell_Hidden.Length; i++) {
+		for (int i = 0; i < Star_b_Lvls_Hell_Hidden.Length; i++) {
 			Star_b_Lvls_Hell_Hidden[i] = PlayerPrefs.GetInt ("Star_b_Lvls_Hell_Hidden" + i, Star_b_Lvls_Hell_Hidden[i]);
 		}
 	}
