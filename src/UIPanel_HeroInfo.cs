@@ -850,7 +850,7 @@ public class UIPanel_HeroInfo : MonoBehaviour {
                 gameObject.SetActive(false);
 
 
-                if ((bool)(UIPanel_LevelInfo)FindObjectOfType(typeof(UIPanel_LevelInfo)))
+                if (FindObjectOfType(typeof(UIPanel_LevelInfo)))
                 {
                     UIPanel_LevelInfo levelInfo = (UIPanel_LevelInfo)FindObjectOfType(typeof(UIPanel_LevelInfo));
                     levelInfo.RefreshHeroInfo_FromHeroPanel();
@@ -932,8 +932,8 @@ public class UIPanel_HeroInfo : MonoBehaviour {
         // the walkthrough to the rewards panel.
         if (Singleton_Achievement.GuidToHeroUpgrade == 1 && Singleton_Achievement.GuidToRewardsLevel == 0)
         {
-            UIPanel_RewardsLevel rl = (UIPanel_RewardsLevel)FindObjectOfType(typeof(UIPanel_RewardsLevel));
-            rl.RefreshHelpPanel();
+            UIPanel_RewardsLevel rewardsLevel = (UIPanel_RewardsLevel)FindObjectOfType(typeof(UIPanel_RewardsLevel));
+            rewardsLevel.RefreshHelpPanel();
         }
     }
     public void ValueChange(bool value)
