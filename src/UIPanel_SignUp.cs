@@ -86,15 +86,15 @@ public class UIPanel_SignUp : MonoBehaviour {
 		warning.SetActive(false);
 		// Throws if the stored date is empty or not parseable, which also stops the refresh in
 		// OnEnable.
-		DateTime dateValue1 = DateTime.Parse(Singleton_GameCurrency.signUp_LatestDayValue);
+		DateTime latestSignUpDay = DateTime.Parse(Singleton_GameCurrency.signUp_LatestDayValue);
 		
-		DateTime dateValue2 = DateTime.Today;
+		DateTime today = DateTime.Today;
 		if(gamemainlevelCtl.Cheat)
-			dateValue2 = DateTime.Parse(gamemainlevelCtl.cheatTodayDate);
+			today = DateTime.Parse(gamemainlevelCtl.cheatTodayDate);
 		
 		// Days counts whole days only; both values are at midnight, so yesterday gives 1, the same
 		// day 0 and a backwards clock a negative number.
-		deltaDays = dateValue2.Subtract(dateValue1).Days;
+		deltaDays = today.Subtract(latestSignUpDay).Days;
 		// A claim date saved today means today's reward is taken, also after a reopening; the first
 		// claim's today set by GameMainLevelControl is not saved.
 		b_todaySigned = deltaDays == 0 && PlayerPrefs.HasKey("signUp_LatestDayValue");
