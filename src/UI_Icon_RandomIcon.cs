@@ -7,9 +7,9 @@ public class UI_Icon_RandomIcon : MonoBehaviour
 
     private void Start()
     {
-        // Range over ints excludes the upper bound, so num is a valid index. An empty array throws
-        // here.
-        int num = UnityEngine.Random.Range(0, this.randomIcon.Length);
-        base.GetComponent<UISprite>().spriteName = this.randomIcon[num].name;
+        // Range over ints excludes the upper bound, so iconIndex is a valid index. An empty array
+        // throws here.
+        int iconIndex = UnityEngine.Random.Range(0, this.randomIcon.Length);
+        base.GetComponent<UISprite>().spriteName = this.randomIcon[iconIndex].name;
     }
 }
