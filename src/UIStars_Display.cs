@@ -1,7 +1,6 @@
 using UnityEngine;
 using UnityEngine.UI;
 using System.Xml.Serialization;
-using Stores;
 using UnityEngine.Purchasing;
 
 /// <summary>
@@ -49,46 +48,46 @@ public class UIStars_Display : MonoBehaviour {
 			for(int i = 0; i < 3; i++){
 				star_[i].SetActive(false);
 			}
-			int x = Data_Singleton.Star_a_Lvls_Hard[Lvl_Index - 1];
-			int y = Data_Singleton.Star_b_Lvls_Hard[Lvl_Index - 1];
-			int z = Data_Singleton.Star_c_Lvls_Hard[Lvl_Index - 1];
+			int a = Data_Singleton.Star_a_Lvls_Hard[Lvl_Index - 1];
+			int b = Data_Singleton.Star_b_Lvls_Hard[Lvl_Index - 1];
+			int c = Data_Singleton.Star_c_Lvls_Hard[Lvl_Index - 1];
 			if(SndryLvl_Index == 1){
-				x = Data_Singleton.Star_a_Lvls_Hard_Hidden[(Lvl_Index/5)-1];
-				y = Data_Singleton.Star_b_Lvls_Hard_Hidden[(Lvl_Index/5)-1];
-				z = Data_Singleton.Star_c_Lvls_Hard_Hidden[(Lvl_Index/5)-1];
+				a = Data_Singleton.Star_a_Lvls_Hard_Hidden[(Lvl_Index/5)-1];
+				b = Data_Singleton.Star_b_Lvls_Hard_Hidden[(Lvl_Index/5)-1];
+				c = Data_Singleton.Star_c_Lvls_Hard_Hidden[(Lvl_Index/5)-1];
 			}
 			
-			if(x == 1){
+			if(a == 1){
 				star_[0].SetActive(true);
 			}
 			
-			if(y == 1){
+			if(b == 1){
 				star_[1].SetActive(true);
 			}
-			if(z == 1){
+			if(c == 1){
 				star_[2].SetActive(true);
 			}
 		}else if(LevelMode == 3){
 			for(int i = 0; i < 3; i++){
 				star_[i].SetActive(false);
 			}
-			int x = Data_Singleton.Star_a_Lvls_Hell[Lvl_Index - 1];
-			int y = Data_Singleton.Star_b_Lvls_Hell[Lvl_Index - 1];
-			int z = Data_Singleton.Star_c_Lvls_Hell[Lvl_Index - 1];
+			int a = Data_Singleton.Star_a_Lvls_Hell[Lvl_Index - 1];
+			int b = Data_Singleton.Star_b_Lvls_Hell[Lvl_Index - 1];
+			int c = Data_Singleton.Star_c_Lvls_Hell[Lvl_Index - 1];
 			if(SndryLvl_Index == 1){
-				x = Data_Singleton.Star_a_Lvls_Hell_Hidden[(Lvl_Index/5)-1];
-				y = Data_Singleton.Star_b_Lvls_Hell_Hidden[(Lvl_Index/5)-1];
-				z = Data_Singleton.Star_c_Lvls_Hell_Hidden[(Lvl_Index/5)-1];
+				a = Data_Singleton.Star_a_Lvls_Hell_Hidden[(Lvl_Index/5)-1];
+				b = Data_Singleton.Star_b_Lvls_Hell_Hidden[(Lvl_Index/5)-1];
+				c = Data_Singleton.Star_c_Lvls_Hell_Hidden[(Lvl_Index/5)-1];
 			}
 			
-			if(x == 1){
+			if(a == 1){
 				star_[0].SetActive(true);
 			}
 			
-			if(y == 1){
+			if(b == 1){
 				star_[1].SetActive(true);
 			}
-			if(z == 1){
+			if(c == 1){
 				star_[2].SetActive(true);
 			}
 		}
