@@ -1530,13 +1530,13 @@ public class UI_MainLevel : MonoBehaviour
         #endregion
 
         #region//For Basic level
-        Data_Singleton.unlockedLvl_Easy = 26;
+        Data_Singleton.unlockedLvl_Easy = Level_Singleton.maxLevelIndex;
         Data_Singleton.SaveUnlockedLvlEasy();
 
-        Data_Singleton.unlockedLvl_Hard = 26;
+        Data_Singleton.unlockedLvl_Hard = Level_Singleton.maxLevelIndex;
         Data_Singleton.SaveUnlockedLvlHard();
 
-        Data_Singleton.unlockedLvl_Hell = 26;
+        Data_Singleton.unlockedLvl_Hell = Level_Singleton.maxLevelIndex;
         Data_Singleton.SaveUnlockedLvlHell();
         #endregion
 
