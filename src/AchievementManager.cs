@@ -4,7 +4,7 @@ using UnityEngine;
 /// Achievement detectors, called right after the action they watch and all together when the map
 /// opens. A detector marks its achievement earned when its rule holds: Achievement_Get is set to 1
 /// and saved, the new-achievement tip shows on the screen that is up, and the iOS build reports it to
-/// Game Center. The first commit shows the rule of only some numbers; a detector whose rule it does
+/// Game Center. The code shows the rule of only some numbers; a detector whose rule it does
 /// not show checks nothing.
 /// </summary>
 public class AchievementManager
@@ -77,7 +77,7 @@ public class AchievementManager
 
 	// Called together after a level of Easy (0, 3, 35), Hard (1, 4, 36) or Hell (2, 5, 37, 46) is
 	// beaten, once its stars, unlocked level and per-level records are saved, or together after a
-	// hero is chosen (7, 8), or only when the map opens. The first commit does not show which of
+	// hero is chosen (7, 8), or only when the map opens. The code does not show which of
 	// that data each one counts, nor how much; and no detector is called where Kill_By_Fire,
 	// Unlock_SuperHero or a hero's levels change. So they check nothing.
 	public static void Detect_Achv_0(){}
@@ -121,7 +121,7 @@ public class AchievementManager
 
 	/// <summary>
 	/// Called when a level is beaten, with the hero's object name and the level's slot, before its
-	/// records are set; the first commit does not show which achievement it feeds, and nothing is
+	/// records are set; the code does not show which achievement it feeds, and nothing is
 	/// kept per hero.
 	/// </summary>
 	public static void Detect_HeroBeatUpLvL(string heroName, int levelAllIndex){}

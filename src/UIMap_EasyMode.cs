@@ -14,7 +14,7 @@ public class UIMap_EasyMode : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The first commit does not show what a refresh changes on the level buttons: the tab's lock
+	/// The code does not show what a refresh changes on the level buttons: the tab's lock
 	/// is UIMenu_Center's, each button's stars are its UIStars_Display's, and no level is locked on
 	/// its own (the level panel pages to and starts any level of the mode). So this changes nothing.
 	/// </summary>

@@ -76,7 +76,7 @@ public class AchievementTests
 		Assert.True(Earned(38));
 	}
 
-	// The numbers whose rule the first commit does not show check nothing, whatever is kept:
+	// The numbers whose rule the code does not show check nothing, whatever is kept:
 	// every level, star and record done, a fire death, the super hero, heroes upgraded.
 	[Fact]
 	public void UntiedNumbersCheckNothing()

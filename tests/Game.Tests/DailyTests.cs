@@ -26,7 +26,7 @@ public class DailyTests
 		typeof(UIPanel_SignUp).GetMethod("ButtonClick_SignUp_Day" + day).Invoke(UnityEngine.Object.FindObjectOfType<UIPanel_SignUp>(), null);
 	}
 
-	// L11: a new player's map opens the calendar; day 1 gives its coins and saves the day and the
+	// A new player's map opens the calendar; day 1 gives its coins and saves the day and the
 	// date. A day signed gives nothing more that day, also when the calendar is closed and opened
 	// again; the next day's button then gives its lives, and a second tap that day nothing. A claim
 	// date saved empty opens the calendar as a first day.
@@ -102,7 +102,7 @@ public class DailyTests
 		return UnityEngine.Object.FindObjectOfType<UIPanel_LuckyDraw>();
 	}
 
-	// L12: the day's first egg is free and its prize is credited and saved when its panel closes;
+	// The day's first egg is free and its prize is credited and saved when its panel closes;
 	// the next costs diamonds; too few diamonds open the shop and nothing is drawn.
 	[Fact]
 	public void FirstDrawOfTheDayIsFreeThenCostsDiamonds()
@@ -177,7 +177,7 @@ public class DailyTests
 		Assert.Equal(0, Singleton_GameCurrency.playTimes_LuckyDraw);
 	}
 
-	// L14: a reward world played 100 s ago shows its cool-down left, on the map and on its level
+	// A reward world played 100 s ago shows its cool-down left, on the map and on its level
 	// panel with the diamonds a replay costs; the other world, free again, shows the new-day tip.
 	[Fact]
 	public void RewardWorldsShowTheirCoolDownAndNewDayTips()

@@ -35,7 +35,7 @@ public class GameplayTests
 		Assert.Equal(new Vector3(x, 0, z), Rig.position);
 	}
 
-	// P1: the tap target jumps to the tapped tile, which starts the path once, and the hero walks
+	// The tap target jumps to the tapped tile, which starts the path once, and the hero walks
 	// there facing its way and idles.
 	[Fact]
 	public void TapOnGroundWalksTheHeroThere()
@@ -62,7 +62,7 @@ public class GameplayTests
 		AssertAt(0, 0);
 	}
 
-	// P2: the rocket hero's own skill at its saved power level 3: speed 10 + 8 for 4.5 seconds.
+	// The rocket hero's own skill at its saved power level 3: speed 10 + 8 for 4.5 seconds.
 	[Fact]
 	public void HeroSkillRunsAtItsSavedPowerForItsTime()
 	{
@@ -119,7 +119,7 @@ public class GameplayTests
 		Assert.True(GamePlaySingletonData.b_Chick_Dying);
 	}
 
-	// P3: the kill zone, the fire jet, the contact trap and the rolling ball (which breaks on the
+	// The kill zone, the fire jet, the contact trap and the rolling ball (which breaks on the
 	// hero) each end in the hero's death, then the revive menu.
 	[Theory]
 	[InlineData(-20, 25, "DieBox", 4)]
@@ -137,7 +137,7 @@ public class GameplayTests
 		Assert.True(Hud.Panel_Revive.activeSelf);
 	}
 
-	// P4: the random cannon shells its point, where the hero stands.
+	// The random cannon shells its point, where the hero stands.
 	[Fact]
 	public void RandomCannonShellKillsWhoStandsOnItsPoint()
 	{
@@ -162,7 +162,7 @@ public class GameplayTests
 		Assert.Equal("Cannon_Explosion(Clone)", Status.killer.name);
 	}
 
-	// P5: each step onto the switch flips the door (its tween lowers it, then raises it).
+	// Each step onto the switch flips the door (its tween lowers it, then raises it).
 	[Fact]
 	public void DoorSwitchFlipsTheDoor()
 	{
@@ -218,7 +218,7 @@ public class GameplayTests
 		Assert.True(GamePlaySingletonData.b_GameTimeInFreeze);
 	}
 
-	// P6: the egg, the coin and the diamond each count once; walking over the coin's tile again
+	// The egg, the coin and the diamond each count once; walking over the coin's tile again
 	// gives nothing more.
 	[Fact]
 	public void PickupsCountOnce()
@@ -234,7 +234,7 @@ public class GameplayTests
 		Assert.Contains("EggNum_Label: 1", Start.Show());
 	}
 
-	// P7: the bush makes the hero safe; the speed zone halves the speed, leaving it restores it;
+	// The bush makes the hero safe; the speed zone halves the speed, leaving it restores it;
 	// near the animal the idle hero is scared.
 	[Fact]
 	public void BushSpeedZoneAndEnemyNearby()
@@ -253,7 +253,7 @@ public class GameplayTests
 		Assert.Equal("Scared", Status.crrtState);
 	}
 
-	// P8: the caged chick the hero reaches trails it and passes the portal behind it, until the
+	// The caged chick the hero reaches trails it and passes the portal behind it, until the
 	// balloon item carries it off (it is gone after the item's 3 seconds).
 	[Fact]
 	public void RescuedChickFollowsThroughThePortalUntilTheBalloon()
@@ -278,7 +278,7 @@ public class GameplayTests
 		Assert.False(chick);
 	}
 
-	// P9: walking into the triggers plays the gate's animation and opens the help pop-up.
+	// Walking into the triggers plays the gate's animation and opens the help pop-up.
 	[Fact]
 	public void TriggersPlayAnimationAndShowHelp()
 	{

@@ -50,7 +50,7 @@ public class LevelHudTests
 	static bool Shown(string path) { return GameObject.Find(Hud + path) != null; }
 	static Vector3 Hero() { return GamePlaySingletonData.MainPlayer.transform.position; }
 
-	// G1: the HUD knows the kind of level by its controller; the camera switch is offered only in a
+	// The HUD knows the kind of level by its controller; the camera switch is offered only in a
 	// normal level, the rounds or distance only in the reward levels.
 	[Theory]
 	[InlineData("Bttn_Lvl_1_1", "Level_1_1", null)]
@@ -69,7 +69,7 @@ public class LevelHudTests
 		Assert.Equal(720, Object.FindObjectOfType<UI_StaticTop>().GetComponent<UIRoot>().manualHeight);
 	}
 
-	// G2: the help cards show the level's help texts; the timer waits for them, and closing them
+	// The help cards show the level's help texts; the timer waits for them, and closing them
 	// shows the level's name for two seconds and starts it.
 	[Fact]
 	public void HelpCardsShowAndClosingThemStartsTheTimer()
@@ -89,7 +89,7 @@ public class LevelHudTests
 		Assert.Equal(2, Level_Singleton._usedTimeInLevel);
 	}
 
-	// G2: in the first level the pointer follows the help and starts the timer when closed, sending
+	// In the first level the pointer follows the help and starts the timer when closed, sending
 	// the hero to the egg; the door's pointer starts it again, still once a second; a help pop-up
 	// opened by its trigger closes and leaves time running.
 	[Fact]
@@ -126,7 +126,7 @@ public class LevelHudTests
 		Assert.Equal(1, Time.timeScale);
 	}
 
-	// G3: the level time counts whole seconds while the level runs and stops while paused.
+	// The level time counts whole seconds while the level runs and stops while paused.
 	[Fact]
 	public void TimerCountsSecondsWhileTheLevelRuns()
 	{
@@ -139,7 +139,7 @@ public class LevelHudTests
 		Assert.Equal(3, Level_Singleton._usedTimeInLevel);
 	}
 
-	// G4: a coin or a diamond picked up pops its "+1" over its counter; the level restarted counts
+	// A coin or a diamond picked up pops its "+1" over its counter; the level restarted counts
 	// afresh.
 	[Fact]
 	public void PickupsPopTheirNumbers()
@@ -157,7 +157,7 @@ public class LevelHudTests
 		Assert.Equal("0", Text(Hud + "Anchor_TopRight/Panel/Panel_Curency/Panel_Diamond/Label_InLevel"));
 	}
 
-	// G5: pause stops time and shows the menu, resume restores both; the camera switches; restart
+	// Pause stops time and shows the menu, resume restores both; the camera switches; restart
 	// in the free version pays a life for the normal level and loads it again; Menu goes to the map.
 	[Fact]
 	public void PauseResumeRestartAndQuit()
@@ -191,7 +191,7 @@ public class LevelHudTests
 		Assert.Equal(1, Time.timeScale);
 	}
 
-	// G5: without the life a restart costs, the level stays and the not-enough-life panel opens; a
+	// Without the life a restart costs, the level stays and the not-enough-life panel opens; a
 	// reward level restarts free.
 	[Theory]
 	[InlineData("Bttn_Lvl_1_2", "Level_1_2", false)]
@@ -222,7 +222,7 @@ public class LevelHudTests
 		}
 	}
 
-	// G6: on death the revive menu stops time and counts down with its price; diamonds pay for the
+	// On death the revive menu stops time and counts down with its price; diamonds pay for the
 	// revive and the hero goes on.
 	[Fact]
 	public void ReviveWithDiamonds()
@@ -244,7 +244,7 @@ public class LevelHudTests
 		Walk(0, 0);
 	}
 
-	// G6: too few diamonds open the level's shop, with its tiers priced; a watched video revives;
+	// Too few diamonds open the level's shop, with its tiers priced; a watched video revives;
 	// in a reward level each revive costs two diamonds more.
 	[Fact]
 	public void ReviveWithoutDiamondsOrWithAnAd()
@@ -271,7 +271,7 @@ public class LevelHudTests
 		}
 	}
 
-	// G7: declining the revive, or its countdown running out, kills the hero: the death mask, then
+	// Declining the revive, or its countdown running out, kills the hero: the death mask, then
 	// the fail panel, whose buttons go to the map or to the item purchase of the same level.
 	[Theory]
 	[InlineData(true, "UI_Center_FailedPanel.Bttn_Exit")]
@@ -295,7 +295,7 @@ public class LevelHudTests
 		Assert.Equal(3, Data_Singleton.selectedCurrentLevelIndex);
 	}
 
-	// G8: through the exit the level is won: the summary shows, its stars, the unlock of the next
+	// Through the exit the level is won: the summary shows, its stars, the unlock of the next
 	// level and its no-item record are saved; Next loads the next level.
 	[Fact]
 	public void FinishingTheLevelSavesItAndNextLoadsTheNext()
@@ -314,7 +314,7 @@ public class LevelHudTests
 		Assert.Equal("Level_1_2", Text(Hud + "Anchor_TopLeft/Label_LevelName"));
 	}
 
-	// G8: a revive menu over a finished level, declined, leaves the hero and lets time run again.
+	// A revive menu over a finished level, declined, leaves the hero and lets time run again.
 	[Fact]
 	public void DecliningTheReviveAfterTheFinishLetsTimeRun()
 	{
@@ -373,7 +373,7 @@ public class LevelHudTests
 		Assert.Equal(1, PlayerPrefs.GetInt("Achievement_Get38"));
 	}
 
-	// G10: on a TV the keys close the help, open the pause menu, move the focus over its buttons
+	// On a TV the keys close the help, open the pause menu, move the focus over its buttons
 	// and press the focused one; the revive menu takes the focus when it opens.
 	[Fact]
 	public void TvKeysMoveTheFocusAndPressIt()

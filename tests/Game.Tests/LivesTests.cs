@@ -22,7 +22,7 @@ public class LivesTests
 		return Find<UIPanel_NotEnoughLife>("Panel_NotEnoughLife");
 	}
 
-	// L13: a tier takes its diamonds and adds its lives, both saved; too few diamonds open the shop.
+	// A tier takes its diamonds and adds its lives, both saved; too few diamonds open the shop.
 	[Fact]
 	public void DiamondsBuyATiersLivesAndTooFewOpenTheShop()
 	{
@@ -43,7 +43,7 @@ public class LivesTests
 		Fresh.NoErrors();
 	}
 
-	// L13: the video plays at the ad stand-in under the black cover; when it reports the video
+	// The video plays at the ad stand-in under the black cover; when it reports the video
 	// watched, the lives a normal level costs are given and saved, and the refused start is paid.
 	// Asking a friend only prints.
 	[Fact]
@@ -65,7 +65,7 @@ public class LivesTests
 		Fresh.NoErrors();
 	}
 
-	// L13: below the maximum the countdown shows the time to the next life, and adds a life when the
+	// Below the maximum the countdown shows the time to the next life, and adds a life when the
 	// period runs out (also when no frame fell in its last second), saving it and restarting the
 	// period; at the maximum it shows Full and adds none.
 	[Fact]
