@@ -255,10 +255,10 @@ public class CharacterSkillManager : MonoBehaviour
                 // Snaps x and z to the grid and keeps the height.
                 if (skilldata.BulletAttrbute.AlignToCenter)
                 {
-                    Vector3 temppos1 = tempBullet.transform.position;
+                    Vector3 bulletPos = tempBullet.transform.position;
 
-                    Vector2 tempPos2 = AlignToCenter.ConvertToIntVec(temppos1.x, temppos1.z);
-                    tempBullet.transform.position = new Vector3(tempPos2.x, tempBullet.transform.position.y, tempPos2.y);
+                    Vector2 gridPos = AlignToCenter.ConvertToIntVec(bulletPos.x, bulletPos.z);
+                    tempBullet.transform.position = new Vector3(gridPos.x, tempBullet.transform.position.y, gridPos.y);
                 }
                 
                 // Makes sure a BulletBase exists before it is configured.
@@ -345,12 +345,12 @@ public class CharacterSkillManager : MonoBehaviour
         if (!skilldata.ExploreAttribute.BulletExplorePrefab)
             return;
 
-        GameObject Explore = (GameObject)Instantiate(skilldata.ExploreAttribute.BulletExplorePrefab, position, Quaternion.identity);
-        Explore.SetActive(true);
+        GameObject explosion = (GameObject)Instantiate(skilldata.ExploreAttribute.BulletExplorePrefab, position, Quaternion.identity);
+        explosion.SetActive(true);
 
         if (skilldata.ExploreAttribute.ExploreExitTime > 0)
         {
-            Destroy(Explore, skilldata.ExploreAttribute.ExploreExitTime);
+            Destroy(explosion, skilldata.ExploreAttribute.ExploreExitTime);
         }
         // A range of 0 or less adds no collider and applies nothing to the player. The explosion
         // still gets its core effect below.
@@ -360,14 +360,12 @@ public class CharacterSkillManager : MonoBehaviour
             {
                 // A trigger box plus a Rigidbody without gravity, so the explosion reports
                 // overlaps without falling.
-                Explore.AddComponent<BoxCollider>();
-                Explore.AddComponent<Rigidbody>();
+                explosion.AddComponent<BoxCollider>();
+                explosion.AddComponent<Rigidbody>();
 
-                Rigidbody rigid = Explore.GetComponent<Rigidbody>();
+                explosion.GetComponent<Rigidbody>().useGravity = false;
 
-                rigid.useGravity = false;
-
-                BoxCollider coliderbase = Explore.GetComponent<BoxCollider>();
+                BoxCollider coliderbase = explosion.GetComponent<BoxCollider>();
                 coliderbase.isTrigger = true;
 
 
@@ -377,25 +375,25 @@ public class CharacterSkillManager : MonoBehaviour
                 {
                     coliderbase.size = Vector3.one * 5;
 
-                    BoxCollider coliderbase2 = Explore.AddComponent<BoxCollider>();
-                    coliderbase2.isTrigger = true;
-                    coliderbase2.size = Vector3.one * 5;
-                    coliderbase2.center = new Vector3(5, 0, 0);
+                    BoxCollider boxRight = explosion.AddComponent<BoxCollider>();
+                    boxRight.isTrigger = true;
+                    boxRight.size = Vector3.one * 5;
+                    boxRight.center = new Vector3(5, 0, 0);
 
-                    BoxCollider coliderbase3 = Explore.AddComponent<BoxCollider>();
-                    coliderbase3.isTrigger = true;
-                    coliderbase3.size = Vector3.one * 5;
-                    coliderbase3.center = new Vector3(-5, 0, 0);
+                    BoxCollider boxLeft = explosion.AddComponent<BoxCollider>();
+                    boxLeft.isTrigger = true;
+                    boxLeft.size = Vector3.one * 5;
+                    boxLeft.center = new Vector3(-5, 0, 0);
 
-                    BoxCollider coliderbase4 = Explore.AddComponent<BoxCollider>();
-                    coliderbase4.isTrigger = true;
-                    coliderbase4.size = Vector3.one * 5;
-                    coliderbase4.center = new Vector3(0, 0, 5);
+                    BoxCollider boxForward = explosion.AddComponent<BoxCollider>();
+                    boxForward.isTrigger = true;
+                    boxForward.size = Vector3.one * 5;
+                    boxForward.center = new Vector3(0, 0, 5);
 
-                    BoxCollider coliderbase5 = Explore.AddComponent<BoxCollider>();
-                    coliderbase5.isTrigger = true;
-                    coliderbase5.size = Vector3.one * 5;
-                    coliderbase5.center = new Vector3(0, 0, -5);
+                    BoxCollider boxBack = explosion.AddComponent<BoxCollider>();
+                    boxBack.isTrigger = true;
+                    boxBack.size = Vector3.one * 5;
+                    boxBack.center = new Vector3(0, 0, -5);
 
                 }
                 else
@@ -411,13 +409,13 @@ public class CharacterSkillManager : MonoBehaviour
                 ApplySkillResultToPlayer();
             }
         }
-        if (!Explore.GetComponent<ExploreBase>())
+        if (!explosion.GetComponent<ExploreBase>())
         {
-            Explore.AddComponent<ExploreBase>();
+            explosion.AddComponent<ExploreBase>();
         }
 
 
-        Explore.GetComponent<ExploreBase>().skillCoreEffect = skilldata.skillCoreEffect;
+        explosion.GetComponent<ExploreBase>().skillCoreEffect = skilldata.skillCoreEffect;
     }
     /// <summary>
     /// Each flag is checked on its own, so one skill can apply several effects at once.
@@ -597,17 +595,17 @@ public class CharacterSkillManager : MonoBehaviour
     /// </summary>
     public void Apply_FlyToSafePlaceByBallon()
     {
-        CharacterSystem temp = GamePlaySingletonData.theLastCubeInLine.GetComponentInParent<CharacterSystem>();
+        CharacterSystem rescuedChick = GamePlaySingletonData.theLastCubeInLine.GetComponentInParent<CharacterSystem>();
 
-        if (temp.gameObject.GetInstanceID() == GamePlaySingletonData.MainPlayer.GetInstanceID())
+        if (rescuedChick.gameObject.GetInstanceID() == GamePlaySingletonData.MainPlayer.GetInstanceID())
             return;
 
         // The chick ahead becomes the new tail and loses its link to the removed chick.
-        GamePlaySingletonData.theLastCubeInLine = temp.FollowingTarget_AsChild;
+        GamePlaySingletonData.theLastCubeInLine = rescuedChick.FollowingTarget_AsChild;
 
         GamePlaySingletonData.theLastCubeInLine.GetComponentInParent<CharacterSystem>().FollowedTarget_AsParent = null;
-        temp.FollowingTarget_AsChild = null;
-        temp._b_FlyToSafePlace = true;
+        rescuedChick.FollowingTarget_AsChild = null;
+        rescuedChick._b_FlyToSafePlace = true;
 
 
         if (skilldata.OtherAttribute.Need_Other)
@@ -620,7 +618,7 @@ public class CharacterSkillManager : MonoBehaviour
 
             if (skilldata.OtherAttribute.FollowInitialPos && tempVFX)
             {
-                tempVFX.transform.parent = temp.transform;
+                tempVFX.transform.parent = rescuedChick.transform;
                 // The balloon effects ride 12 units above the rescued chick.
                 tempVFX.transform.localPosition = Vector3.up * 12f;
             }
@@ -634,7 +632,7 @@ public class CharacterSkillManager : MonoBehaviour
 
             if (skilldata.OtherAttribute.FollowInitialPos && tempSFX)
             {
-                tempSFX.transform.parent = temp.transform;
+                tempSFX.transform.parent = rescuedChick.transform;
                 tempSFX.transform.localPosition = Vector3.up * 12f;
             }
         }
@@ -648,7 +646,7 @@ public class CharacterSkillManager : MonoBehaviour
         }
         
         // The rescued chick is removed after LastTime.
-        Destroy(temp.gameObject, tempSkillPowerValue.LastTime);
+        Destroy(rescuedChick.gameObject, tempSkillPowerValue.LastTime);
 
     }
 
