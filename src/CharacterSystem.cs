@@ -59,11 +59,11 @@ public class CharacterSystem : MonoBehaviour
 	[HideInInspector]
 	public Transform FollowingTarget_AsChild;
 
-	Transform tempPatrolPointA;
+	Transform passingPortalPoint;
 	NewCamera_Switch cam;
 
-	Vector3 _position_PreviousFrame;
-	Vector3 _position_NextFrame;
+	Vector3 _position_ThisFrame;
+	Vector3 _position_LastFixedStep;
 
 	UI_StaticTop uistatictop;
 	bool b_onFinishLine;
@@ -140,12 +140,12 @@ public class CharacterSystem : MonoBehaviour
 	{
 		if(characterstatus.myTarget)
 		{
-			Vector3 pos1 = new Vector3(transform.position.x, transform.position.y, transform.position.z);
+			Vector3 myPosition = new Vector3(transform.position.x, transform.position.y, transform.position.z);
 			// The target point uses this character's own height, so only horizontal distance
 			// counts. Within 0.5 units the main player goes idle.
-			Vector3 pos2 = new Vector3(characterstatus.myTarget.transform.position.x, transform.position.y, characterstatus.myTarget.transform.position.z);
+			Vector3 targetPosition = new Vector3(characterstatus.myTarget.transform.position.x, transform.position.y, characterstatus.myTarget.transform.position.z);
 
-			if(IamMainPlayer && Vector3.Distance(pos1, pos2) < 0.5f && !_b_InIdle)
+			if(IamMainPlayer && Vector3.Distance(myPosition, targetPosition) < 0.5f && !_b_InIdle)
 			{
 				characterstatus.IdleState();
 				_b_InIdle = true;
@@ -251,7 +251,7 @@ public class CharacterSystem : MonoBehaviour
 					}
 					else if(_b_InPassingPortal)
 					{
-						characterstatus.myTarget.transform.position = tempPatrolPointA.position;
+						characterstatus.myTarget.transform.position = passingPortalPoint.position;
 					}
 				}
 			}
@@ -262,10 +262,10 @@ public class CharacterSystem : MonoBehaviour
 	{
 		// Y is pinned to 1 in this sample and the one taken in FixedUpdate, so the movement vector
 		// stays horizontal and turning never tilts the body.
-		_position_PreviousFrame = new Vector3(transform.parent.position.x, 1, transform.parent.position.z);
+		_position_ThisFrame = new Vector3(transform.parent.position.x, 1, transform.parent.position.z);
 		// This is the parent's displacement since the last FixedUpdate sample, not since the last
 		// frame.
-		Vector3 movementVector = _position_PreviousFrame - _position_NextFrame;
+		Vector3 movementVector = _position_ThisFrame - _position_LastFixedStep;
 
 		// Below 0.01 units the character counts as standing still. This also keeps a zero vector
 		// out of LookRotation.
@@ -286,13 +286,13 @@ public class CharacterSystem : MonoBehaviour
 
 	void FixedUpdate()
 	{
-		_position_NextFrame = new Vector3(transform.parent.position.x, 1, transform.parent.position.z);
+		_position_LastFixedStep = new Vector3(transform.parent.position.x, 1, transform.parent.position.z);
 	}
 
 	public void PassPortalState(Transform PortalPointA)
 	{
 		_b_InPassingPortal = true;
-		tempPatrolPointA = PortalPointA;
+		passingPortalPoint = PortalPointA;
 
 		// This walks up the FollowedTarget_AsParent chain so every linked character gets the same
 		// portal point. The chain must not loop back on itself, or the recursion never ends.
@@ -301,7 +301,7 @@ public class CharacterSystem : MonoBehaviour
 			CharacterSystem parent_system = FollowedTarget_AsParent.GetComponent<CharacterSystem>();
 			if(parent_system)
 			{
-				parent_system.PassPortalState(tempPatrolPointA);
+				parent_system.PassPortalState(passingPortalPoint);
 			}
 		}
 	}
@@ -466,9 +466,9 @@ public class CharacterSystem : MonoBehaviour
 
 			if(characterstatus.FX_EatEgg)
 			{
-				GameObject obj = (GameObject)Instantiate(characterstatus.FX_EatEgg);
-				obj.transform.parent = transform;
-				obj.transform.localPosition = new Vector3(0, 2, 0);
+				GameObject eatEggFx = (GameObject)Instantiate(characterstatus.FX_EatEgg);
+				eatEggFx.transform.parent = transform;
+				eatEggFx.transform.localPosition = new Vector3(0, 2, 0);
 			}
 
 			if(uistatictop)
@@ -975,8 +975,7 @@ public class CharacterSystem : MonoBehaviour
 		
 		if(FindObjectOfType(typeof(CharacterSpawn)))
 		{
-			CharacterSpawn characterspawn = (CharacterSpawn)FindObjectOfType(typeof(CharacterSpawn));
-			characterspawn.RecoverFreeHeroLevelInfo();
+			((CharacterSpawn)FindObjectOfType(typeof(CharacterSpawn))).RecoverFreeHeroLevelInfo();
 		}
 	}
 }
