@@ -65,8 +65,7 @@ public class Cannon_Main : MonoBehaviour
 
 		if(FindObjectOfType(typeof(UI_StaticTop)))
 		{
-			UI_StaticTop uistatictop = (UI_StaticTop)FindObjectOfType(typeof(UI_StaticTop));
-			uistatictop.StartCountTime();
+			((UI_StaticTop)FindObjectOfType(typeof(UI_StaticTop))).StartCountTime();
 		}
 	}
 }

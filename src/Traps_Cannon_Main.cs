@@ -75,9 +75,9 @@ public class Traps_Cannon_Main : MonoBehaviour {
 			// Stays null when no Traps_Cannon_Point child exists, and then nothing spawns.
 			if (RandomPoint != null)
 			{
-				int randonum = Random.Range(0 , RandomPoint.Length);
+				int pointIndex = Random.Range(0 , RandomPoint.Length);
 				// Lifted 0.1 above the point so it does not sit inside the ground.
-				animing = GameObject.Instantiate(AnimingPrefab , RandomPoint[randonum].transform.position + Vector3.up * 0.1f , RandomPoint[randonum].transform.rotation) as GameObject;
+				animing = GameObject.Instantiate(AnimingPrefab , RandomPoint[pointIndex].transform.position + Vector3.up * 0.1f , RandomPoint[pointIndex].transform.rotation) as GameObject;
 				animing.transform.parent = gameObject.transform;
 				animing.AddComponent<Traps_Cannon_Anim>().GetInfo_FromMain(3 , BulletPrefab , ExplorePrefab , BulletInitialHeight , BulletInitialSpeed , ExploreSFX);
 			}

@@ -51,17 +51,17 @@ public class Traps_PointA : MonoBehaviour
 				// meaning it stepped on rather than brushing past.
 				if (other.GetComponent<PlayerManager>())
 				{
-					CharacterSystem RelevantSystem 		= other.GetComponent<CharacterSystem>();
-					if (RelevantSystem.characterstatus.myTarget.transform.position.x == transform.position.x)
+					CharacterSystem leaderChick 		= other.GetComponent<CharacterSystem>();
+					if (leaderChick.characterstatus.myTarget.transform.position.x == transform.position.x)
 					{
-						if (RelevantSystem.characterstatus.myTarget.transform.position.z == transform.position.z)
+						if (leaderChick.characterstatus.myTarget.transform.position.z == transform.position.z)
 						{
 							if (portalMain.startingVFX)
 							{
 								Instantiate(portalMain.startingVFX , transform.position , Quaternion.identity);
 							}
 							// Started by name so OnTriggerExit can stop it.
-							StartCoroutine("waitTime_Portal" , RelevantSystem);
+							StartCoroutine("waitTime_Portal" , leaderChick);
 						}
 					}
 				}
@@ -94,7 +94,7 @@ public class Traps_PointA : MonoBehaviour
 	}
 
 	///******************************************************************************* 和人類的傳送.
-	IEnumerator waitTime_Portal(CharacterSystem othersystem)
+	IEnumerator waitTime_Portal(CharacterSystem leaderChick)
 	{
 		yield return new WaitForSeconds(portalMain.waitTime);
 
@@ -106,32 +106,31 @@ public class Traps_PointA : MonoBehaviour
 			Instantiate(portalMain.portalingVFX , transform.position , Quaternion.identity);
 		}
 
-		othersystem.transform.parent.position = new Vector3(
+		leaderChick.transform.parent.position = new Vector3(
 		                                                    portalMain.PointB.transform.position.x ,
-		                                                    othersystem.transform.parent.position.y , 
+		                                                    leaderChick.transform.parent.position.y , 
 		                                                    portalMain.PointB.transform.position.z);
 		// The move target moves too, otherwise the walker would head back to this point.
-		othersystem.characterstatus.myTarget.transform.position = 
+		leaderChick.characterstatus.myTarget.transform.position = 
 											new Vector3( 
 											            portalMain.PointB.transform.position.x ,
-			                                            othersystem.characterstatus.myTarget.transform.position.y , 
+			                                            leaderChick.characterstatus.myTarget.transform.position.y , 
 			                                             portalMain.PointB.transform.position.z);
 
 
 
 		if (FindObjectOfType(typeof(NewCamera_Switch)))
 		{
-			NewCamera_Switch camera = (NewCamera_Switch)FindObjectOfType(typeof(NewCamera_Switch));
-			camera.RefreshCameraPosition();
+			((NewCamera_Switch)FindObjectOfType(typeof(NewCamera_Switch))).RefreshCameraPosition();
 		}
 		
 		// Hands the portal state on to the character that follows this one.
-		if (othersystem.FollowedTarget_AsParent)
+		if (leaderChick.FollowedTarget_AsParent)
 		{
-			CharacterSystem childcharactersystem = othersystem.FollowedTarget_AsParent.GetComponent<CharacterSystem>();
-			if (childcharactersystem)
+			CharacterSystem followerChick = leaderChick.FollowedTarget_AsParent.GetComponent<CharacterSystem>();
+			if (followerChick)
 			{
-				childcharactersystem.PassPortalState(transform);
+				followerChick.PassPortalState(transform);
 			}
 		}
 	}
