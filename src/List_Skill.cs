@@ -13,15 +13,15 @@ public class List_Skill : MonoBehaviour {
 	/// </summary>
 	public int SwitchEnumNameToIndex(SkillEnumName.skillEnumName name)
 	{
-		int re = 0;
+		int index = 0;
 		for(int i=0;i<AllOfSkills.Length;i++)
 		{
 			if(AllOfSkills[i] && AllOfSkills[i].Select_SkillEnumName.skillenumname==name)
 			{
-				re = i;
+				index = i;
 				break;
 			}
 		}
-		return re;
+		return index;
 	}
 }

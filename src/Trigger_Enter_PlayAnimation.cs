@@ -21,10 +21,10 @@ public class Trigger_Enter_PlayAnimation : MonoBehaviour {
 			// Tweens on this object or its children restart from the start on each player entry.
 			if(	transform.GetComponentInChildren<UITweener>()	){
 
-				UITweener[] uit = transform.GetComponentsInChildren<UITweener>();
-				for(int i = 0 ;i<uit.Length;i++){
-					uit[i].ResetToBeginning();
-					uit[i].Play();
+				UITweener[] tweens = transform.GetComponentsInChildren<UITweener>();
+				for(int i = 0 ;i<tweens.Length;i++){
+					tweens[i].ResetToBeginning();
+					tweens[i].Play();
 				}
 
 			}

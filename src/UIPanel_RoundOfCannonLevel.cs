@@ -27,12 +27,12 @@ public class UIPanel_RoundOfCannonLevel : MonoBehaviour
 
 		// Tweens are reset so the level-up banner replays from the start each time a level is
 		// passed.
-		UITweener[] t=levelUp.transform.GetComponentsInChildren<UITweener>();
+		UITweener[] tweens=levelUp.transform.GetComponentsInChildren<UITweener>();
 
-		for(int i=0;i<t.Length;i++)
+		for(int i=0;i<tweens.Length;i++)
 		{
-			t[i].ResetToBeginning();
-			t[i].Play();
+			tweens[i].ResetToBeginning();
+			tweens[i].Play();
 		}
 
 		if(levelUp.transform.GetComponent<AudioSource>())

@@ -71,8 +71,7 @@ public class UI_Center_FailedPanel : MonoBehaviour {
 		// resetting it to 0 stops a second show until it is set again.
 		if(FindObjectOfType(typeof(Chartboost_Control)) && Data_Singleton.AdInterstitialIndex != 0){
 			Data_Singleton.AdInterstitialIndex = 0;
-			Chartboost_Control tSadsControl = (Chartboost_Control)FindObjectOfType(typeof(Chartboost_Control));
-			tSadsControl.ShowInterstitial();
+			((Chartboost_Control)FindObjectOfType(typeof(Chartboost_Control))).ShowInterstitial();
 		}
 	}
 	

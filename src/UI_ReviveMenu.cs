@@ -12,7 +12,7 @@ public class UI_ReviveMenu : MonoBehaviour {
 	UISprite countDown ;
     UILabel diamondLabel;
 
-	float time;
+	float startTime;
 	public bool ignore = false;
 
 	UI_StaticTop uistatictop;
@@ -38,7 +38,7 @@ public class UI_ReviveMenu : MonoBehaviour {
 
 		ignore = false;
 		// The start time must use the same clock as Update, or the fill jumps.
-		time = ignoreTimeScale?RealTime.time : Time.time;
+		startTime = ignoreTimeScale?RealTime.time : Time.time;
 
 		if(!uistatictop)
 		{
@@ -52,7 +52,7 @@ public class UI_ReviveMenu : MonoBehaviour {
 
 		float timeNow = ignoreTimeScale? RealTime.time : Time.time;
 		// Fill drops from 1 to 0 over countDownTime; e.g. 2.5 s into 5 s gives 0.5.
-		countDown.fillAmount = 1- (timeNow-time)/(countDownTime*1f);
+		countDown.fillAmount = 1- (timeNow-startTime)/countDownTime;
 	
 		// Runs every frame while the fill stays at or below 0, until ignore is set.
 		if(countDown.fillAmount <=0) uistatictop._ButtonClick_DontWantRevive();
