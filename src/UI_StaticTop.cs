@@ -37,12 +37,12 @@ public class UI_StaticTop : MonoBehaviour {
 
     NewCamera_Switch camera;
 
-    UILabel templevelName;
+    UILabel levelNameLabel;
 
     GameObject Camera_Perspective;
 
     GameObject VFX_HourGlass;
-    GamePlayStatusRecord gpsr;
+    GamePlayStatusRecord statusRecord;
 
     GameObject Panel_NotEnoughLife;
 
@@ -94,7 +94,7 @@ public class UI_StaticTop : MonoBehaviour {
 
         // The level-name label is optional in the scene.
         if (transform.FindChild("Camera_UI/Anchor_TopLeft/Label_LevelName")) {
-            templevelName = transform.FindChild("Camera_UI/Anchor_TopLeft/Label_LevelName").GetComponent<UILabel>();
+            levelNameLabel = transform.FindChild("Camera_UI/Anchor_TopLeft/Label_LevelName").GetComponent<UILabel>();
         }
         
 
@@ -119,7 +119,7 @@ public class UI_StaticTop : MonoBehaviour {
         camera = (NewCamera_Switch)FindObjectOfType(typeof(NewCamera_Switch));
 
         if (FindObjectOfType(typeof(GamePlayStatusRecord))) {
-            gpsr = (GamePlayStatusRecord)FindObjectOfType(typeof(GamePlayStatusRecord));
+            statusRecord = (GamePlayStatusRecord)FindObjectOfType(typeof(GamePlayStatusRecord));
         }        
 
         // Exactly one of the three level flags ends up true. A cannon takes precedence over an oil
@@ -174,11 +174,11 @@ public class UI_StaticTop : MonoBehaviour {
             everyplayctrl.StartRecording();
         }        
 
-        if (templevelName) {
-            templevelName.text = "Level_" + Level_Singleton._levelMode.ToString() + "_" + Level_Singleton._currentLevelIndex.ToString();
+        if (levelNameLabel) {
+            levelNameLabel.text = "Level_" + Level_Singleton._levelMode.ToString() + "_" + Level_Singleton._currentLevelIndex.ToString();
         }
-        if (templevelName && Level_Singleton._currentLevelSecondaryIndex > 0) {
-            templevelName.text += "_" + Level_Singleton._currentLevelSecondaryIndex.ToString();
+        if (levelNameLabel && Level_Singleton._currentLevelSecondaryIndex > 0) {
+            levelNameLabel.text += "_" + Level_Singleton._currentLevelSecondaryIndex.ToString();
         }
 
         GamePlaySingletonData.RefreshLanguageUILabel(transform);
@@ -234,13 +234,12 @@ public class UI_StaticTop : MonoBehaviour {
         deltaNum = Time.fixedDeltaTime;
     }
 
-    int Rolling(int tempProgressNum) {
+    int Rolling(int target) {
         deltaNum += Time.deltaTime;
         // Lerp clamps its factor at 1, so with 2 × deltaNum the label reaches the target after
         // about half a second and then holds it. Example: from 10 toward 30 with deltaNum 0.25 the
         // factor is 0.5 and the label shows 20. The int cast drops any fraction.
-        tempProgressNum = (int)Mathf.Lerp(initialNum, tempProgressNum, 2f * deltaNum);
-        return tempProgressNum;
+        return (int)Mathf.Lerp(initialNum, target, 2f * deltaNum);
     }
 
     public void _AddNumber_Chick(int delta) {
@@ -340,7 +339,7 @@ public class UI_StaticTop : MonoBehaviour {
         Data_Singleton.b_BackFromGameToMainMenu = true;
         // The super hero scene is loaded only once, because the flag is saved as 1 before loading
         // and later calls skip this block.
-        if (Data_Singleton.unlockedLvl_Easy >= 26 && Data_Singleton.unlockedLvl_Hard >= 26 && Data_Singleton.unlockedLvl_Hell >= 26) {
+        if (Data_Singleton.unlockedLvl_Easy >= Level_Singleton.maxLevelIndex && Data_Singleton.unlockedLvl_Hard >= Level_Singleton.maxLevelIndex && Data_Singleton.unlockedLvl_Hell >= Level_Singleton.maxLevelIndex) {
             int easyCount = 0;
             for (int i = 0; i < Data_Singleton.unlockedLvl_EasyHidden.Length; i++) {
                 if (Data_Singleton.unlockedLvl_EasyHidden[i] == 1) {
@@ -554,18 +553,18 @@ public class UI_StaticTop : MonoBehaviour {
 
     public void _ButtonClick_ReviveWithDiamond() {
         // Normal levels charge the flat diamondsForRevive price.
-        int curVal = Singleton_GameCurrency.diamondsForRevive;
+        int reviveCost = Singleton_GameCurrency.diamondsForRevive;
         if (!GamePlaySingletonData.b_normalLevel) {
             // Outside normal levels the price grows with deaths in this level: 2 × (deaths + 1),
             // so 0 deaths cost 2 and 2 deaths cost 6. A nonzero MaxDiamondCost_ReviveInInfinitLvl
             // caps it. Zero means no cap.
-            curVal = 2 * (Level_Singleton._deathsInSameLevel + 1);
-            if (curVal >= GamePlaySingletonData.MaxDiamondCost_ReviveInInfinitLvl && GamePlaySingletonData.MaxDiamondCost_ReviveInInfinitLvl != 0) {
-                curVal = GamePlaySingletonData.MaxDiamondCost_ReviveInInfinitLvl;
+            reviveCost = 2 * (Level_Singleton._deathsInSameLevel + 1);
+            if (reviveCost >= GamePlaySingletonData.MaxDiamondCost_ReviveInInfinitLvl && GamePlaySingletonData.MaxDiamondCost_ReviveInInfinitLvl != 0) {
+                reviveCost = GamePlaySingletonData.MaxDiamondCost_ReviveInInfinitLvl;
             }
         }
-        if (Singleton_GameCurrency.crrtDiamond >= curVal) {
-            Singleton_GameCurrency.crrtDiamond -= curVal;
+        if (Singleton_GameCurrency.crrtDiamond >= reviveCost) {
+            Singleton_GameCurrency.crrtDiamond -= reviveCost;
             Singleton_GameCurrency.Rcd_CrrtDiamond();
 
             _Revived_ParparingContinueGame();
@@ -733,7 +732,7 @@ public class UI_StaticTop : MonoBehaviour {
 
 		// Modes 4 and 5 skip the per-level records and only get their own achievement below.
 		if (Level_Singleton._levelMode != 4 && Level_Singleton._levelMode != 5) {
-            AchievementManager.Detect_HeroBeatUpLvL(((UnityEngine.Object)GamePlaySingletonData.MainPlayer).name, Level_Singleton._levelAllIndex);
+            AchievementManager.Detect_HeroBeatUpLvL(GamePlaySingletonData.MainPlayer.name, Level_Singleton._levelAllIndex);
 
             if (Singleton_Achievement.NoItemUse_BeatUp[Level_Singleton._levelAllIndex] == 0) {
                 Singleton_Achievement.NoItemUse_BeatUp[Level_Singleton._levelAllIndex] = 1;
