@@ -65,16 +65,16 @@ public class UI_Help : MonoBehaviour
                 UnityEngine.Debug.LogError("Please add Help Text ID !!! ");
             }
         }
-        UIRoot component = base.transform.GetComponent<UIRoot>();
+        UIRoot uiRoot = base.transform.GetComponent<UIRoot>();
         // Sets the NGUI reference height. The iPhone build and levels that are not normal levels
         // use 0x2d0 (720); all other builds use 0x334 (820).
         if (Data_Singleton.b_runPlatform_iphone || !GamePlaySingletonData.b_normalLevel)
         {
-            component.manualHeight = 0x2d0;
+            uiRoot.manualHeight = 0x2d0;
         }
         else
         {
-            component.manualHeight = 0x334;
+            uiRoot.manualHeight = 0x334;
         }
         this.uistatictop = (UI_StaticTop)UnityEngine.Object.FindObjectOfType(typeof(UI_StaticTop));
     }
@@ -176,51 +176,50 @@ public class UI_Help : MonoBehaviour
     /// </summary>
     private void Show_the_Panel(int panelIndex)
     {
-        UILabel component = this.newPlayerHelpPanel[panelIndex].transform.FindChild("Label_Title").GetComponent<UILabel>();
-        UILabel component2 = this.newPlayerHelpPanel[panelIndex].transform.FindChild("Label_Text").GetComponent<UILabel>();
+        UILabel titleLabel = this.newPlayerHelpPanel[panelIndex].transform.FindChild("Label_Title").GetComponent<UILabel>();
+        UILabel textLabel = this.newPlayerHelpPanel[panelIndex].transform.FindChild("Label_Text").GetComponent<UILabel>();
         GameManager gameManager = (GameManager)UnityEngine.Object.FindObjectOfType(typeof(GameManager));
-        int num = 0;
+        int helpIndex = 0;
         for (int i = 0; i < gameManager.helpText.Length; i++)
         {
             if (gameManager.helpText[i].ID.id == this.ID[panelIndex].id)
             {
-                num = i;
+                helpIndex = i;
             }
         }
         // An icon sprite takes precedence over a prefab. A prefab is created under
         // iconbackground/prefab with scale reset to one, because reparenting keeps world scale.
-        if (gameManager.helpText[num].icon != null)
+        if (gameManager.helpText[helpIndex].icon != null)
         {
-            UISprite component3 = this.newPlayerHelpPanel[panelIndex].transform.FindChild("iconbackground/icon").GetComponent<UISprite>();
-            component3.spriteName = gameManager.helpText[num].icon.name;
+            this.newPlayerHelpPanel[panelIndex].transform.FindChild("iconbackground/icon").GetComponent<UISprite>().spriteName = gameManager.helpText[helpIndex].icon.name;
         }
-        else if (gameManager.helpText[num].prefab != null)
+        else if (gameManager.helpText[helpIndex].prefab != null)
         {
             this.newPlayerHelpPanel[panelIndex].transform.FindChild("iconbackground/icon").gameObject.SetActive(false);
-            GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(gameManager.helpText[num].prefab, this.newPlayerHelpPanel[panelIndex].transform.FindChild("iconbackground").transform.position, Quaternion.identity);
-            gameObject.transform.parent = this.newPlayerHelpPanel[panelIndex].transform.FindChild("iconbackground/prefab");
-            gameObject.transform.localScale = Vector3.one;
+            GameObject prefabInstance = (GameObject)UnityEngine.Object.Instantiate(gameManager.helpText[helpIndex].prefab, this.newPlayerHelpPanel[panelIndex].transform.FindChild("iconbackground").transform.position, Quaternion.identity);
+            prefabInstance.transform.parent = this.newPlayerHelpPanel[panelIndex].transform.FindChild("iconbackground/prefab");
+            prefabInstance.transform.localScale = Vector3.one;
         }
         // Languages other than these four leave the labels with whatever text the prefab holds.
         if (GamePlaySingletonData.selectedLangue == SystemLanguage.Chinese)
         {
-            component.text = gameManager.helpText[num].Name_CHN;
-            component2.text = gameManager.helpText[num].CHN;
+            titleLabel.text = gameManager.helpText[helpIndex].Name_CHN;
+            textLabel.text = gameManager.helpText[helpIndex].CHN;
         }
         else if (GamePlaySingletonData.selectedLangue == SystemLanguage.English)
         {
-            component.text = gameManager.helpText[num].Name_ENG;
-            component2.text = gameManager.helpText[num].ENG;
+            titleLabel.text = gameManager.helpText[helpIndex].Name_ENG;
+            textLabel.text = gameManager.helpText[helpIndex].ENG;
         }
         else if (GamePlaySingletonData.selectedLangue == SystemLanguage.Vietnamese)
         {
-            component.text = gameManager.helpText[num].Name_Vitnam;
-            component2.text = gameManager.helpText[num].Vitnam;
+            titleLabel.text = gameManager.helpText[helpIndex].Name_Vitnam;
+            textLabel.text = gameManager.helpText[helpIndex].Vitnam;
         }
         else if (GamePlaySingletonData.selectedLangue == SystemLanguage.Thai)
         {
-            component.text = gameManager.helpText[num].Name_Thai;
-            component2.text = gameManager.helpText[num].Thai;
+            titleLabel.text = gameManager.helpText[helpIndex].Name_Thai;
+            textLabel.text = gameManager.helpText[helpIndex].Thai;
         }
     }
 
