@@ -3,7 +3,7 @@ using UnityEngine;
 public class Traps_Cannon_Bullet : MonoBehaviour {
 
 	private GameObject exploration;
-	private GameObject targetTransform;
+	private GameObject targetMarker;
 
 	private GameObject sfx;
 	private GameObject Owner;
@@ -13,7 +13,7 @@ public class Traps_Cannon_Bullet : MonoBehaviour {
 	public void PassInfo(GameObject owner , GameObject target , GameObject explore , float initialspeed , GameObject fx)
 	{
 		initialSpeed = initialspeed;
-		targetTransform = target;
+		targetMarker = target;
 		exploration = explore;
 		sfx = fx;
 		Owner = owner;
@@ -36,11 +36,11 @@ public class Traps_Cannon_Bullet : MonoBehaviour {
 	void OnTriggerEnter(Collider other)
 	{
 		// Only the marker it was aimed at triggers the blast; other colliders are passed through.
-		if (other.transform == targetTransform.transform)
+		if (other.transform == targetMarker.transform)
 		{
-			GameObject explore = GameObject.Instantiate(exploration, targetTransform.transform.position, exploration.transform.rotation) as GameObject;
+			GameObject explore = GameObject.Instantiate(exploration, targetMarker.transform.position, exploration.transform.rotation) as GameObject;
 			// The sound object is destroyed after two seconds.
-			GameObject.Destroy(GameObject.Instantiate(sfx , targetTransform.transform.position , exploration.transform.rotation) as GameObject , 2);
+			GameObject.Destroy(GameObject.Instantiate(sfx , targetMarker.transform.position , exploration.transform.rotation) as GameObject , 2);
 
 			if (explore.transform.GetComponentInChildren<UITweener>())
 			{
@@ -55,7 +55,7 @@ public class Traps_Cannon_Bullet : MonoBehaviour {
 			Destroy(explore , 0.5f);
 			// Destroying the marker clears the cannon's animing reference, letting it spawn the
 			// next one.
-			Destroy(targetTransform);
+			Destroy(targetMarker);
 			Destroy(gameObject);
 		}
 	}

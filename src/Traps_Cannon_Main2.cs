@@ -79,8 +79,7 @@ public class Traps_Cannon_Main2 : MonoBehaviour {
 		{
 			SpawnAnimingPrefab();
 			
-			float randomNumber	= Random.Range(DeltaTime_Min , DeltaTime_Max);
-			timer				= randomNumber + Time.time;
+			timer				= Random.Range(DeltaTime_Min , DeltaTime_Max) + Time.time;
 		}
 	}
 

@@ -21,9 +21,9 @@ public class Trigger_To_Passing : MonoBehaviour {
 
 		if(other.GetComponent<PlayerManager>()){
 
-			CharacterSystem tempcs = other.GetComponent<CharacterSystem>();
+			CharacterSystem heroSystem = other.GetComponent<CharacterSystem>();
 			// Pins the player's target to the portal so it stays put during the delay.
-			tempcs.characterstatus.myTarget.transform.position = transform.position;
+			heroSystem.characterstatus.myTarget.transform.position = transform.position;
 
 			if(passVFX){
 				Instantiate(passVFX,transform.position,Quaternion.identity);
@@ -33,7 +33,7 @@ public class Trigger_To_Passing : MonoBehaviour {
 			}
 
 			// The main player moves only after timer seconds; other characters below move at once.
-			StartCoroutine( "waitTime_Portal" , tempcs);
+			StartCoroutine( "waitTime_Portal" , heroSystem);
 
 		}
 		else if(other.GetComponent<CharacterStatus>()){
@@ -51,10 +51,10 @@ public class Trigger_To_Passing : MonoBehaviour {
 			if(other.GetComponent<CharacterSystem>().FollowedTarget_AsParent)
 			{
 				
-				CharacterSystem ScipPassAIPlayer = other.GetComponent<CharacterSystem>().FollowedTarget_AsParent.GetComponent<CharacterSystem>();
-				if(ScipPassAIPlayer)
+				CharacterSystem follower = other.GetComponent<CharacterSystem>().FollowedTarget_AsParent.GetComponent<CharacterSystem>();
+				if(follower)
 				{
-					ScipPassAIPlayer.PassPortalState(this.transform);
+					follower.PassPortalState(this.transform);
 				}
 			}else{
 				// With no followed target, reaching the portal ends the level.
@@ -64,20 +64,20 @@ public class Trigger_To_Passing : MonoBehaviour {
 	}
 
 
-	IEnumerator waitTime_Portal(CharacterSystem othersystem){
+	IEnumerator waitTime_Portal(CharacterSystem heroSystem){
 
 		yield return new WaitForSeconds(timer);
 
-		othersystem.transform.parent.position = new Vector3(passPoint.x ,passPoint.y,passPoint.z);
+		heroSystem.transform.parent.position = new Vector3(passPoint.x ,passPoint.y,passPoint.z);
 		// The next line overwrites this, leaving the target exactly at passPoint.
-		othersystem.characterstatus.myTarget.transform.position = new Vector3(passPoint.x,othersystem.characterstatus.myTarget.transform.position.y,passPoint.z);
-		othersystem.characterstatus.myTarget.transform.position = passPoint;
+		heroSystem.characterstatus.myTarget.transform.position = new Vector3(passPoint.x,heroSystem.characterstatus.myTarget.transform.position.y,passPoint.z);
+		heroSystem.characterstatus.myTarget.transform.position = passPoint;
 
-		if(othersystem.FollowedTarget_AsParent){
-			CharacterSystem myChildman = othersystem.FollowedTarget_AsParent.GetComponent<CharacterSystem>();
+		if(heroSystem.FollowedTarget_AsParent){
+			CharacterSystem follower = heroSystem.FollowedTarget_AsParent.GetComponent<CharacterSystem>();
 
-			if(myChildman){
-				myChildman.PassPortalState(this.transform);
+			if(follower){
+				follower.PassPortalState(this.transform);
 			}
 		}else{
 			GamePlaySingletonData.MainPlayerSystem.FinishLevel();
