@@ -40,15 +40,15 @@ public class List_Character : MonoBehaviour {
 					Data_Singleton.SaveSkillPowerLevelOfHero(i,Characters[SwitchHeroIndexToListIndex(i)].ChrAttri.SkillPower_.Length - 1);
 				}
 			
-				// The unlock mode and level 26 for each difficulty are stored as fixed values, not
-				// read from the level counts.
+				// The unlock mode is stored as a fixed value and each difficulty is unlocked up to its
+				// last level, maxLevelIndex, not read from saved progress.
 				Data_Singleton.unlockLevelMode = 2;
 				Data_Singleton.SaveUnlockLevelMode();
-				Data_Singleton.unlockedLvl_Easy = 26;
+				Data_Singleton.unlockedLvl_Easy = Level_Singleton.maxLevelIndex;
 				Data_Singleton.SaveUnlockedLvlEasy();
-				Data_Singleton.unlockedLvl_Hard = 26;
+				Data_Singleton.unlockedLvl_Hard = Level_Singleton.maxLevelIndex;
 				Data_Singleton.SaveUnlockedLvlHard();
-				Data_Singleton.unlockedLvl_Hell = 26;
+				Data_Singleton.unlockedLvl_Hell = Level_Singleton.maxLevelIndex;
 				Data_Singleton.SaveUnlockedLvlHell();
 				for(int i=0;i<Data_Singleton.unlockedLvl_EasyHidden.Length;i++)
 				{
@@ -402,16 +402,16 @@ public class List_Character : MonoBehaviour {
 	/// </summary>
 	public int SwitchHeroIndexToListIndex(int heroindex)
 	{
-		int re = 0;
+		int listIndex = 0;
 		for(int i=0;i<Characters.Length;i++)
 		{
 			if(Characters[i].ChrBaseAttri.Index==heroindex)
 			{
-				re = i;
+				listIndex = i;
 				break;
 			}
 		}
-		return re;
+		return listIndex;
 	}
 	
 	public string ListName;

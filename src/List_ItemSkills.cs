@@ -13,16 +13,16 @@ public class List_ItemSkills : MonoBehaviour {
 	/// </summary>
 	public int SwitchEnumNameToIndex(SkillEnumName.skillEnumName name)
 	{
-		int re = 0;
+		int slot = 0;
 		for(int i=0;i<ItemSkills.Length;i++)
 		{
 			SkillBaseData skill = ItemSkills[i] ? ItemSkills[i].GetComponent<SkillBaseData>() : null;
 			if(skill && skill.Select_SkillEnumName.skillenumname==name)
 			{
-				re = i;
+				slot = i;
 				break;
 			}
 		}
-		return re;
+		return slot;
 	}
 }
