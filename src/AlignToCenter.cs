@@ -10,7 +10,7 @@ public class AlignToCenter
     /// </summary>
     public static Vector2 ConvertToIntVec(float x, float z) {
 
-        Vector2 vv = new Vector2 ();
+        Vector2 snapped = new Vector2 ();
 
         // The int cast truncates toward zero, so the offset must be added for positives and
         // subtracted for negatives to round symmetrically.
@@ -24,10 +24,10 @@ public class AlignToCenter
         else if (z <= 0)
             z = (z - 2.5F) / 5;
 
-        vv.x =((int) (x))*5 ;
+        snapped.x =((int) (x))*5 ;
         // The z input goes into the y component of the returned Vector2.
-        vv.y = ((int)(z))*5;
+        snapped.y = ((int)(z))*5;
 
-        return vv;    }
+        return snapped;    }
     #endregion casual
 }

@@ -167,7 +167,7 @@ public class GameManager : MonoBehaviour
                 Characters[i] = Resources.Load(characters_List.Characters[OrderNumber].ChrBaseAttri.Name_System) as GameObject;
                 // skill_List is assigned only when a List_Skill object was found; without it the
                 // prefab keeps the skill it holds.
-                int Index = skill_List ? skill_List.SwitchEnumNameToIndex(characters_List.Characters[OrderNumber].ChrSkills.MainSkillName.skillenumname) : 0;
+                int skillIndex = skill_List ? skill_List.SwitchEnumNameToIndex(characters_List.Characters[OrderNumber].ChrSkills.MainSkillName.skillenumname) : 0;
 
                 if (Characters[i])
                 {
@@ -219,9 +219,9 @@ public class GameManager : MonoBehaviour
 
                     // Only a non-null skill prefab replaces the CharacterSkillManager's skills;
                     // otherwise the prefab keeps whatever it already holds.
-                    if (skill_List && skill_List.AllOfSkills[Index])
+                    if (skill_List && skill_List.AllOfSkills[skillIndex])
                     {
-                        Characters[i].GetComponent<CharacterSkillManager>().skills = skill_List.AllOfSkills[Index].gameObject;
+                        Characters[i].GetComponent<CharacterSkillManager>().skills = skill_List.AllOfSkills[skillIndex].gameObject;
                     }
 
                     // The shared DiamondCost/CoinCost fields are overwritten from the regional
