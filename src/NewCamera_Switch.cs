@@ -66,7 +66,7 @@ public class NewCamera_Switch : MonoBehaviour
 
 	/// <summary>
 	/// Called as the pause, summary, death and fail panels open and as the pause panel closes. The
-	/// first commit does not show what the camera changes then, so these change nothing.
+	/// code does not show what the camera changes then, so these change nothing.
 	/// </summary>
 	public void _Show_Panel_when_Pause()
 	{

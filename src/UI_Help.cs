@@ -67,14 +67,14 @@ public class UI_Help : MonoBehaviour
         }
         UIRoot uiRoot = base.transform.GetComponent<UIRoot>();
         // Sets the NGUI reference height. The iPhone build and levels that are not normal levels
-        // use 0x2d0 (720); all other builds use 0x334 (820).
+        // use 720; all other builds use 820.
         if (Data_Singleton.b_runPlatform_iphone || !GamePlaySingletonData.b_normalLevel)
         {
-            uiRoot.manualHeight = 0x2d0;
+            uiRoot.manualHeight = 720;
         }
         else
         {
-            uiRoot.manualHeight = 0x334;
+            uiRoot.manualHeight = 820;
         }
         this.uistatictop = (UI_StaticTop)UnityEngine.Object.FindObjectOfType(typeof(UI_StaticTop));
     }

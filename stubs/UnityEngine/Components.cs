@@ -97,4 +97,3 @@ namespace UnityEngine.Events { }
 namespace UnityEngine.EventSystems { }
 namespace UnityEngine.SocialPlatforms { }
 namespace UnityEngine.Advertisements { }
-namespace Stores { }
