@@ -51,17 +51,17 @@ public class Traps_PointA : MonoBehaviour
 				// meaning it stepped on rather than brushing past.
 				if (other.GetComponent<PlayerManager>())
 				{
-					CharacterSystem leaderChick 		= other.GetComponent<CharacterSystem>();
-					if (leaderChick.characterstatus.myTarget.transform.position.x == transform.position.x)
+					CharacterSystem heroSystem 		= other.GetComponent<CharacterSystem>();
+					if (heroSystem.characterstatus.myTarget.transform.position.x == transform.position.x)
 					{
-						if (leaderChick.characterstatus.myTarget.transform.position.z == transform.position.z)
+						if (heroSystem.characterstatus.myTarget.transform.position.z == transform.position.z)
 						{
 							if (portalMain.startingVFX)
 							{
 								Instantiate(portalMain.startingVFX , transform.position , Quaternion.identity);
 							}
 							// Started by name so OnTriggerExit can stop it.
-							StartCoroutine("waitTime_Portal" , leaderChick);
+							StartCoroutine("waitTime_Portal" , heroSystem);
 						}
 					}
 				}
@@ -94,7 +94,7 @@ public class Traps_PointA : MonoBehaviour
 	}
 
 	///******************************************************************************* 和人類的傳送.
-	IEnumerator waitTime_Portal(CharacterSystem leaderChick)
+	IEnumerator waitTime_Portal(CharacterSystem heroSystem)
 	{
 		yield return new WaitForSeconds(portalMain.waitTime);
 
@@ -106,15 +106,15 @@ public class Traps_PointA : MonoBehaviour
 			Instantiate(portalMain.portalingVFX , transform.position , Quaternion.identity);
 		}
 
-		leaderChick.transform.parent.position = new Vector3(
+		heroSystem.transform.parent.position = new Vector3(
 		                                                    portalMain.PointB.transform.position.x ,
-		                                                    leaderChick.transform.parent.position.y , 
+		                                                    heroSystem.transform.parent.position.y , 
 		                                                    portalMain.PointB.transform.position.z);
 		// The move target moves too, otherwise the walker would head back to this point.
-		leaderChick.characterstatus.myTarget.transform.position = 
+		heroSystem.characterstatus.myTarget.transform.position = 
 											new Vector3( 
 											            portalMain.PointB.transform.position.x ,
-			                                            leaderChick.characterstatus.myTarget.transform.position.y , 
+			                                            heroSystem.characterstatus.myTarget.transform.position.y , 
 			                                             portalMain.PointB.transform.position.z);
 
 
@@ -125,9 +125,9 @@ public class Traps_PointA : MonoBehaviour
 		}
 		
 		// Hands the portal state on to the character that follows this one.
-		if (leaderChick.FollowedTarget_AsParent)
+		if (heroSystem.FollowedTarget_AsParent)
 		{
-			CharacterSystem followerChick = leaderChick.FollowedTarget_AsParent.GetComponent<CharacterSystem>();
+			CharacterSystem followerChick = heroSystem.FollowedTarget_AsParent.GetComponent<CharacterSystem>();
 			if (followerChick)
 			{
 				followerChick.PassPortalState(transform);
